@@ -1,0 +1,135 @@
+using System;
+using DevExpress.Xpo;
+using DevExpress.Persistent.Base;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp.Editors;
+using DevExpress.Persistent.BaseImpl;
+using System.ComponentModel;
+using HR.Module.Renshi;
+
+namespace HR.Module.Kaoqin
+{
+    [DefaultClassOptions]
+    [CustomAttribute("Caption", "调班调休")]
+    public class DiaobanTiaoxiu : BaseObject
+    {
+        public DiaobanTiaoxiu(Session session) : base(session)
+        { }
+
+        public override void AfterConstruction()
+        {
+            base.AfterConstruction();
+            NO = GetNextNumber();
+            Riqi = DateTime.Now;
+
+        }
+
+        /// <summary>
+        /// 生成下一个单号
+        /// </summary>
+        public string GetNextNumber()
+        {
+            string castname = "DT";
+            string result = "";
+            string fomate = DateTime.Now.ToString("yyyyMMdd");
+            string number = castname + fomate + "%";
+            object obj = Session.Evaluate<DiaobanTiaoxiu>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", number));
+            if (obj == null || obj.ToString() == "")
+                result = fomate + "0001";
+            else
+                result = (Convert.ToInt64(obj.ToString().Replace(castname, "")) + 1).ToString();
+            return castname + result;
+        }
+
+        private string nO;
+        [CustomAttribute("Caption", "调班调休单号")]
+        public string NO
+        {
+            get
+            {
+                return nO;
+            }
+            set
+            {
+                SetPropertyValue("NO", ref nO, value);
+            }
+        }
+        private DateTime riqi;
+        [CustomAttribute("Caption", "操作日期")]
+        public DateTime Riqi
+        {
+            get
+            {
+                return riqi;
+            }
+            set
+            {
+                SetPropertyValue("Riqi", ref riqi, value);
+            }
+        }
+        private Yuangong yuangong;
+        [CustomAttribute("Caption", "员工"), NoForeignKey]
+        public Yuangong Yuangong
+        {
+            get
+            {
+                return yuangong;
+            }
+            set
+            {
+                SetPropertyValue("Yuangong", ref yuangong, value);
+            }
+        }
+
+        [CustomAttribute("Caption", "调整项目"), AggregatedAttribute, Association("FK_DiaobanTiaoxiu_ItemMX")]
+        public XPCollection<DiaobanTiaoxiuItem> DiaobanTiaoxiuItems
+        {
+            get
+            {
+                return GetCollection<DiaobanTiaoxiuItem>("DiaobanTiaoxiuItems");
+            }
+        }
+
+        private string yuanyin;
+        [CustomAttribute("Caption", "调班原因")]
+        public string Yuanyin
+        {
+            get
+            {
+                return yuanyin;
+            }
+            set
+            {
+                SetPropertyValue("Yuanyin", ref yuanyin, value);
+            }
+        }
+        private Yuangong shenheren;
+        [CustomAttribute("Caption", "审核人"), CustomAttribute("AllowEdit", "false"), NoForeignKey]
+        [Browsable(false)]
+        public Yuangong Shenheren
+        {
+            get
+            {
+                return shenheren;
+            }
+            set
+            {
+                SetPropertyValue("Shenheren", ref shenheren, value);
+            }
+        }
+        private DateTime shenheRiqi;
+        [CustomAttribute("Caption", "审核日期"), CustomAttribute("AllowEdit", "false")]
+        [Browsable(false)]
+        public DateTime ShenheRiqi
+        {
+            get
+            {
+                return shenheRiqi;
+            }
+            set
+            {
+                SetPropertyValue("ShenheRiqi", ref shenheRiqi, value);
+            }
+        }
+    }
+}

@@ -1,0 +1,101 @@
+namespace HR.Module.Kaoqin
+{
+    using System;
+    using System.ComponentModel;
+    using DevExpress.Xpo;
+    using DevExpress.Data.Filtering;
+    using DevExpress.Persistent.Base;
+    using DevExpress.Persistent.BaseImpl;
+    using DevExpress.Persistent.Validation;
+    using DevExpress.ExpressApp.DC;
+    using DevExpress.ExpressApp.Model;
+    using HR.Module.Renshi;
+    using DevExpress.ExpressApp.ConditionalEditorState;
+
+    [DefaultClassOptions]
+    [Caption("请假登记")]
+    [EditorStateRule("EditorStateRule_Qingjia_Shenhe", "*", DevExpress.ExpressApp.ConditionalEditorState.EditorState.Disabled, "Shenheren IS NOT null", DevExpress.ExpressApp.ViewType.Any)]
+    public class Qingjia : BaseObject
+    {
+        public Qingjia(Session session)
+            : base(session)
+        {
+        }
+
+        public override void AfterConstruction()
+        {
+            base.AfterConstruction();
+            KaishiShijian = DateTime.Now;
+            JieshuShijian = DateTime.Now.AddHours(4.0);
+            NO = GetNextNumber();
+        }
+        public string GetNextNumber()
+        {
+            string str = "QJ";
+            string str2 = "";
+            string str3 = DateTime.Now.ToString("yyyyMMdd");
+            string str4 = str + str3 + "%";
+            object obj2 = base.Session.Evaluate<Qingjia>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", new object[] { str4 }));
+            if (Convert.ToString(obj2) == "")
+            {
+                str2 = str3 + "0001";
+            }
+            else
+            {
+                str2 = (Convert.ToInt64(Convert.ToString(obj2).Replace(str, "")) + 1L).ToString();
+            }
+            return (str + str2);
+        }
+
+        [Caption("请假单号")]
+        public string NO { get { return GetPropertyValue<string>("NO"); } set { SetPropertyValue<string>("NO", value); } }
+        [Caption("员工"), NoForeignKey]
+        public Yuangong Yuangong { get { return GetPropertyValue<Yuangong>("Yuangong"); } set { SetPropertyValue<Yuangong>("Yuangong", value); } }
+        [Caption("请假类型"), ImmediatePostData]
+        public QingjiaLeixing Leixing
+        {
+            get { return GetPropertyValue<QingjiaLeixing>("Leixing"); }
+            set
+            {
+                if (!IsLoading)
+                {
+                    if (value != Leixing && value != null)
+                        SetPropertyValue<decimal>("Gongshibi", value.Gongshibi);
+                    else
+                        SetPropertyValue<decimal>("Gongshibi", 0);
+                }
+                SetPropertyValue<QingjiaLeixing>("Leixing", value);
+            }
+        }
+        [Caption("开始时间"), DisplayFormat("{0:yyyy-MM-dd HH:mm}"), EditMask("yyyy-MM-dd HH:mm")]
+        public DateTime KaishiShijian { get { return GetPropertyValue<DateTime>("KaishiShijian"); } set { SetPropertyValue<DateTime>("KaishiShijian", value); } }
+        [Caption("结束时间"), DisplayFormat("{0:yyyy-MM-dd HH:mm}"), EditMask("yyyy-MM-dd HH:mm")]
+        public DateTime JieshuShijian { get { return GetPropertyValue<DateTime>("JieshuShijian"); } set { SetPropertyValue<DateTime>("JieshuShijian", value); } }
+        [Caption("请假时长"), Browsable(false)]
+        public string Shichang
+        {
+            get
+            {
+                string str = "0天0时0分";
+                if (JieshuShijian > KaishiShijian)
+                {
+                    TimeSpan span = (TimeSpan)(JieshuShijian - KaishiShijian);
+                    str = span.Days + "天" + span.Hours + "时" + span.Minutes + "分";
+                }
+                return str;
+            }
+        }
+        [Caption("工时比"), DisplayFormat("{0:g0}"), EditMask("f2")]
+        public decimal Gongshibi { get { return GetPropertyValue<decimal>("Gongshibi"); } set { SetPropertyValue<decimal>("Gongshibi", value); } }
+        [Caption("请假原因")]
+        public string Yuanyin { get { return GetPropertyValue<string>("Yuanyin"); } set { SetPropertyValue<string>("Yuanyin", value); } }
+        [Caption("备注信息")]
+        public string Beizhu { get { return GetPropertyValue<string>("Beizhu"); } set { SetPropertyValue<string>("Beizhu", value); } }
+        [Caption("审核人"), NoForeignKey]
+        [AllowEdit(false)]
+        public Yuangong Shenheren { get { return GetPropertyValue<Yuangong>("Shenheren"); } set { SetPropertyValue<Yuangong>("Shenheren", value); } }
+        [Caption("审核日期")]
+        [AllowEdit(false)]
+        public DateTime ShenheRiqi { get { return GetPropertyValue<DateTime>("ShenheRiqi"); } set { SetPropertyValue<DateTime>("ShenheRiqi", value); } }
+    }
+}
