@@ -527,7 +527,7 @@ namespace HR.Module
       row = table.NewRow();
       row["KeyId"] = 909;
       row["Name"] = "名片类别";
-      row["ObjectType"] = "HR.Module.Info.Mingpian";
+      row["ObjectType"] = "HR.Module.Info.MingpianLeibie";
       row["ParentKey"] = 9;
       table.Rows.Add(row);
 

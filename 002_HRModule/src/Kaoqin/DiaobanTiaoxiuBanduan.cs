@@ -13,11 +13,11 @@ namespace HR.Module.Kaoqin
     [RuleCriteria("Crtier_DiaobanTiaoxiuBanduan_XiabanShijianGreaterThanShangbanShijian ", DefaultContexts.Save,
         "XiabanShijian > ShangbanShijian OR (IsKuatian = true)", "下班时间应大于上班时间")]
     [RuleCriteria("Crtier_DiaobanTiaoxiuBanduan_QijianXiuxiJieshuGreaterThanQijianXiuxiKaishi ", DefaultContexts.Save,
-        "BreakEnd > BreakStart OR (BreakStart = #00:00# OR IsKuatian = true)", "中间休息结束时间应大于中间休息开始时间")]
+        "QijianXiuxiJieshu > QijianXiuxiKaishi OR (QijianXiuxiKaishi = #00:00# OR IsKuatian = true)", "中间休息结束时间应大于中间休息开始时间")]
     [RuleCriteria("Crtier_DiaobanTiaoxiuBanduan_QijianXiuxiKaishiGreaterThanShangbanShijian", DefaultContexts.Save,
-        "BreakStart > ShangbanShijian OR (BreakStart = #00:00# OR IsKuatian = true)", "中间休息开始时间应大于上班时间")]
+        "QijianXiuxiKaishi > ShangbanShijian OR (QijianXiuxiKaishi = #00:00# OR IsKuatian = true)", "中间休息开始时间应大于上班时间")]
     [RuleCriteria("Crtier_DiaobanTiaoxiuBanduan_XiabanShijianGreaterThanQijianXiuxiJieshu", DefaultContexts.Save,
-        "XiabanShijian > BreakEnd OR (BreakEnd = #00:00# OR IsKuatian = true)", "中间休息结束时间应小于下班时间")]
+        "XiabanShijian > QijianXiuxiJieshu OR (QijianXiuxiJieshu = #00:00# OR IsKuatian = true)", "中间休息结束时间应小于下班时间")]
     [EditorStateRule("EditorStateRule_DiaobanTiaoxiuBanduan_IsJiaban",
          "JiabanLeixing;JiabanGongshibi", DevExpress.ExpressApp.ConditionalEditorState.EditorState.Disabled,
          "IsJiaban=false", ViewType.Any)]
@@ -151,19 +151,19 @@ namespace HR.Module.Kaoqin
         [Custom("Caption", "中间休息开始")]
         [Custom("DisplayFormat", "{0:HH:MM}")]
         [Custom("EditMask", "00:00")]
-        public TimeSpan BreakStart
+        public TimeSpan QijianXiuxiKaishi
         {
-            get { return GetPropertyValue<TimeSpan>("BreakStart"); }
-            set { SetPropertyValue<TimeSpan>("BreakStart", value); }
+            get { return GetPropertyValue<TimeSpan>("QijianXiuxiKaishi"); }
+            set { SetPropertyValue<TimeSpan>("QijianXiuxiKaishi", value); }
         }
 
         [Custom("Caption", "中间休息结束")]
         [Custom("DisplayFormat", "{0:HH:MM}")]
         [Custom("EditMask", "00:00")]
-        public TimeSpan BreakEnd
+        public TimeSpan QijianXiuxiJieshu
         {
-            get { return GetPropertyValue<TimeSpan>("BreakEnd"); }
-            set { SetPropertyValue<TimeSpan>("BreakEnd", value); }
+            get { return GetPropertyValue<TimeSpan>("QijianXiuxiJieshu"); }
+            set { SetPropertyValue<TimeSpan>("QijianXiuxiJieshu", value); }
         }
 
         [Custom("Caption", "备注信息")]

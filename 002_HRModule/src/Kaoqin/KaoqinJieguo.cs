@@ -110,15 +110,15 @@ namespace HR.Module.Kaoqin
         [CustomAttribute("Caption", "节假日")]
         [CustomAttribute("AllowEdit", "false")]
         [Browsable(false)]
-        public Info.Jiejiari Jiejiari
+        public Jiejiari Jiejiari
         {
             get
             {
-                return GetPropertyValue<Info.Jiejiari>("Jiejiari");
+                return GetPropertyValue<Jiejiari>("Jiejiari");
             }
             set
             {
-                SetPropertyValue<Info.Jiejiari>("Jiejiari", value);
+                SetPropertyValue<Jiejiari>("Jiejiari", value);
             }
         }
         

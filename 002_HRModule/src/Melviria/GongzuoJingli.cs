@@ -7,7 +7,6 @@ using DevExpress.Persistent.BaseImpl;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using Draleren.Software.ServiceLayer.ResumeService;
-using Draleren.Software.ServiceLayer.CommonService;
 using HR.Module;
 using HR.Module.Renshi;
 

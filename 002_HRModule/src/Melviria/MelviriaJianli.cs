@@ -314,7 +314,7 @@ namespace HR.Module.Melviria
 
         public static void ImportMelviriaJianli(ObjectSpace os, int myUserID, int id, MelviriaJianliLeixing leixing, DateTime jianliRiqi, int zhuangtai, string zhiwei, int jianliKu)
         {
-            ResumeService.HrResumeInfo r = MelviriaHelper.GetResume(myUserID, os, jianliKu);
+            Draleren.Software.ServiceLayer.ResumeService.HrResumeInfo r = MelviriaHelper.GetResume(myUserID, os, jianliKu);
             if (r != null)
             {
                 ImportMelviriaJianli(os, myUserID.ToString(), id, r.PerName, r.SexCN, r.Age, r.DegreeName, r.Location, r.JobFunctionName, "俊才网", jianliRiqi, leixing, zhuangtai, zhiwei, r.WorkExperience, jianliKu);

@@ -30,15 +30,15 @@ namespace HR.Module.Melviria
         }
 
         [CustomAttribute("Caption", "技能")]
-        public Lanviria.Software.FRM.BaseInfo.Jineng Jineng
+        public Jineng Jineng
         {
             get
             {
-                return GetPropertyValue<Lanviria.Software.FRM.BaseInfo.Jineng>("Jineng");
+                return GetPropertyValue<Jineng>("Jineng");
             }
             set
             {
-                SetPropertyValue<Lanviria.Software.FRM.BaseInfo.Jineng>("Jineng", value);
+                SetPropertyValue<Jineng>("Jineng", value);
             }
         }
 
@@ -85,10 +85,10 @@ namespace HR.Module.Melviria
         {
             YuangongJineng item = os.CreateObject<YuangongJineng>();
             item.Yuangong = yg;
-            Lanviria.Software.FRM.BaseInfo.Jineng jn = os.FindObject<Lanviria.Software.FRM.BaseInfo.Jineng>(new BinaryOperator("Name", jineng));
+            Jineng jn = os.FindObject<Jineng>(new BinaryOperator("Name", jineng));
             if (null == jn)
             {
-                jn = os.CreateObject<Lanviria.Software.FRM.BaseInfo.Jineng>();
+                jn = os.CreateObject<Jineng>();
                 jn.Name = jineng;
                 jn.Save();
             }

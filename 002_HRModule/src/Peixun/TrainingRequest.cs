@@ -11,9 +11,9 @@ namespace HR.Module.Peixun
     [NavigationItem("人力资源")]
     [Custom("Caption", "培训需求")]
     [System.ComponentModel.DefaultProperty("Number")]
-    public class TrainingRequest: BaseObject
+    public class Xuqiu: BaseObject
     {
-        public TrainingRequest(Session session) : base(session) { }
+        public Xuqiu(Session session) : base(session) { }
 
 
         [Custom("Caption", "编号")]
@@ -129,10 +129,10 @@ namespace HR.Module.Peixun
         /// 需求状态
         /// </summary>
         [Custom("Caption", "需求状态")]
-        public RequestStatus Status
+        public XuqiuZhuangtai Status
         {
-            get { return GetPropertyValue<RequestStatus>("Status"); }
-            set { SetPropertyValue<RequestStatus>("Status", value); }
+            get { return GetPropertyValue<XuqiuZhuangtai>("Status"); }
+            set { SetPropertyValue<XuqiuZhuangtai>("Status", value); }
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ using DevExpress.Xpo.Metadata;
 namespace HR.Module.Renshi
 {
     [DefaultClassOptions]
-    [EditorStateRule("Disabled_JieshuRiqi", "JieshuRiqi", DevExpress.ExpressApp.ConditionalEditorState.EditorState.Disabled, "QixianLeixing = 2", ViewType.DetailView)]
+    [EditorStateRule("Disabled_JieshuRiqi", "JieshuRiqi", DevExpress.ExpressApp.ConditionalEditorState.EditorState.Disabled, "QixianLeixing = 2", DevExpress.ExpressApp.ViewType.DetailView)]
     [Custom("Caption", "劳动合同")]
     public class Hetong: BaseObject
     {
@@ -20,7 +20,7 @@ namespace HR.Module.Renshi
         public override void AfterConstruction()
         {
             base.AfterConstruction();
-            Number = GetNextNumber();
+            NO = GetNextNumber();
             QiandingRiqi = KaishiRiqi = DateTime.Now;
         }
         protected override void OnSaving()
@@ -40,8 +40,8 @@ namespace HR.Module.Renshi
             string todayValue = DateTime.Now.ToString("yyyyMMdd");
             string numberLike = prefix + todayValue + "%";
 
-            string value = Convert.ToString(Session.Evaluate<Hetong>(DevExpress.Data.Filtering.CriteriaOperator.Parse("Max([Number])"),
-                CriteriaOperator.Parse("[Number] LIKE ?", numberLike)));
+            string value = Convert.ToString(Session.Evaluate<Hetong>(DevExpress.Data.Filtering.CriteriaOperator.Parse("Max([NO])"),
+                CriteriaOperator.Parse("[NO] LIKE ?", numberLike)));
             if (value == "")
             {
                 number = todayValue + "0001";
@@ -56,10 +56,10 @@ namespace HR.Module.Renshi
  
 
         [Custom("Caption", "合同编号")]
-        public string Number
+        public string NO
         {
-            get { return GetPropertyValue<string>("Number"); }
-            set { SetPropertyValue<string>("Number", value); }
+            get { return GetPropertyValue<string>("NO"); }
+            set { SetPropertyValue<string>("NO", value); }
         }
 
         [Custom("Caption", "员工姓名")]
@@ -125,10 +125,10 @@ namespace HR.Module.Renshi
         /// 合同状态
         /// </summary>
         [Custom("Caption", "合同状态")]
-        public AgreementStatus Status
+        public XieYiZhuangtai XieYiZhuangtai
         {
-            get { return GetPropertyValue<AgreementStatus>("Status"); }
-            set { SetPropertyValue<AgreementStatus>("Status", value); }
+            get { return GetPropertyValue<XieYiZhuangtai>("XieYiZhuangtai"); }
+            set { SetPropertyValue<XieYiZhuangtai>("XieYiZhuangtai", value); }
         }
 
 

@@ -559,10 +559,10 @@ namespace HR.Module.Renshi
         public static MelviriaJianliChuliJiegou ImportYuangong(ObjectSpace os, int myUserID, int jianliKu)
         {
             MelviriaJianliChuliJiegou result = MelviriaJianliChuliJiegou.Weichuli;
-            ServiceLayer.ResumeService.BaseInfo jibenZiliao = MelviriaHelper.GetBaseInfo(myUserID, os, jianliKu);
+            Draleren.Software.ServiceLayer.ResumeService.BaseInfo jibenZiliao = MelviriaHelper.GetBaseInfo(myUserID, os, jianliKu);
             if (jibenZiliao != null)
             {
-                ServiceLayer.ResumeService.ContactInfo lixanXinxi = MelviriaHelper.GetContactInfo(myUserID, os, jianliKu);
+                Draleren.Software.ServiceLayer.ResumeService.ContactInfo lixanXinxi = MelviriaHelper.GetContactInfo(myUserID, os, jianliKu);
                 if (lixanXinxi != null)
                 {
                     Yuangong dang = ImportYuangong(os, jibenZiliao.PerName, jibenZiliao.SexCN, jibenZiliao.NationalityName, jibenZiliao.Birthday, jibenZiliao.Age,

@@ -8,11 +8,6 @@ using DevExpress.ExpressApp.Reports;
 using HR.Module.Renshi;
 using HR.Module.Info;
 using HR.Module.Kaoqin;
-using HR.Module.Gongzi;
-using HR.Module.Gongshi;
-using HR.Module.BaseSetting;
-using HR.Module.HR_Events;
-using HR.Module.CalculationHelper;
 
 namespace HR.Module.Reports
 {

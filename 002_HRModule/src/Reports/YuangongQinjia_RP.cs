@@ -6,7 +6,6 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.Validation;
 using HR.Module.Renshi;
 using DevExpress.ExpressApp.Reports;
-using HR.Module.Apportion;
 using HR.Module.Kaoqin;
 
 namespace HR.Module.Reports {

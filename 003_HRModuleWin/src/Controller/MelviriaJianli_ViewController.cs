@@ -151,9 +151,9 @@ namespace HR.Module.Win.Controller
                             os, Convert.ToInt32(jl.NO),
                             jl.JianliKu);
                         HR.Module.Melviria.MelviriaJianli objJl = os.GetObject<HR.Module.Melviria.MelviriaJianli>(jl);
-                        // Only YiChenggongDaoruYuangong counts as a success; every other result is
+                        // Only JiaruYuangong counts as a success; every other result is
                         // tallied as a failure but is still stored in ChuliJiegou.
-                        if (jieguo == MelviriaJianliChuliJiegou.YiChenggongDaoruYuangong)
+                        if (jieguo == MelviriaJianliChuliJiegou.JiaruYuangong)
                             succeeds++;
                         else
                             fails++;
@@ -180,7 +180,7 @@ namespace HR.Module.Win.Controller
             ObjectSpace os = this.Application.CreateObjectSpace();
             IList objs = this.View.SelectedObjects;
             // Same flow as the staff import but without the staff-count limit; here a success is
-            // YiChenggongDaoruJianliku returned by Jianli.ImportJianli.
+            // JiaruRencaiChubei returned by Jianli.ImportJianli.
             DialogResult result = ValidateYunMember(os);
             if (result == DialogResult.Cancel)
                 return;
@@ -197,7 +197,7 @@ namespace HR.Module.Win.Controller
                             os, Convert.ToInt32(jl.NO),
                             jl.JianliKu);
                         HR.Module.Melviria.MelviriaJianli objJl = os.GetObject<HR.Module.Melviria.MelviriaJianli>(jl);
-                        if (jieguo == MelviriaJianliChuliJiegou.YiChenggongDaoruJianliku)
+                        if (jieguo == MelviriaJianliChuliJiegou.JiaruRencaiChubei)
                             succeeds++;
                         else
                             fails++;

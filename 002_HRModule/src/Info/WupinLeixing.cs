@@ -1,0 +1,20 @@
+using DevExpress.Persistent.Base;
+using DevExpress.Persistent.BaseImpl;
+using DevExpress.Xpo;
+
+namespace HR.Module.Info
+{
+    [DefaultClassOptions]
+    [CustomAttribute("Caption", "物品类型")]
+    public class WupinLeixing : BaseObject
+    {
+        public WupinLeixing(Session session) : base(session) { }
+
+        [CustomAttribute("Caption", "名称")]
+        public string Name
+        {
+            get { return GetPropertyValue<string>("Name"); }
+            set { SetPropertyValue<string>("Name", value); }
+        }
+    }
+}
