@@ -37,7 +37,7 @@ namespace HR.Module.Win.Controller
         private void PiliangQiandingHetong_popupWindowShowAction_CustomizePopupWindowParams(object sender, CustomizePopupWindowParamsEventArgs e)
         {
             ObjectSpace os = Application.CreateObjectSpace();
-            ListView lv_Yuangong = Application.CreateListView("Yuangong_ListView_ForSelection",
+            DevExpress.ExpressApp.ListView lv_Yuangong = Application.CreateListView("Yuangong_ListView_ForSelection",
                 new CollectionSource(os, typeof(HR.Module.Renshi.Yuangong)), true);
             // The filter is stored under a named key in the Criteria dictionary, so it can be
             // replaced or removed by that key; only employees whose IsWeiQianHetong is true are

@@ -19,7 +19,6 @@ using DevExpress.XtraEditors;
 using Draleren.Software.ServiceLayer;
 using HR.Module.Melviria;
 using HR.Module.Misc;
-using HR.Module.Regulus.Controllers;
 using HR.Module.Win.UserControls;
 using HR.Module.Xinchou;
 using DevExpress.Data.Filtering;
@@ -169,7 +168,7 @@ namespace HR.Module.Win.Controller
                         start = config.LatestYingpinJianliTime;
                     }
 
-                    ResumeService.HrResumeInfo[] resumes = MelviriaHelper.CreateResumeServiceDal(os).GetMyUserIDLListString(start, end, 1);
+                    Draleren.Software.ServiceLayer.ResumeService.HrResumeInfo[] resumes = MelviriaHelper.CreateResumeServiceDal(os).GetMyUserIDLListString(start, end, 1);
                     // Only the length of the returned array is kept; the résumés themselves are
                     // not stored here.
                     YingpinjianliCount = resumes.Length;

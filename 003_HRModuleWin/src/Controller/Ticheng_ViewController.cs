@@ -64,7 +64,7 @@ namespace HR.Module.Win.Controller
                         // Close stays disabled until the summary is written below; DoEvents lets
                         // the window paint before the import loop occupies the UI thread.
                         frm_Progress.btn_Close.Enabled = false;
-                        Application.DoEvents();
+                        System.Windows.Forms.Application.DoEvents();
                     }
                 }
                 else

@@ -53,7 +53,7 @@ namespace HR.Module.Win.Forms
         {
             // dt is kept as a field because the tree edits it in place, and the OK and cell-change
             // handlers filter it by KeyId, ParentKey and ObjectType.
-            this.dt = Draleren.Software.ServiceLayer.
+            this.dt = HR.Module.
                 FunctionsDataTable.GetFunctionsDataTable();
             tree_Functions.DataSource = dt;
             tree_Functions.Columns["Name"].Caption = "名称";
