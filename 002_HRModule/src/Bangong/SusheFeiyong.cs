@@ -91,7 +91,7 @@ namespace HR.Module.Bangong
         public decimal Danjia
         {
             get { return GetPropertyValue<decimal>("Danjia"); }
-            set { SetPropertyValue<decimal>("Danjia", value); }
+            set { SetPropertyValue<decimal>("Danjia", value); Calc(); }
         }
         [Caption("发生费用")]
         public decimal Amount

@@ -65,7 +65,7 @@ namespace HR.Module.Xinchou
                         ids.AppendFormat(gongshi, entity.Yuangong.Oid);
                     }
                 }
-                return ids.ToString().Substring(0, ids.Length - 1);
+                return ids.Length == 0 ? "" : ids.ToString().Substring(0, ids.Length - 1);
             }
             return "";
         }

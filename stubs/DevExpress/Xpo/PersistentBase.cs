@@ -156,10 +156,12 @@ namespace DevExpress.Xpo
 
         protected internal virtual void OnChanged(string propertyName, object oldValue, object newValue)
         {
-            if (!isLoading) session.MarkChanged(this);
+            // While loading only bound controls hear about it: the object is not changed.
+            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            if (isLoading) return;
+            session.MarkChanged(this);
             var e = new ObjectChangeEventArgs(session, this, propertyName, oldValue, newValue);
             if (Changed != null) Changed(this, e);
-            if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             session.RaiseObjectChanged(this, e);
         }
     }
