@@ -204,6 +204,7 @@ namespace DevExpress.ExpressApp
             classes[t] = c = new ModelClassInfo(t);
             if (!byName.ContainsKey(t.Name)) byName[t.Name] = t;
             if (t.FullName != null) byName[t.FullName] = t;
+            for (Type b = t.BaseType; b != null && b != typeof(object); b = b.BaseType) if (!byName.ContainsKey(b.Name)) byName[b.Name] = b;
             return c;
         }
         public ModelClassInfo GetClass(Type t) { return t == null ? null : AddClass(t); }
@@ -261,9 +262,9 @@ namespace DevExpress.ExpressApp
                 if (nav != null && !nav.IsNavigationItem || nav == null && !dco) continue;
                 string group = nav != null && nav.GroupName != null ? nav.GroupName : "Default";
                 ModelNavigationItem g = NavigationItems.FirstOrDefault(n => n.Id == group);
-                if (g == null) NavigationItems.Add(g = new ModelNavigationItem { Id = group, Caption = group, Index = NavigationItems.Count });
+                if (g == null) NavigationItems.Add(g = new ModelNavigationItem { Id = group, Caption = group, Index = 1000 + NavigationItems.Count });
                 string id = GetListViewId(c.Type);
-                g.Items.Add(new ModelNavigationItem { Id = id, Caption = c.Caption, ViewId = id, Index = g.Items.Count });
+                g.Items.Add(new ModelNavigationItem { Id = id, Caption = c.Caption, ViewId = id, Index = 1000 + g.Items.Count });
             }
         }
 

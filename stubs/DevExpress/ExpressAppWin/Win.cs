@@ -331,7 +331,10 @@ namespace DevExpress.ExpressApp.Win.Templates
             window.ViewChanged += delegate { ShowView(); };
             FormClosing += OnFormClosing;
             FormClosed += delegate { if (!isPopup) window.OnClosed(); };
-            if (window.View != null) ShowView();
+            if (window.View == null) return;
+            ShowView();
+            var wtc = window.GetController<WindowTemplateController>();
+            if (wtc != null && wtc.Active.ResultValue) wtc.UpdateWindowStatusMessages();
         }
 
         public BarManager BarManager { get; private set; }
@@ -639,7 +642,7 @@ namespace DevExpress.ExpressApp.Win.Editors
         protected override object CreateControlCore()
         {
             XafApplication app = View.Application;
-            ModelViewInfo info = app.Model.FindView(app.Model.GetNestedListViewId(ObjectType, PropertyName));
+            ModelViewInfo info = app.Model.FindView(app.Model.GetNestedListViewId(Property.DeclaringType, PropertyName));
             source = new PropertyCollectionSource(View.ObjectSpace, info.Class.Type, CurrentObject, PropertyName);
             frame = app.CreateNestedFrame(this);
             var lv = new ListView(app, info, source, false);
