@@ -223,7 +223,7 @@ namespace HR.Module.Info
                     info.Address, info.ContactPerson, info.ProperityName, info.RegisterFundName,
                     "",
                     info.CallingName,
-                    info.RegisterDate, info.FoundDate, info.RegisterFundName, info.HomePage, info.CompanyIntroduction,
+                    info.FoundDate, info.RegisterDate, "", info.HomePage, info.CompanyIntroduction,
                     info.ContactTel);
             }
             return result;

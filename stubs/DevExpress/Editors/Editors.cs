@@ -394,6 +394,8 @@ namespace DevExpress.XtraEditors
             properties = CreateProperties();
             properties.PropertiesChanged += delegate { ShowValue(); };
             ShowValue();
+            CalendarFont = new Font(Font.FontFamily, 14F, GraphicsUnit.Pixel); // Mono draws no day numbers in a calendar with a smaller font
+            DropDown += delegate { if (editValue == null) EditValue = Value; }; // opening an empty editor's calendar takes the shown date (Mono raises no CloseUp)
         }
         protected virtual RepositoryItemDateEdit CreateProperties() { return new RepositoryItemDateEdit(); }
         public RepositoryItemDateEdit Properties { get { return properties; } }
@@ -435,11 +437,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnValueChanged(e);
             if (!updating) EditValue = Value;
-        }
-        protected override void OnCloseUp(EventArgs e)
-        {
-            base.OnCloseUp(e);
-            if (editValue == null) EditValue = Value;
         }
     }
 

@@ -89,6 +89,15 @@ namespace DevExpress.XtraGrid
             return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCulture);
         }
 
+        // Shows a value through the column's display format; an unset date is blank and a format the value cannot take falls back to plain text.
+        internal static object Format(object value, string format)
+        {
+            if (value is DateTime && (DateTime)value == DateTime.MinValue) return null;
+            if (value == null || string.IsNullOrEmpty(format)) return value;
+            try { return string.Format(System.Globalization.CultureInfo.CurrentCulture, format, value); }
+            catch (FormatException) { return value is TimeSpan ? ((TimeSpan)value).ToString(@"hh\:mm") : value.ToString(); }
+        }
+
         internal static object ToCell(object value, DataGridViewColumn column)
         {
             DataGridViewCheckBoxColumn check = column as DataGridViewCheckBoxColumn;
@@ -229,6 +238,7 @@ namespace DevExpress.XtraGrid.Columns
         public int Width { get { return width; } set { width = value; Changed(); } }
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public RepositoryItem ColumnEdit { get { return columnEdit; } set { columnEdit = value; Changed(); } }
+        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
         public ColumnFilterInfo FilterInfo { get { return filterInfo; } set { filterInfo = value; Changed(); } }
         public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value; Changed(); } }
         public bool Visible
@@ -567,7 +577,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 foreach (int i in rows)
                 {
                     object[] values = new object[shown.Count];
-                    for (int c = 0; c < shown.Count; c++) values[c] = DataAccess.ToCell(DataAccess.GetValue(list[i], shown[c].FieldName), g.Columns[c]);
+                    for (int c = 0; c < shown.Count; c++) values[c] = DataAccess.ToCell(DataAccess.Format(DataAccess.GetValue(list[i], shown[c].FieldName), shown[c].DisplayFormat.FormatString), g.Columns[c]);
                     g.Rows.Add(values);
                 }
                 g.ClearSelection();

@@ -14,6 +14,9 @@ namespace DevExpress.Utils
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
 
+    // A column's display format, e.g. "{0:yyyy-MM-dd}".
+    public class FormatInfo { public string FormatString { get; set; } }
+
     public class AppearanceOptions
     {
         bool useFont, useForeColor, useBackColor, useTextOptions;
@@ -238,7 +241,7 @@ namespace DevExpress.XtraEditors.Repository
                 object mine = target.GetValue(this, null);
                 if (target.CanWrite && target.PropertyType.IsAssignableFrom(p.PropertyType)) target.SetValue(this, value, null);
                 else if (mine is AppearanceObject) ((AppearanceObject)mine).Assign((AppearanceObject)value);
-                else if (mine is MaskProperties) ((MaskProperties)mine).EditMask = ((MaskProperties)value).EditMask;
+                else if (mine is MaskProperties) { ((MaskProperties)mine).MaskType = ((MaskProperties)value).MaskType; ((MaskProperties)mine).EditMask = ((MaskProperties)value).EditMask; }
                 else if (mine is RepositoryItem) ((RepositoryItem)mine).Assign((RepositoryItem)value);
                 else if (mine is IList && value is IList && mine != value)
                 {

@@ -119,9 +119,9 @@ namespace DevExpress.ExpressApp.Reports
         }
 
         // Builds the report rows: the parameters object's DataTable member when the layout names one (filled by GetCriteria),
-        // else the objects of DataType that fit GetCriteria() and the layout filter, in GetSorting() order.
-        // One column per layout column (the group column first), named by caption.
-        public DataTable CreateDataTable(ObjectSpace objectSpace, ReportParametersObjectBase parameters)
+        // else the objects of DataType that fit GetCriteria() and the layout filter, in GetSorting() order (only those of
+        // inplaceObjects when given). One column per layout column (the group column first), named by caption.
+        public DataTable CreateDataTable(ObjectSpace objectSpace, ReportParametersObjectBase parameters, IList inplaceObjects = null)
         {
             CriteriaOperator criteria = string.IsNullOrEmpty(Filter) ? null : CriteriaOperator.Parse(Filter);
             SortingCollection sorting = null;
@@ -136,6 +136,7 @@ namespace DevExpress.ExpressApp.Reports
                 source = table == null ? new object[0] : (IEnumerable)((DataTable)table).Rows;
             }
             else source = objectSpace.GetObjects(DataType, criteria, sorting);
+            if (inplaceObjects != null) source = source.Cast<object>().Where(inplaceObjects.Contains).ToList();
             DataSource = source;
 
             var all = new List<ReportColumn>();
@@ -168,10 +169,14 @@ namespace DevExpress.ExpressApp.Reports
             if (row != null) return row.Table.Columns.Contains(path) && !row.IsNull(path) ? row[path] : null;
             return ExpressionEvaluator.GetPropertyValue(item, path);
         }
+        // Values as a reader expects them: no text for empty dates, 是/否 for booleans, enum captions, object names.
         static object Display(object value, string format)
         {
-            if (value == null) return DBNull.Value;
+            if (value == null || value is DateTime && (DateTime)value == DateTime.MinValue) return DBNull.Value;
             if (!string.IsNullOrEmpty(format)) return string.Format(format, value);
+            if (value is bool) return (bool)value ? "是" : "否";
+            if (value is Enum) return DevExpress.ExpressApp.Utils.CaptionHelper.GetMemberCaption(value.GetType(), value.ToString());
+            if (value is DateTime) return ((DateTime)value).ToString(((DateTime)value).TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm");
             return value is PersistentBase ? value.ToString() : value;
         }
     }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Security;
 using DevExpress.Data.Filtering;
 using DevExpress.Persistent.Base.Security;
+using DevExpress.Persistent.Validation;
 
 namespace DevExpress.Persistent.Base.Security
 {
@@ -76,6 +77,7 @@ namespace DevExpress.ExpressApp.Security
         public static IPermission Deserialize(string text) { return PermissionXml.Parse(text); }
     }
 
+    [DevExpress.Xpo.Custom("Caption", "对象访问权限")]
     public sealed class ObjectAccessPermission : IPermission
     {
         static readonly ObjectAccess[] singles = { ObjectAccess.Read, ObjectAccess.Write, ObjectAccess.Create, ObjectAccess.Delete, ObjectAccess.Navigate };
@@ -90,15 +92,22 @@ namespace DevExpress.ExpressApp.Security
             foreach (var a in singles) if ((access & a) == a) modifiers[a] = modifier;
         }
 
+        [DevExpress.Xpo.Custom("Caption", "对象类型"), RuleRequiredField("ObjectAccessPermission_ObjectType", DefaultContexts.Save)]
         public Type ObjectType { get; private set; }
+        [DevExpress.Xpo.Custom("Caption", "读取")]
         public ObjectAccessModifier ReadAccess { get { return modifiers[ObjectAccess.Read]; } set { modifiers[ObjectAccess.Read] = value; } }
+        [DevExpress.Xpo.Custom("Caption", "写入")]
         public ObjectAccessModifier WriteAccess { get { return modifiers[ObjectAccess.Write]; } set { modifiers[ObjectAccess.Write] = value; } }
+        [DevExpress.Xpo.Custom("Caption", "创建")]
         public ObjectAccessModifier CreateAccess { get { return modifiers[ObjectAccess.Create]; } set { modifiers[ObjectAccess.Create] = value; } }
+        [DevExpress.Xpo.Custom("Caption", "删除")]
         public ObjectAccessModifier DeleteAccess { get { return modifiers[ObjectAccess.Delete]; } set { modifiers[ObjectAccess.Delete] = value; } }
+        [DevExpress.Xpo.Custom("Caption", "导航")]
         public ObjectAccessModifier NavigateAccess { get { return modifiers[ObjectAccess.Navigate]; } set { modifiers[ObjectAccess.Navigate] = value; } }
         public ObjectAccessModifier GetModifier(ObjectAccess singleAccess) { return modifiers[singleAccess]; }
 
         // The access flags this permission asks for (those marked Allow).
+        [System.ComponentModel.Browsable(false)]
         public ObjectAccess AllowedAccess
         {
             get { return singles.Where(a => modifiers[a] == ObjectAccessModifier.Allow).Aggregate(ObjectAccess.NoAccess, (x, a) => x | a); }
@@ -157,15 +166,17 @@ namespace DevExpress.ExpressApp.Security
 
         public override string ToString()
         {
-            return string.Format("{0} ({1})", ObjectType.FullName,
+            return string.Format("{0} ({1})", ObjectType == null ? "" : ObjectType.FullName,
                 string.Join(", ", singles.Where(a => modifiers[a] != ObjectAccessModifier.None).Select(a => a + ":" + modifiers[a]).ToArray()));
         }
     }
 
+    [DevExpress.Xpo.Custom("Caption", "编辑模型权限")]
     public sealed class EditModelPermission : IPermission
     {
         EditModelPermission() { }
         public EditModelPermission(ModelAccessModifier modifier) { Modifier = modifier; }
+        [DevExpress.Xpo.Custom("Caption", "编辑模型")]
         public ModelAccessModifier Modifier { get; set; }
 
         public IPermission Copy() { return new EditModelPermission(Modifier); }

@@ -20,7 +20,7 @@ namespace DevExpress.ExpressApp
         {
             Owner = owner; Property = property; Name = property.Name; PropertyType = property.PropertyType;
             Caption = CaptionHelper.GetMemberCaption(owner.Type, Name);
-            AllowEdit = property.CanWrite && !IsCollection;
+            AllowEdit = property.CanWrite || IsCollection; // a nested list is edited through its own actions
             VisibleInListView = VisibleInDetailView = true;
             Index = int.MaxValue;
             foreach (object a in property.GetCustomAttributes(true))
@@ -303,7 +303,8 @@ namespace DevExpress.ExpressApp
             if (navs != null)
             {
                 if (Attr(navs, "StartupNavigationItem") != null) StartupNavigationItem = Attr(navs, "StartupNavigationItem");
-                MergeNavigation(navs["Items"], NavigationItems);
+                MergeNavigation(navs["Items"], NavigationItems, NavigationItems);
+                NavigationItems.RemoveAll(n => n.ViewId == null && n.Items.Count == 0);
             }
             foreach (XmlElement ve in Children(root["Views"]))
             {
@@ -336,19 +337,26 @@ namespace DevExpress.ExpressApp
             }
         }
 
-        static void MergeNavigation(XmlElement itemsElement, List<ModelNavigationItem> target)
+        // An item declared under another parent than its generated one moves there (ids are unique in the tree).
+        static ModelNavigationItem Detach(List<ModelNavigationItem> items, string id)
+        {
+            ModelNavigationItem found = items.FirstOrDefault(n => n.Id == id && n.ViewId != null);
+            if (found != null) { items.Remove(found); return found; }
+            return items.Select(n => Detach(n.Items, id)).FirstOrDefault(n => n != null);
+        }
+        static void MergeNavigation(XmlElement itemsElement, List<ModelNavigationItem> target, List<ModelNavigationItem> root)
         {
             foreach (XmlElement e in Children(itemsElement, "Item"))
             {
                 string id = Attr(e, "ID");
                 ModelNavigationItem item = target.FirstOrDefault(n => n.Id == id);
-                if (item == null) target.Add(item = new ModelNavigationItem { Id = id, Caption = id, Index = target.Count });
+                if (item == null) target.Add(item = Detach(root, id) ?? new ModelNavigationItem { Id = id, Caption = id, Index = target.Count });
                 if (Attr(e, "Caption") != null) item.Caption = Attr(e, "Caption");
                 if (Attr(e, "ViewID") != null) item.ViewId = Attr(e, "ViewID");
                 if (Attr(e, "ObjectKey") != null) item.ObjectKey = Attr(e, "ObjectKey");
                 if (Attr(e, "Index") != null) item.Index = int.Parse(Attr(e, "Index"), CultureInfo.InvariantCulture);
                 if (Attr(e, "Visible") != null) item.Visible = bool.Parse(Attr(e, "Visible"));
-                MergeNavigation(e["Items"], item.Items);
+                MergeNavigation(e["Items"], item.Items, root);
             }
             var sorted = target.OrderBy(n => n.Index).ToList();
             target.Clear();

@@ -10,6 +10,7 @@ using DevExpress.ExpressApp.Reports;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.Win.Templates;
 using DevExpress.Persistent.Base;
+using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
 
 namespace DevExpress.ExpressApp.SystemModule
@@ -150,7 +151,8 @@ namespace DevExpress.ExpressApp.SystemModule
             NewObjectAction.Items.Clear();
             var ov = View as ObjectView;
             if (ov == null) { NewObjectAction.Active.SetItemValue("ObjectView", false); return; }
-            var types = new[] { ov.ObjectType }.Concat(Application.Model.Classes.Select(c => c.Type).Where(t => t != ov.ObjectType && ov.ObjectType.IsAssignableFrom(t)))
+            var types = typeof(PersistentPermission).IsAssignableFrom(ov.ObjectType) ? PermissionEditing.Types
+                : new[] { ov.ObjectType }.Concat(Application.Model.Classes.Select(c => c.Type).Where(t => t != ov.ObjectType && ov.ObjectType.IsAssignableFrom(t)))
                 .Where(t => !t.IsAbstract);
             foreach (Type t in types)
             {
@@ -164,6 +166,7 @@ namespace DevExpress.ExpressApp.SystemModule
         {
             Type type = e.SelectedChoiceActionItem != null ? (Type)e.SelectedChoiceActionItem.Data : ((ObjectView)View).ObjectType;
             var lv = View as ListView;
+            if (lv != null && typeof(System.Security.IPermission).IsAssignableFrom(type)) { PermissionEditing.Edit(Application, lv, null, (System.Security.IPermission)Activator.CreateInstance(type, true)); return; }
             if (lv != null && !lv.IsRoot)
             {
                 object obj = View.ObjectSpace.CreateObject(type);
@@ -198,6 +201,7 @@ namespace DevExpress.ExpressApp.SystemModule
         void Update()
         {
             DeleteAction.Active.SetItemValue("AllowDelete", View.AllowDelete.ResultValue);
+            DeleteAction.Enabled.SetItemValue("Security", SecuritySystem.IsGranted(new ObjectAccessPermission(((ObjectView)View).ObjectType, ObjectAccess.Delete)));
             DeleteAction.Enabled.SetItemValue("Selection", View.SelectedObjects.Count > 0 && !(View is DetailView && View.ObjectSpace.IsNewObject(View.CurrentObject)));
         }
         void DeleteAction_Execute(object sender, SimpleActionExecuteEventArgs e)
@@ -222,10 +226,16 @@ namespace DevExpress.ExpressApp.SystemModule
             base.OnActivated();
             ((ListView)View).ProcessSelectedItem += delegate { ShowObject(); };
         }
+        public event EventHandler<HandledEventArgs> CustomProcessSelectedItem;
         void ShowObject()
         {
+            var args = new HandledEventArgs();
+            if (CustomProcessSelectedItem != null) CustomProcessSelectedItem(this, args);
+            if (args.Handled) return;
             object current = View.CurrentObject;
             if (current == null) return;
+            var row = current as PersistentPermission;
+            if (row != null && row.Permission != null) { PermissionEditing.Edit(Application, (ListView)View, row, row.Permission); return; }
             DetailView dv;
             if (View.IsRoot)
             {
@@ -234,6 +244,64 @@ namespace DevExpress.ExpressApp.SystemModule
             }
             else dv = Application.CreateDetailView(View.ObjectSpace, current, false);
             Application.ShowViewStrategy.ShowView(new ShowViewParameters(dv) { TargetWindow = TargetWindow.NewWindow }, new ShowViewSource(Frame, null));
+        }
+    }
+
+    // A permission row is edited in a popup detail view of a copy of its permission; OK stores the copy (a new one joins the list).
+    static class PermissionEditing
+    {
+        public static readonly Type[] Types = { typeof(ObjectAccessPermission), typeof(EditModelPermission) };
+        public static void Edit(XafApplication app, ListView list, PersistentPermission row, System.Security.IPermission permission)
+        {
+            System.Security.IPermission copy = permission.Copy();
+            app.Model.GetClass(copy.GetType());
+            using (Window popup = app.CreatePopupWindow(app.CreateDetailView(list.ObjectSpace, copy, false)))
+                if (!app.ShowViewStrategy.ShowPopup(popup, null, null)) return;
+            if (row == null) { row = list.ObjectSpace.CreateObject<PersistentPermission>(); list.CollectionSource.Add(row); }
+            row.Permission = copy;
+            if (list.IsRoot) list.ObjectSpace.CommitChanges();
+            list.Refresh();
+        }
+    }
+
+    // Link and Unlink in a nested list of a collection that does not aggregate its objects: Link offers the objects not yet in it
+    // in a popup list and adds those selected on OK; Unlink takes the selected ones out of the collection.
+    public class LinkUnlinkViewController : ViewController
+    {
+        public LinkUnlinkViewController()
+        {
+            TargetViewType = ViewType.ListView;
+            TargetViewNesting = Nesting.Nested;
+            LinkAction = new PopupWindowShowAction(this, "Link", "Link") { Caption = "链接" };
+            UnlinkAction = new SimpleAction(this, "Unlink", "Link") { Caption = "取消链接" };
+            LinkAction.CustomizePopupWindowParams += (s, e) =>
+            {
+                var list = (ListView)View;
+                var source = new CollectionSource(ObjectSpace, list.ObjectType);
+                source.Criteria["Not linked"] = new UnaryOperator(UnaryOperatorType.Not, new InOperator("Oid", list.CollectionSource.List.Cast<object>().Select(ObjectSpace.GetKeyValue).ToList()));
+                e.View = Application.CreateListView(Application.FindLookupListViewId(list.ObjectType), source, false);
+            };
+            LinkAction.Execute += (s, e) => { foreach (object o in e.PopupWindowView.SelectedObjects) ((ListView)View).CollectionSource.Add(o); };
+            UnlinkAction.Execute += (s, e) => { foreach (object o in e.SelectedObjects) ((ListView)View).CollectionSource.Remove(o); };
+        }
+        public PopupWindowShowAction LinkAction { get; private set; }
+        public SimpleAction UnlinkAction { get; private set; }
+        protected override void OnActivated()
+        {
+            base.OnActivated();
+            var source = ((ListView)View).CollectionSource as PropertyCollectionSource;
+            var p = source == null || source.MasterObject == null ? null : DevExpress.ExpressApp.Utils.CaptionHelper.FindProperty(source.MasterObject.GetType(), source.PropertyName);
+            bool link = p != null && !p.IsDefined(typeof(DevExpress.Xpo.AggregatedAttribute), true);
+            LinkAction.Active.SetItemValue("Association", link);
+            UnlinkAction.Active.SetItemValue("Association", link);
+            View.AllowChanged += delegate { Update(); };
+            View.SelectionChanged += delegate { Update(); };
+            Update();
+        }
+        void Update()
+        {
+            LinkAction.Enabled.SetItemValue("AllowNew", View.AllowNew.ResultValue);
+            UnlinkAction.Enabled.SetItemValue("Selection", View.AllowDelete.ResultValue && View.SelectedObjects.Count > 0);
         }
     }
 
@@ -276,6 +344,12 @@ namespace DevExpress.ExpressApp.Win.SystemModule
 
 namespace DevExpress.ExpressApp.Reports.Win
 {
+    using System.Collections;
+    using System.Data;
+    using System.Drawing;
+    using DevExpress.ExpressApp.Win;
+    using DevExpress.Persistent.BaseImpl;
+
     public class CustomShowPreviewEventArgs : HandledEventArgs
     {
         public CustomShowPreviewEventArgs(XafReport report, ReportParametersObjectBase parameters) { Report = report; ParametersObject = parameters; }
@@ -283,19 +357,50 @@ namespace DevExpress.ExpressApp.Reports.Win
         public ReportParametersObjectBase ParametersObject { get; private set; }
     }
 
-    // Runs the selected report: asks for its parameters object (validated in context "PreviewReport"), then previews the rows.
+    // Runs a report: asks for its parameters object (validated in context "PreviewReport"), raises CustomShowPreview, then
+    // previews the rows. Reports are run from the report list (action or double click) and, when in-place, from list views
+    // of their data type for the selected objects.
     public class WinReportServiceController : ViewController
     {
         public WinReportServiceController()
         {
-            TargetObjectType = typeof(IReportData);
-            ExecuteReportAction = new SimpleAction(this, "ExecuteReport", "Reports") { Caption = "预览报表" };
+            ExecuteReportAction = new SimpleAction(this, "ExecuteReport", "Reports") { Caption = "预览报表", TargetObjectType = typeof(IReportData) };
             ExecuteReportAction.Execute += (s, e) => { if (e.CurrentObject is IReportData) ShowPreview((IReportData)e.CurrentObject); };
+            ShowInReportAction = new SingleChoiceAction(this, "ShowInReport", "Reports") { Caption = "报表", TargetViewType = ViewType.ListView };
+            ShowInReportAction.Execute += (s, e) => ShowPreview((IReportData)e.SelectedChoiceActionItem.Data, e.SelectedObjects);
         }
         public SimpleAction ExecuteReportAction { get; private set; }
+        public SingleChoiceAction ShowInReportAction { get; private set; }
         public event EventHandler<CustomShowPreviewEventArgs> CustomShowPreview;
 
-        public void ShowPreview(IReportData reportData)
+        protected override void OnActivated()
+        {
+            base.OnActivated();
+            var process = Frame.GetController<DevExpress.ExpressApp.SystemModule.ListViewProcessCurrentObjectController>();
+            if (process != null) process.CustomProcessSelectedItem += Process_CustomProcessSelectedItem;
+            ShowInReportAction.Items.Clear();
+            var names = new List<string>();
+            if (View is ListView) for (Type t = ((ListView)View).ObjectType; t != null; t = t.BaseType) names.Add(t.FullName);
+            IList reports = names.Count == 0 ? new object[0] : View.ObjectSpace.GetObjects(typeof(ReportData), CriteriaOperator.And(new InOperator("DataTypeName", names), new BinaryOperator("IsInplaceReport", true)));
+            foreach (ReportData r in reports) ShowInReportAction.Items.Add(new ChoiceActionItem(r.Name, r.Name, r));
+            ShowInReportAction.Active.SetItemValue("HasInplaceReports", reports.Count > 0);
+        }
+        protected override void OnDeactivated()
+        {
+            var process = Frame.GetController<DevExpress.ExpressApp.SystemModule.ListViewProcessCurrentObjectController>();
+            if (process != null) process.CustomProcessSelectedItem -= Process_CustomProcessSelectedItem;
+            base.OnDeactivated();
+        }
+        void Process_CustomProcessSelectedItem(object sender, HandledEventArgs e)
+        {
+            var report = View.CurrentObject as IReportData;
+            if (report == null) return;
+            e.Handled = true;
+            ShowPreview(report);
+        }
+
+        public void ShowPreview(IReportData reportData) { ShowPreview(reportData, null); }
+        void ShowPreview(IReportData reportData, IList inplaceObjects)
         {
             XafReport report = reportData.LoadXtraReport();
             ObjectSpace os = Application.CreateObjectSpace();
@@ -309,19 +414,52 @@ namespace DevExpress.ExpressApp.Reports.Win
                     while (true)
                     {
                         if (!Application.ShowViewStrategy.ShowPopup(popup, "预览", "取消")) return;
-                        RuleSetValidationResult r = Validator.RuleSet.ValidateTarget(parameters, "PreviewReport");
-                        if (r.IsValid) break;
-                        MessageBox.Show(r.GetFormattedErrorMessage(), reportData.ReportName);
+                        try { Validator.RuleSet.Validate(parameters, "PreviewReport"); break; }
+                        catch (ValidationException e) { var app = Application as WinApplication; if (app == null) throw; app.HandleException(e); }
                     }
             }
             var args = new CustomShowPreviewEventArgs(report, parameters);
             if (CustomShowPreview != null) CustomShowPreview(this, args);
             if (args.Handled) return;
-            var table = report.CreateDataTable(os, parameters);
-            var form = new Form { Text = report.Title ?? reportData.ReportName, Size = new System.Drawing.Size(900, 600) };
-            var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = table, ReadOnly = true, AllowUserToAddRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
-            form.Controls.Add(grid);
+            IList objects = inplaceObjects == null ? null : inplaceObjects.Cast<object>().Select(os.GetObject).ToList();
+            var form = new ReportPreviewForm(report, report.CreateDataTable(os, parameters, objects));
             form.Show(Application.MainWindow == null ? null : Application.MainWindow.Template as Form);
         }
+    }
+
+    // The preview: the title, then the rows under a header line per group when the layout groups, and the row count.
+    public class ReportPreviewForm : Form
+    {
+        public ReportPreviewForm(XafReport report, DataTable table)
+        {
+            Report = report;
+            Table = table;
+            Text = report.Title ?? report.ReportName;
+            Size = new Size(1000, 650);
+            StartPosition = FormStartPosition.CenterParent;
+            bool grouped = report.GroupColumn != null;
+            var list = new System.Windows.Forms.ListView { Dock = DockStyle.Fill, View = System.Windows.Forms.View.Details, FullRowSelect = true, GridLines = true, ShowGroups = grouped };
+            int first = grouped ? 1 : 0;
+            for (int i = first; i < table.Columns.Count; i++) list.Columns.Add(table.Columns[i].ColumnName.TrimEnd());
+            ListViewGroup group = null;
+            foreach (DataRow row in table.Rows)
+            {
+                if (grouped && (group == null || !Equals(group.Tag, row[0])))
+                {
+                    object key = row[0];
+                    int count = table.Rows.Cast<DataRow>().Count(r => Equals(r[0], key));
+                    list.Groups.Add(group = new ListViewGroup(table.Columns[0].ColumnName.TrimEnd() + "：" + Convert.ToString(key) + "（" + count + "）") { Tag = key });
+                }
+                var item = new ListViewItem(row.ItemArray.Skip(first).Select(v => Convert.ToString(v)).ToArray()) { Group = group };
+                list.Items.Add(item);
+            }
+            list.AutoResizeColumns(table.Rows.Count > 0 ? ColumnHeaderAutoResizeStyle.ColumnContent : ColumnHeaderAutoResizeStyle.HeaderSize);
+            foreach (ColumnHeader c in list.Columns) c.Width = Math.Max(c.Width, TextRenderer.MeasureText(c.Text, list.Font).Width + 16);
+            Controls.Add(list);
+            Controls.Add(new Label { Text = Text, Dock = DockStyle.Top, Height = 44, TextAlign = ContentAlignment.MiddleCenter, Font = new Font(Font.FontFamily, 16, FontStyle.Bold) });
+            Controls.Add(new Label { Text = "共 " + table.Rows.Count + " 条记录", Dock = DockStyle.Bottom, Height = 24, TextAlign = ContentAlignment.MiddleLeft });
+        }
+        public XafReport Report { get; private set; }
+        public DataTable Table { get; private set; }
     }
 }

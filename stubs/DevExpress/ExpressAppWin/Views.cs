@@ -71,6 +71,7 @@ namespace DevExpress.ExpressApp
             if (IsDisposed) return;
             IsDisposed = true;
             if (Disposing != null) Disposing(this, EventArgs.Empty);
+            SelectionChanged = CurrentObjectChanged = null;
             Application.UnregisterView(this);
             ObjectSpace.Reloaded -= ObjectSpace_Reloaded;
             var c = control as IDisposable;
@@ -142,6 +143,7 @@ namespace DevExpress.ExpressApp
             : base(application, info, objectSpace, isRoot)
         {
             currentObject = obj;
+            AllowEdit.SetItemValue("Security", SecuritySystem.IsGranted(new Security.ObjectAccessPermission(ObjectType, objectSpace.IsNewObject(obj) ? Security.ObjectAccess.Create : Security.ObjectAccess.Write)));
             foreach (ViewItem item in WinViewItems.CreateItems(this)) AddItem(item);
             foreach (ViewItem item in Items) item.CurrentObject = obj;
             foreach (PropertyEditor pe in GetItems<PropertyEditor>()) pe.ValueStored += delegate(object s, EventArgs e) { OnValueStored((PropertyEditor)s); };

@@ -44,7 +44,7 @@ namespace DevExpress.ExpressApp.Win
             System.Windows.Forms.Application.Run(form);
         }
 
-        void ShowStartupNavigationItem()
+        protected void ShowStartupNavigationItem()
         {
             var nav = MainWindow.GetController<ShowNavigationItemController>();
             if (nav == null) return;
@@ -451,7 +451,9 @@ namespace DevExpress.ExpressApp.Win.Editors
                     if (dp != null) field += "." + dp;
                 }
                 ModelViewItemInfo vi = info.Items.FirstOrDefault(i => i.PropertyName == m.Name);
-                gridView.Columns.Add(new GridColumn { FieldName = field, Caption = vi != null && vi.Caption != null ? vi.Caption : m.Caption, VisibleIndex = gridView.Columns.Count, Name = m.Name });
+                var column = new GridColumn { FieldName = field, Caption = vi != null && vi.Caption != null ? vi.Caption : m.Caption, VisibleIndex = gridView.Columns.Count, Name = m.Name };
+                column.DisplayFormat.FormatString = m.DisplayFormat;
+                gridView.Columns.Add(column);
             }
             gridView.SelectionChanged += delegate { Sync(); };
             gridView.FocusedRowChanged += delegate { Sync(); };
@@ -464,6 +466,7 @@ namespace DevExpress.ExpressApp.Win.Editors
 
         void Sync()
         {
+            if (grid.Disposing || grid.IsDisposed) return; // a grid torn down (e.g. its popup closed) keeps the selection the user made
             var now = gridView.GetSelectedRows().Select(gridView.GetRow).Where(o => o != null).ToList();
             object f = gridView.GetFocusedRow();
             bool selChanged = !now.SequenceEqual(selected);
@@ -600,7 +603,12 @@ namespace DevExpress.ExpressApp.Win.Editors
         protected override void ReadValueCore()
         {
             var lookup = Control as LookUpEdit;
-            if (lookup != null && CurrentObject != null) lookup.Properties.DataSource = GetLookupObjects();
+            if (lookup != null && CurrentObject != null)
+            {
+                var list = new ArrayList(GetLookupObjects());
+                if (PropertyValue != null && !list.Contains(PropertyValue)) list.Insert(0, PropertyValue); // the current value shows even where the lookup's criteria leave it out
+                lookup.Properties.DataSource = list;
+            }
             base.ReadValueCore();
         }
         IList GetLookupObjects()

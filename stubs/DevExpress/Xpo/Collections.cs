@@ -113,7 +113,7 @@ namespace DevExpress.Xpo
             loading = true;
             try
             {
-                var list = owner != null ? session.LoadAssociation(owner, assoc) : loadingEnabled ? session.Query(objectType, criteria) : new List<object>();
+                var list = owner != null ? session.LoadAssociation(owner, assoc) : loadingEnabled ? session.Query(objectType, criteria, false) : new List<object>();
                 foreach (var o in list) if (set.Add(o)) items.Add(o);
             }
             finally { loading = false; loaded = true; viewValid = false; }

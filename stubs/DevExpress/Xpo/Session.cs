@@ -199,20 +199,21 @@ namespace DevExpress.Xpo
         }
 
         // Committed objects of type t (loaded into this session) followed by this session's new ones; deleted ones are skipped.
-        IEnumerable<PersistentBase> Candidates(Type t)
+        IEnumerable<PersistentBase> Candidates(Type t, bool withNew = true)
         {
             foreach (var rec in store.Records(t))
             {
                 var o = GetLoaded(rec);
                 if (!o.isDeleted) yield return o;
             }
-            foreach (var o in newObjects.ToList()) if (t.IsInstanceOfType(o) && !o.isDeleted) yield return o;
+            if (withNew) foreach (var o in newObjects.ToList()) if (t.IsInstanceOfType(o) && !o.isDeleted) yield return o;
         }
 
-        internal List<object> Query(Type type, CriteriaOperator criteria)
+        // withNew false: only stored objects, as an XPCollection loads them (XPO's BeforeTransaction behaviour).
+        internal List<object> Query(Type type, CriteriaOperator criteria, bool withNew = true)
         {
             var ev = new ExpressionEvaluator(criteria);
-            return Candidates(type).Where(o => ev.Fit(o)).Cast<object>().ToList();
+            return Candidates(type, withNew).Where(o => ev.Fit(o)).Cast<object>().ToList();
         }
 
         // ---- queries ----
