@@ -40,13 +40,10 @@ namespace HR.Tests
         protected readonly TestApplication App = new TestApplication();
         readonly List<Window> windows = new List<Window>();
 
-        // Mono's System.Web.Services switches ConfigurationManager to the web configuration system once a SOAP proxy is made, and
-        // the module updater then misses App.config's connection string: each test puts the client configuration system back.
+        static AppTest() { ClientConfiguration.Restore(); }
+
         protected AppTest()
         {
-            Type manager = typeof(System.Configuration.ConfigurationManager);
-            object client = Activator.CreateInstance(manager.Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
-            manager.GetMethod("ChangeConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { client });
             App.ConnectionString = "XpoProvider=InMemoryDataStore;Store=" + Guid.NewGuid().ToString("N");
             App.Setup();
             App.UpdateDatabase();

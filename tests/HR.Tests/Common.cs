@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using DevExpress.ExpressApp;
 using DevExpress.Persistent.Validation;
 using HR.Module.Info;
@@ -10,6 +11,7 @@ namespace HR.Tests
     // Each test gets its own memory-only store, opened through ObjectSpaceProvider as the program opens its store.
     public abstract class StoreTest
     {
+        static StoreTest() { ClientConfiguration.Restore(); }
         protected readonly ObjectSpaceProvider Provider = new ObjectSpaceProvider("XpoProvider=InMemoryDataStore;Store=" + Guid.NewGuid().ToString("N"));
         protected readonly ObjectSpace Os;
 
@@ -37,6 +39,24 @@ namespace HR.Tests
         protected string Refused(ObjectSpace os = null)
         {
             return Assert.Throws<ValidationException>(() => (os ?? Os).CommitChanges()).Message;
+        }
+    }
+
+    // Mono's System.Web.Services switches ConfigurationManager to the web configuration system when the first SOAP proxy is made;
+    // from then on ConfigurationManager no longer reads the test's App.config, and the connection string the module updater reads
+    // is gone. Restore makes that switch happen now (once) and puts the client configuration back.
+    public static class ClientConfiguration
+    {
+        static bool restored;
+        public static void Restore()
+        {
+            if (restored) return;
+            Type.GetType("System.Web.Configuration.WebConfigurationManager, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", true)
+                .GetMethod("GetSection", new[] { typeof(string) }).Invoke(null, new object[] { "system.web/webServices" });
+            Type manager = typeof(System.Configuration.ConfigurationManager);
+            object client = Activator.CreateInstance(manager.Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
+            manager.GetMethod("ChangeConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { client });
+            restored = true;
         }
     }
 }

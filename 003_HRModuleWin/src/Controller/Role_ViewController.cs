@@ -78,7 +78,7 @@ namespace HR.Module.Win.Controller {
             }
             // The handler detaches after the first ObjectSaving event, whichever object raised it,
             // so the permission is added at most once per view.
-            ObjectSpace.ObjectSaving -= ObjectSpace_ObjectSaving;
+            ((ObjectSpace)sender).ObjectSaving -= ObjectSpace_ObjectSaving;
         }
 
 

@@ -578,7 +578,7 @@ namespace HR.Module.Win.Controller
                 // Compares ChushengYue with the current month number, 1 to 12.
                 case "Month":
                     {
-                        ((DevExpress.ExpressApp.ListView)this.View).CollectionSource.Criteria["Filter1"] = CriteriaOperator.Parse("ChushengYue = ?", dt.Month);
+                        ((DevExpress.ExpressApp.ListView)this.View).CollectionSource.Criteria["Filter1"] = CriteriaOperator.Parse("ChushengYue = ?", dt.Month.ToString());
                         break;
                     }
 

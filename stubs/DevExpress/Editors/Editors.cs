@@ -489,7 +489,15 @@ namespace DevExpress.XtraEditors
                 AutoCheck = !properties.ReadOnly;
                 properties.Appearance.ApplyTo(this);
             };
-            CheckStateChanged += delegate { EditValueChanged?.Invoke(this, EventArgs.Empty); };
+            CheckStateChanged += delegate { OnValueChanged(); };
+            CheckedChanged += delegate { OnValueChanged(); }; // Mono's Checked setter raises only CheckedChanged
+        }
+        object lastValue = false;
+        void OnValueChanged()
+        {
+            if (Equals(EditValue, lastValue)) return;
+            lastValue = EditValue;
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
         public RepositoryItemCheckEdit Properties { get { return properties; } }
         RepositoryItem IBaseEdit.Properties { get { return properties; } }

@@ -391,9 +391,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumnSortInfoCollection SortInfo { get; }
         public ColumnViewOptionsSelection OptionsSelection { get; } = new ColumnViewOptionsSelection();
         public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();
-        public event RowFilterEventHandler CustomRowFilter;
+        RowFilterEventHandler customRowFilter;
+        public event RowFilterEventHandler CustomRowFilter { add { customRowFilter += value; DataChanged(); } remove { customRowFilter -= value; DataChanged(); } } // a new handler filters the rows shown now
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event EventHandler SelectionChanged;
+        public event EventHandler DataSourceChanged;
         public string ActiveFilterString { get { return activeFilterString; } set { activeFilterString = value ?? ""; DataChanged(); } }
         DataGridView Grid { get { return GridControl != null && GridControl.MainView == this ? GridControl.Grid : null; } }
 
@@ -524,7 +526,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 object row = list[i];
                 RowFilterEventArgs e = new RowFilterEventArgs(i, true);
                 filtering = true;
-                try { CustomRowFilter?.Invoke(this, e); }
+                try { customRowFilter?.Invoke(this, e); }
                 finally { filtering = false; }
                 if (e.Handled ? e.Visible : filters.All(f => f.Fit(row))) rows.Add(i);
             }
@@ -595,6 +597,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             finally { filling = false; }
             CheckFocusChanged();
+            DataSourceChanged?.Invoke(this, EventArgs.Empty);
         }
 
         void CheckFocusChanged()

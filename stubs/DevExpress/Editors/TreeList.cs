@@ -217,6 +217,8 @@ namespace DevExpress.XtraTreeList
         public void BeginInit() { initCount++; }
         public void EndInit() { if (initCount > 0 && --initCount == 0) DataChanged(); }
         public void RefreshDataSource() { DataChanged(); }
+        // A data set's tables may arrive after the tree's EndInit (DataSet.EndInit comes later in designer code): bind again when shown.
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); DataChanged(); }
 
         internal void DataChanged()
         {

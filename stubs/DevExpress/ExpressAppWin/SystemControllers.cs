@@ -124,8 +124,9 @@ namespace DevExpress.ExpressApp.SystemModule
         }
         void UpdateEnabled()
         {
-            SaveAction.Enabled.SetItemValue("AllowEdit", View.AllowEdit.ResultValue);
-            SaveAndCloseAction.Enabled.SetItemValue("AllowEdit", View.AllowEdit.ResultValue);
+            bool granted = SecuritySystem.IsGranted(new ObjectAccessPermission(((ObjectView)View).ObjectType, View.ObjectSpace.IsNewObject(View.CurrentObject) ? ObjectAccess.Create : ObjectAccess.Write));
+            SaveAction.Enabled.SetItemValue("AllowEdit", View.AllowEdit.ResultValue && granted);
+            SaveAndCloseAction.Enabled.SetItemValue("AllowEdit", View.AllowEdit.ResultValue && granted);
         }
         void Save() { View.ObjectSpace.CommitChanges(); View.Refresh(); }
     }
@@ -255,7 +256,10 @@ namespace DevExpress.ExpressApp.SystemModule
         {
             System.Security.IPermission copy = permission.Copy();
             app.Model.GetClass(copy.GetType());
-            using (Window popup = app.CreatePopupWindow(app.CreateDetailView(list.ObjectSpace, copy, false)))
+            DetailView dv = app.CreateDetailView(list.ObjectSpace, copy, false);
+            dv.AllowNew.SetItemValue("Permission", false);
+            dv.AllowDelete.SetItemValue("Permission", false);
+            using (Window popup = app.CreatePopupWindow(dv))
                 if (!app.ShowViewStrategy.ShowPopup(popup, null, null)) return;
             if (row == null) { row = list.ObjectSpace.CreateObject<PersistentPermission>(); list.CollectionSource.Add(row); }
             row.Permission = copy;
@@ -280,6 +284,7 @@ namespace DevExpress.ExpressApp.SystemModule
                 var source = new CollectionSource(ObjectSpace, list.ObjectType);
                 source.Criteria["Not linked"] = new UnaryOperator(UnaryOperatorType.Not, new InOperator("Oid", list.CollectionSource.List.Cast<object>().Select(ObjectSpace.GetKeyValue).ToList()));
                 e.View = Application.CreateListView(Application.FindLookupListViewId(list.ObjectType), source, false);
+                e.View.AllowDelete.SetItemValue("Link", false);
             };
             LinkAction.Execute += (s, e) => { foreach (object o in e.PopupWindowView.SelectedObjects) ((ListView)View).CollectionSource.Add(o); };
             UnlinkAction.Execute += (s, e) => { foreach (object o in e.SelectedObjects) ((ListView)View).CollectionSource.Remove(o); };
@@ -408,15 +413,17 @@ namespace DevExpress.ExpressApp.Reports.Win
             if (report.ParametersObjectType != null)
             {
                 parameters = (ReportParametersObjectBase)Activator.CreateInstance(report.ParametersObjectType, os.Session);
-                DetailView dv = Application.CreateDetailView(os, parameters);
-                dv.Caption = reportData.ReportName;
-                using (Window popup = Application.CreatePopupWindow(dv))
-                    while (true)
-                    {
+                while (true)
+                {
+                    DetailView dv = Application.CreateDetailView(os, parameters, false);
+                    dv.Caption = reportData.ReportName;
+                    dv.AllowNew.SetItemValue("ReportParameters", false);
+                    dv.AllowDelete.SetItemValue("ReportParameters", false);
+                    using (Window popup = Application.CreatePopupWindow(dv))
                         if (!Application.ShowViewStrategy.ShowPopup(popup, "预览", "取消")) return;
-                        try { Validator.RuleSet.Validate(parameters, "PreviewReport"); break; }
-                        catch (ValidationException e) { var app = Application as WinApplication; if (app == null) throw; app.HandleException(e); }
-                    }
+                    try { Validator.RuleSet.Validate(parameters, "PreviewReport"); break; }
+                    catch (ValidationException e) { var app = Application as WinApplication; if (app == null) throw; app.HandleException(e); }
+                }
             }
             var args = new CustomShowPreviewEventArgs(report, parameters);
             if (CustomShowPreview != null) CustomShowPreview(this, args);
@@ -437,6 +444,8 @@ namespace DevExpress.ExpressApp.Reports.Win
             Text = report.Title ?? report.ReportName;
             Size = new Size(1000, 650);
             StartPosition = FormStartPosition.CenterParent;
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
             bool grouped = report.GroupColumn != null;
             var list = new System.Windows.Forms.ListView { Dock = DockStyle.Fill, View = System.Windows.Forms.View.Details, FullRowSelect = true, GridLines = true, ShowGroups = grouped };
             int first = grouped ? 1 : 0;

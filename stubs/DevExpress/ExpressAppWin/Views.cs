@@ -143,7 +143,6 @@ namespace DevExpress.ExpressApp
             : base(application, info, objectSpace, isRoot)
         {
             currentObject = obj;
-            AllowEdit.SetItemValue("Security", SecuritySystem.IsGranted(new Security.ObjectAccessPermission(ObjectType, objectSpace.IsNewObject(obj) ? Security.ObjectAccess.Create : Security.ObjectAccess.Write)));
             foreach (ViewItem item in WinViewItems.CreateItems(this)) AddItem(item);
             foreach (ViewItem item in Items) item.CurrentObject = obj;
             foreach (PropertyEditor pe in GetItems<PropertyEditor>()) pe.ValueStored += delegate(object s, EventArgs e) { OnValueStored((PropertyEditor)s); };

@@ -277,6 +277,9 @@ namespace DevExpress.ExpressApp.Win
                 item.VisibleChanged += delegate { apply(); };
                 apply();
             }
+            for (int i = 0; i < table.RowCount; i++) table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            table.RowCount++;
+            table.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
             return table;
         }
     }
@@ -458,6 +461,7 @@ namespace DevExpress.ExpressApp.Win.Editors
             gridView.SelectionChanged += delegate { Sync(); };
             gridView.FocusedRowChanged += delegate { Sync(); };
             gridView.DoubleClick += delegate { Sync(); if (focused != null) OnProcessSelectedItem(); };
+            gridView.DataSourceChanged += delegate { Refocus(); };
             grid.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && focused != null) OnProcessSelectedItem(); };
             Control = grid;
             OnListChanged();
@@ -473,6 +477,17 @@ namespace DevExpress.ExpressApp.Win.Editors
             selected = now;
             if (selChanged) OnSelectionChanged();
             if (f != focused) { focused = f; OnFocusedObjectChanged(); }
+        }
+        // After a reload (new instances) the focus stays on the same record and the selection holds the rows shown.
+        void Refocus()
+        {
+            if (focused != null && List != null && !List.Contains(focused))
+            {
+                object key = view.ObjectSpace.GetKeyValue(focused);
+                object same = List.Cast<object>().FirstOrDefault(o => Equals(view.ObjectSpace.GetKeyValue(o), key));
+                if (same != null) { FocusedObject = same; return; }
+            }
+            Sync();
         }
         protected override void OnListChanged() { if (grid != null) grid.DataSource = List; }
         public override IList SelectedObjects { get { return selected.ToArray(); } }
