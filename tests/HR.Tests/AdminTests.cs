@@ -327,7 +327,8 @@ namespace HR.Tests
         }
 
         // Editor-state rules in detail views: a contract without a fixed term disables its end date, an approved leave disables every
-        // editor (as the approval leaves it, refreshed), a shift segment that is not overtime hides the overtime editors until it is made one.
+        // editor (as the approval leaves it, refreshed), a shift segment that is not overtime hides the overtime editors until it is made one,
+        // a salary template's employee can be chosen only until the template is first saved.
         [Fact]
         public void EditorStateRules_DisableAndHideEditorsInDetailViews()
         {
@@ -352,6 +353,13 @@ namespace HR.Tests
             Assert.False(visible(segment, "JiabanLeixing"));
             Choose(segment, "IsJiaban", true);
             Assert.True(visible(segment, "JiabanLeixing") && visible(segment, "JiabanGongshibi"));
+
+            DetailView zhangtao = NewDetailView<HR.Module.Xinchou.GongziZhangtao>();
+            Assert.True(editable(zhangtao, "Yuangong"));
+            ((HR.Module.Xinchou.GongziZhangtao)zhangtao.CurrentObject).Yuangong = zhangtao.ObjectSpace.CreateObject<Yuangong>();
+            zhangtao.ObjectSpace.CommitChanges();
+            zhangtao.Refresh();
+            Assert.False(editable(zhangtao, "Yuangong"));
         }
     }
 }

@@ -393,6 +393,7 @@ namespace DevExpress.XtraEditors
         {
             properties = CreateProperties();
             properties.PropertiesChanged += delegate { ShowValue(); };
+            updating = true; Value = System.DateTime.Today; // a date picked into an empty editor has no time of day (Mono starts at Now)
             ShowValue();
             CalendarFont = new Font(Font.FontFamily, 14F, GraphicsUnit.Pixel); // Mono draws no day numbers in a calendar with a smaller font
             DropDown += delegate { if (editValue == null) EditValue = Value; }; // opening an empty editor's calendar takes the shown date (Mono raises no CloseUp)
