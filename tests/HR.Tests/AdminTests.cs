@@ -42,31 +42,6 @@ namespace HR.Tests
             base.Dispose();
         }
 
-        // Runs act and answers the modal forms it opens, in order; returns their texts (a message box's message, else the title).
-        static List<string> Answering(Action act, params Action<Form>[] answers)
-        {
-            var texts = new List<string>();
-            var seen = new HashSet<Form>();
-            using (var timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    texts.Add(message != null ? (string)message.GetValue(f) : f.Text);
-                    Action<Form> answer = texts.Count <= answers.Length ? answers[texts.Count - 1] : x => x.DialogResult = DialogResult.Cancel;
-                    f.BeginInvoke((MethodInvoker)(() => answer(f)));
-                };
-                timer.Start();
-                act();
-            }
-            return texts;
-        }
-        static IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
-        static Action<Form> Press(string text) { return f => All(f).OfType<Button>().First(b => b.Text == text).PerformClick(); }
-        static T Ctl<T>(Form f, string name) where T : Control { return (T)f.Controls.Find(name, true).Single(); }
         static View ViewOf(Form f) { return ((XtraFormTemplateBase)f).Window.View; }
         static Window NewestWindow() { return Application.OpenForms.OfType<XtraFormTemplateBase>().Last().Window; }
         static void SelectRows<T>(ListView lv, Func<T, bool> which)

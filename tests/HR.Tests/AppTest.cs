@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Win.Templates;
 using HR.Win;
+using ListView = DevExpress.ExpressApp.ListView;
+using View = DevExpress.ExpressApp.View;
 
 namespace HR.Tests
 {
@@ -111,5 +114,31 @@ namespace HR.Tests
             }
             if (App.Security != null) App.Security.Logoff();
         }
+
+        // Runs act and answers the modal forms it opens, in order; returns their texts (a message box's message, else the title).
+        protected static List<string> Answering(Action act, params Action<Form>[] answers)
+        {
+            var texts = new List<string>();
+            var seen = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !seen.Contains(x));
+                    if (f == null) return;
+                    seen.Add(f);
+                    FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts.Add(message != null ? (string)message.GetValue(f) : f.Text);
+                    Action<Form> answer = texts.Count <= answers.Length ? answers[texts.Count - 1] : x => x.DialogResult = DialogResult.Cancel;
+                    f.BeginInvoke((MethodInvoker)(() => answer(f)));
+                };
+                timer.Start();
+                act();
+            }
+            return texts;
+        }
+        protected static IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
+        protected static Action<Form> Press(string text) { return f => All(f).OfType<Button>().First(b => b.Text == text).PerformClick(); }
+        protected static T Ctl<T>(Form f, string name) where T : Control { return (T)f.Controls.Find(name, true).Single(); }
     }
 }

@@ -50,30 +50,6 @@ namespace HR.Tests
         Yuangong Emp(string no, Bumen dept, Action<Yuangong> init = null) { return New<Yuangong>(y => { y.NO = no; y.Name = "员工" + no; y.Bumen = dept; if (init != null) init(y); }); }
         T Get<T>(T o) { return App.CreateObjectSpace().GetObject(o); }
 
-        // Answers each modal form the action opens, in order (a message box gives its message, a window its title); others are cancelled.
-        static List<string> Answering(Action act, params Action<Form>[] answers)
-        {
-            var texts = new List<string>();
-            var seen = new HashSet<Form>();
-            using (var timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !seen.Contains(x));
-                    if (f == null) return;
-                    seen.Add(f);
-                    FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    texts.Add(message != null ? (string)message.GetValue(f) : f.Text);
-                    Action<Form> answer = texts.Count <= answers.Length ? answers[texts.Count - 1] : x => x.DialogResult = DialogResult.Cancel;
-                    f.BeginInvoke((MethodInvoker)(() => answer(f)));
-                };
-                timer.Start();
-                act();
-            }
-            return texts;
-        }
-        static IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
-        static Action<Form> Press(string text) { return f => All(f).OfType<Button>().First(b => b.Text == text).PerformClick(); }
         // Fills the parameters popup through its editors, then presses 预览.
         static Action<Form> Parameters(params object[] propertyValues)
         {
