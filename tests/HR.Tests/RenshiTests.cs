@@ -126,6 +126,16 @@ namespace HR.Tests
             Assert.False(e.IsWeiQianHetong);
         }
 
+        // Issue 14: a renewal's "-2" suffix does not break the numbering of the next new contract.
+        [Fact]
+        public void Contract_NumberAfterARenewal()
+        {
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            New<Hetong>(h => { h.Yuangong = Employee("王五"); h.NO = "HT" + today + "0001-2"; });
+            Os.CommitChanges();
+            Assert.Equal("HT" + today + "0002", Other().CreateObject<Hetong>().NO);
+        }
+
         // Job 38: an insurance plan sums its items' personal share; an enrolled employee counts as insured.
         [Fact]
         public void Insurance_PlanSumsItems_AndEnrolmentMarksEmployee()

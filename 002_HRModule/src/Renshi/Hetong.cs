@@ -48,7 +48,7 @@ namespace HR.Module.Renshi
             }
             else
             {
-                number = (Convert.ToInt64(value.Replace(prefix, "")) + 1).ToString();
+                number = (Convert.ToInt64(value.Replace(prefix, "").Split('-')[0]) + 1).ToString();
             }
 
             return prefix + number;

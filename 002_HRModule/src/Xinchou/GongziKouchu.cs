@@ -10,7 +10,7 @@ namespace HR.Module.Xinchou
     using HR.Module.Info;
 
     [DefaultClassOptions]
-    [Caption("工资补贴")]
+    [Caption("工资扣除")]
     [DefaultProperty("Kouchu.Mingcheng")]
     public class GongziKouchu : BaseObject
     {
