@@ -175,6 +175,44 @@ namespace HR.Tests
             Assert.Equal(ObjectAccessModifier.Deny, role.Permissions.OfType<ObjectAccessPermission>().Single(p => p.ObjectType == typeof(Cheliang)).ReadAccess);
         }
 
+        // Job 7: admin gives clerk a password with 重置密码 on the user list; clerk then logs on with it only, is refused 修改密码
+        // with a wrong old password (nothing stored), and changes it from the main window's toolbar.
+        [Fact]
+        public void Passwords_ResetByAdminAndChangedByTheUser()
+        {
+            Clerk();
+            var list = (ListView)ShowNavigationItem("User_ListView");
+            SelectRows<User>(list, u => u.UserName == "clerk");
+            var reset = (PopupWindowShowAction)Action(Main, "ResetPassword");
+            Assert.True(reset.Active.ResultValue && reset.Enabled.ResultValue);
+            Func<string[], Action<Form>> fill = values => f =>
+            {
+                var names = new[] { "OldPassword", "NewPassword", "ConfirmPassword" }.Skip(3 - values.Length).ToArray();
+                for (int i = 0; i < values.Length; i++) Choose((DetailView)ViewOf(f), names[i], values[i]);
+                Press("确定")(f);
+            };
+            Answering(() => reset.DoExecute(), fill(new[] { "s3cret", "s3cret" }));
+
+            Window adminWindow = Main;
+            App.Security.Logoff();
+            Assert.Throws<AuthenticationException>(() => App.LogonAs("clerk", ""));
+            App.LogonAs("clerk", "s3cret");
+            App.CreateMainWindow();
+            adminWindow.Dispose();
+            ((Form)adminWindow.Template).Dispose();
+            Assert.Contains(All((Form)Main.Template).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()), i => i.Name == "ChangePasswordByUser" && i.Text == "修改密码");
+            var change = (PopupWindowShowAction)Action(Main, "ChangePasswordByUser");
+            Answering(() => App.Execute(change.DoExecute), fill(new[] { "wrong", "n3w", "n3w" }));
+            Assert.IsType<UserFriendlyException>(Assert.Single(App.Errors));
+            Assert.True(Stored<User>("UserName = 'clerk'").ComparePassword("s3cret"));
+            Answering(() => App.Execute(change.DoExecute), fill(new[] { "s3cret", "n3w", "n3w" }));
+
+            Assert.Single(App.Errors);
+            App.Security.Logoff();
+            Assert.Throws<AuthenticationException>(() => App.LogonAs("clerk", "s3cret"));
+            App.LogonAs("clerk", "n3w");
+        }
+
         // Job 8 and the host's security: a user refused a type finds its navigation item, New and Delete disabled, and its reports
         // refused with a message and no preview; reports on other types preview.
         [Fact]
