@@ -140,6 +140,17 @@ namespace HR.Tests
         }
         static string ViewId(Form f) { return Ui.ViewOf(f).Id; }
 
+        // Job 24: a display order typed into a department's detail view is saved with 保存 (without leaving the field).
+        [Fact]
+        public void Department_TypedDisplayOrder_IsSaved()
+        {
+            Start();
+            DetailView dv = NewDetailView<Bumen>(b => b.Name = "财务部");
+            ((SpinEdit)((PropertyEditor)dv.FindItem("Y")).Control).Text = "5";
+            Run(dv.Frame, "Save");
+            Assert.Equal(5, Stored<Bumen>("Name = '财务部'").Y);
+        }
+
         // Job 29: 由人才储备导入 (popup on the employee list) and 加入员工资料 (on the talent pool list) make employees of local résumés.
         [Fact]
         public void TalentPool_ResumesBecomeEmployees_FromBothActions()

@@ -354,6 +354,25 @@ namespace DevExpress.XtraEditors
             ShowValue();
         }
         void OnListChanged(object sender, ListChangedEventArgs e) { Fill(); }
+        // Raised before the list opens (a click, F4 or Alt+Down), so its owner can query the records afresh.
+        public event CancelEventHandler QueryPopUp;
+        void OnQueryPopUp() { if (!DroppedDown && QueryPopUp != null) QueryPopUp(this, new CancelEventArgs()); }
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left) OnQueryPopUp();
+            base.OnMouseDown(e);
+        }
+        // As DevExpress's editor, Delete or Ctrl+Delete clears the value.
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.F4 || keyData == (Keys.Down | Keys.Alt)) OnQueryPopUp();
+            if ((keyData == Keys.Delete || keyData == (Keys.Delete | Keys.Control)) && !properties.ReadOnly)
+            {
+                EditValue = null;
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
         void ShowValue()
         {
             updating = true;
@@ -456,7 +475,12 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get { return Value; }
-            set { Value = Math.Max(Minimum, Math.Min(Maximum, value == null || value is DBNull ? 0m : Convert.ToDecimal(value, CultureInfo.CurrentCulture))); }
+            set
+            {
+                UserEdit = false; // the value set replaces a typed one
+                Value = Math.Max(Minimum, Math.Min(Maximum, value == null || value is DBNull ? 0m : Convert.ToDecimal(value, CultureInfo.CurrentCulture)));
+                UpdateEditText();
+            }
         }
         void ApplyProperties()
         {
@@ -470,11 +494,26 @@ namespace DevExpress.XtraEditors
             properties.Appearance.ApplyTo(this);
             UpdateEditText();
         }
+        // The shown text is rewritten only when it differs: setting the same text raises no TextChanged, which would leave ChangingText set
+        // and make the next typed character count as the program's text (so 9 then Up gave 1).
         protected override void UpdateEditText()
         {
-            base.UpdateEditText();
+            if (UserEdit) ParseEditText();
+            if (typing) return;
+            string text = Value.ToString(properties.IsFloatValue ? "0.##########" : "0", CultureInfo.CurrentCulture);
+            if (Text == text) return;
             ChangingText = true;
-            Text = Value.ToString(properties.IsFloatValue ? "0.##########" : "0", CultureInfo.CurrentCulture);
+            Text = text;
+        }
+        // As DevExpress's editor, a number being typed is the editor's value at once (the text stays as typed until the editor is left).
+        bool typing;
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            decimal d;
+            if (!UserEdit || typing || !decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out d) || d < Minimum || d > Maximum) return;
+            typing = true;
+            try { Value = d; } finally { typing = false; UserEdit = true; }
         }
     }
 

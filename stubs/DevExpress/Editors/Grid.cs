@@ -344,6 +344,17 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText, int listSourceRowIndex)
+        { Column = column; Value = value; DisplayText = displayText; ListSourceRowIndex = listSourceRowIndex; }
+        public GridColumn Column { get; }
+        public object Value { get; }
+        public string DisplayText { get; set; }
+        public int ListSourceRowIndex { get; }
+    }
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
     public class BaseView : Component, ISupportInitialize
     {
         GridControl grid;
@@ -396,6 +407,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event EventHandler SelectionChanged;
         public event EventHandler DataSourceChanged;
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public string ActiveFilterString { get { return activeFilterString; } set { activeFilterString = value ?? ""; DataChanged(); } }
         DataGridView Grid { get { return GridControl != null && GridControl.MainView == this ? GridControl.Grid : null; } }
 
@@ -579,7 +591,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 foreach (int i in rows)
                 {
                     object[] values = new object[shown.Count];
-                    for (int c = 0; c < shown.Count; c++) values[c] = DataAccess.ToCell(DataAccess.Format(DataAccess.GetValue(list[i], shown[c].FieldName), shown[c].DisplayFormat.FormatString), g.Columns[c]);
+                    for (int c = 0; c < shown.Count; c++) values[c] = DisplayValue(i, shown[c], g.Columns[c]);
                     g.Rows.Add(values);
                 }
                 g.ClearSelection();
@@ -598,6 +610,17 @@ namespace DevExpress.XtraGrid.Views.Base
             finally { filling = false; }
             CheckFocusChanged();
             DataSourceChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        // The cell of a row: the value through the column's display format, or the text a CustomColumnDisplayText handler gives.
+        object DisplayValue(int listIndex, GridColumn column, DataGridViewColumn cell)
+        {
+            object value = DataAccess.GetValue(list[listIndex], column.FieldName);
+            object shownValue = DataAccess.Format(value, column.DisplayFormat.FormatString);
+            if (CustomColumnDisplayText == null || cell is DataGridViewCheckBoxColumn) return DataAccess.ToCell(shownValue, cell);
+            CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs(column, value, Convert.ToString(shownValue), listIndex);
+            CustomColumnDisplayText(this, e);
+            return e.DisplayText;
         }
 
         void CheckFocusChanged()

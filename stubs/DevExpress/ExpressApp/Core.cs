@@ -107,9 +107,12 @@ namespace DevExpress.ExpressApp
             get { var l = new ArrayList(session.GetObjectsToSave()); foreach (object o in session.GetObjectsToDelete()) if (!l.Contains(o)) l.Add(o); return l; }
         }
         public void SetModified(object obj) { SetModified(obj, null); }
+        // As XPO's object space: the object is marked for saving, so a value set through a plain setter (no change notification) is written too.
         public void SetModified(object obj, string propertyName)
         {
             modified = true;
+            var pb = obj as PersistentBase;
+            if (pb != null && pb.Session == session) session.Save(pb);
             if (ObjectChanged != null) ObjectChanged(this, new ObjectChangedEventArgs(obj, propertyName));
         }
 

@@ -345,6 +345,18 @@ namespace DevExpress.ExpressApp.SystemModule
 namespace DevExpress.ExpressApp.Win.SystemModule
 {
     public class WinNewObjectViewController : DevExpress.ExpressApp.SystemModule.NewObjectViewController { }
+
+    // Close (关闭) on every window other than the main one; it closes the window as its title bar would.
+    public class CloseWindowController : WindowController
+    {
+        public CloseWindowController()
+        {
+            TargetWindowType = WindowType.Child;
+            CloseAction = new SimpleAction(this, "Close", "Close") { Caption = "关闭" };
+            CloseAction.Execute += delegate { Window.Close(); };
+        }
+        public SimpleAction CloseAction { get; private set; }
+    }
 }
 
 namespace DevExpress.ExpressApp.Reports.Win

@@ -161,7 +161,7 @@ namespace DevExpress.ExpressApp.Win
             strip.Items.Clear();
             var actions = frame.Controllers.Where(c => c.Active.ResultValue).SelectMany(c => c.Actions)
                 .Where(a => a.Active.ResultValue && a.Category != "ViewsNavigation").ToList();
-            foreach (var group in actions.GroupBy(a => a.Category ?? "").OrderBy(g => Array.IndexOf(order, g.Key) < 0 ? order.Length : Array.IndexOf(order, g.Key)))
+            foreach (var group in actions.GroupBy(a => a.Category ?? "").OrderBy(g => g.Key == "Close" ? order.Length + 1 : Array.IndexOf(order, g.Key) < 0 ? order.Length : Array.IndexOf(order, g.Key)))
             {
                 if (strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
                 foreach (ActionBase a in group) strip.Items.Add(CreateItem(a));
@@ -222,6 +222,7 @@ namespace DevExpress.ExpressApp.Win
                 {
                     Type t = Nullable.GetUnderlyingType(m.PropertyType) ?? m.PropertyType;
                     editorType = m.IsCollection ? typeof(ListPropertyEditor) : t == typeof(string) ? typeof(StringPropertyEditor)
+                        : typeof(DevExpress.Persistent.BaseImpl.FileData).IsAssignableFrom(t) ? typeof(FileDataPropertyEditor)
                         : t == typeof(DateTime) ? typeof(DatePropertyEditor) : t == typeof(Type) ? typeof(TypePropertyEditor) : typeof(DefaultPropertyEditor);
                 }
                 var editor = (PropertyEditor)Activator.CreateInstance(editorType, view.ObjectType, m.CreateNode());
@@ -325,6 +326,8 @@ namespace DevExpress.ExpressApp.Win.Templates
                 buttons.Controls.Add(ok);
                 Controls.Add(buttons);
                 CancelButton = cancel;
+                var close = window.GetController<DevExpress.ExpressApp.Win.SystemModule.CloseWindowController>();
+                if (close != null) close.CloseAction.Active.SetItemValue("Popup has Cancel", false);
             }
             Controls.Add(toolbar);
             new ActionsToolbar(window, toolbar);
@@ -458,15 +461,24 @@ namespace DevExpress.ExpressApp.Win.Editors
                 column.DisplayFormat.FormatString = m.DisplayFormat;
                 gridView.Columns.Add(column);
             }
+            gridView.CustomColumnDisplayText += (s, e) => { if (e.Value is Enum) e.DisplayText = EnumCaption(e.Value); };
             gridView.SelectionChanged += delegate { Sync(); };
             gridView.FocusedRowChanged += delegate { Sync(); };
             gridView.DoubleClick += delegate { Sync(); if (focused != null) OnProcessSelectedItem(); };
             gridView.DataSourceChanged += delegate { Refocus(); };
             grid.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && focused != null) OnProcessSelectedItem(); };
             Control = grid;
+            view.ObjectSpace.ObjectChanged += ObjectSpace_ObjectChanged;
             OnListChanged();
             return grid;
         }
+        // A row shows the values its object has now: a change to a listed object (e.g. made in its own detail view) redraws the rows.
+        void ObjectSpace_ObjectChanged(object sender, ObjectChangedEventArgs e)
+        {
+            if (grid == null || grid.IsDisposed || List == null || e.Object == null || !List.Contains(e.Object)) return;
+            gridView.RefreshData();
+        }
+        public override void Dispose() { view.ObjectSpace.ObjectChanged -= ObjectSpace_ObjectChanged; base.Dispose(); }
 
         void Sync()
         {
@@ -503,6 +515,11 @@ namespace DevExpress.ExpressApp.Win.Editors
             }
         }
         public override void Refresh() { if (gridView != null) gridView.RefreshData(); }
+        // An enumeration value shows the caption of its member ([Custom("Caption", …)]), else the member name.
+        internal static string EnumCaption(object value)
+        {
+            return DevExpress.ExpressApp.Utils.CaptionHelper.GetMemberCaption(value.GetType(), value.ToString());
+        }
     }
 
     // The editor of DevExpress editors: makes the control, builds and sets up a repository item and applies it to the control.
@@ -598,7 +615,12 @@ namespace DevExpress.ExpressApp.Win.Editors
         {
             if (T == typeof(bool)) return new CheckEdit();
             if (IsNumber) return new SpinEdit();
-            if (T.IsEnum) return new ComboBoxEdit();
+            if (T.IsEnum)
+            {
+                var combo = new ComboBoxEdit { FormattingEnabled = true };
+                combo.Format += (s, e) => { if (e.ListItem is Enum) e.Value = GridListEditor.EnumCaption(e.ListItem); };
+                return combo;
+            }
             if (IsReference) return new LookUpEdit();
             return new TextEdit();
         }
@@ -614,6 +636,12 @@ namespace DevExpress.ExpressApp.Win.Editors
             }
             if (IsReference) return new RepositoryItemLookUpEdit { DisplayMember = View.Application.Model.GetClass(T).DefaultProperty ?? "" };
             return new RepositoryItemTextEdit();
+        }
+        protected override void OnControlCreated()
+        {
+            var lookup = Control as LookUpEdit;
+            if (lookup != null) lookup.QueryPopUp += delegate { ReadValue(); }; // a lookup's records are queried when its list opens
+            base.OnControlCreated();
         }
         protected override void ReadValueCore()
         {
@@ -651,6 +679,75 @@ namespace DevExpress.ExpressApp.Win.Editors
         {
             bool editable = T == typeof(bool) || IsNumber || T.IsEnum || IsReference || T == typeof(TimeSpan) || T == typeof(char);
             base.UpdateReadOnly(readOnly || !editable || Property == null || !Property.CanWrite);
+        }
+    }
+
+    // A FileData property: the file's name with 打开 (a file on disk becomes a new FileData with its name, size and content),
+    // 另存为 (writes the content to a file) and 清除 (no file).
+    public class FileDataPropertyEditor : PropertyEditor
+    {
+        TextBox fileName;
+        Button open, saveAs, clear;
+        DevExpress.Persistent.BaseImpl.FileData newValue;
+        public FileDataPropertyEditor(Type objectType, DictionaryNode info) : base(objectType, info) { }
+        DevExpress.Persistent.BaseImpl.FileData File { get { return PropertyValue as DevExpress.Persistent.BaseImpl.FileData; } }
+        protected override object CreateControlCore()
+        {
+            var panel = new Panel { Height = 26 };
+            fileName = new TextBox { Dock = DockStyle.Fill, ReadOnly = true };
+            open = new Button { Text = "打开...", Dock = DockStyle.Right, Width = 70 };
+            saveAs = new Button { Text = "另存为...", Dock = DockStyle.Right, Width = 80 };
+            clear = new Button { Text = "清除", Dock = DockStyle.Right, Width = 60 };
+            open.Click += delegate { Run(() => { using (var d = new OpenFileDialog()) if (d.ShowDialog(fileName.FindForm()) == DialogResult.OK) LoadFile(d.FileName); }); };
+            saveAs.Click += delegate
+            {
+                Run(() => { using (var d = new SaveFileDialog { FileName = File == null ? "" : File.FileName }) if (d.ShowDialog(fileName.FindForm()) == DialogResult.OK) SaveFile(d.FileName); });
+            };
+            clear.Click += delegate { Run(ClearFile); };
+            panel.Controls.Add(fileName);
+            panel.Controls.Add(open);
+            panel.Controls.Add(saveAs);
+            panel.Controls.Add(clear);
+            return panel;
+        }
+        // The file at path becomes the property's value: a new FileData in the view's object space.
+        public void LoadFile(string path)
+        {
+            if (CurrentObject == null || !AllowEdit.ResultValue) return;
+            var file = View.ObjectSpace.CreateObject<DevExpress.Persistent.BaseImpl.FileData>();
+            using (var stream = System.IO.File.OpenRead(path)) file.LoadFromStream(System.IO.Path.GetFileName(path), stream);
+            Store(file);
+        }
+        // Writes the content of the property's file to path.
+        public void SaveFile(string path)
+        {
+            if (File == null || File.IsEmpty) return;
+            using (var stream = System.IO.File.Create(path)) File.SaveToStream(stream);
+        }
+        public void ClearFile() { if (CurrentObject != null && AllowEdit.ResultValue) Store(null); }
+        void Store(DevExpress.Persistent.BaseImpl.FileData file)
+        {
+            newValue = file;
+            OnControlValueChanged();
+            ReadValue();
+        }
+        void Run(Action action)
+        {
+            var app = View == null ? null : View.Application as WinApplication;
+            if (app != null) app.Execute(action); else action();
+        }
+        protected override void ReadValueCore()
+        {
+            var file = File;
+            fileName.Text = file == null ? "" : file.FileName ?? "";
+            saveAs.Enabled = file != null && !file.IsEmpty;
+            clear.Enabled = AllowEdit.ResultValue && file != null;
+        }
+        protected override object GetControlValueCore() { return newValue; }
+        protected override void UpdateReadOnly(bool readOnly)
+        {
+            open.Enabled = !readOnly;
+            clear.Enabled = !readOnly && File != null;
         }
     }
 
