@@ -47,7 +47,7 @@ namespace HR.Tests
     // Office jobs run from the program's UI.
     public class OfficeUiTests : AppTest
     {
-        // Job 83: a file chosen in a document template's detail view is saved with it and comes back to disk byte for byte.
+        // Job 83: a file chosen in a saved document template's detail view is saved with it and comes back to disk byte for byte.
         [Fact]
         public void DocTemplate_KeepsItsFile()
         {
@@ -58,12 +58,16 @@ namespace HR.Tests
             File.WriteAllBytes(source, bytes);
             try
             {
-                DetailView dv = NewDetailView<Doc>(d => d.DocTitle = "劳动合同");
+                ObjectSpace seed = App.CreateObjectSpace();
+                var doc = seed.CreateObject<Doc>(); doc.DocTitle = "劳动合同";
+                seed.CommitChanges();
+                ObjectSpace os = App.CreateObjectSpace();
+                DetailView dv = DetailViewOf(os.GetObject(doc), os);
                 dv.GetItems<FileDataPropertyEditor>().Single(e => e.PropertyName == "DocData").LoadFile(source);
                 Run(dv.Frame, "Save");
 
-                ObjectSpace os = App.CreateObjectSpace();
-                DetailView again = DetailViewOf(os.GetObjectByKey<Doc>(dv.ObjectSpace.GetKeyValue(dv.CurrentObject)), os);
+                os = App.CreateObjectSpace();
+                DetailView again = DetailViewOf(os.GetObject(doc), os);
                 again.GetItems<FileDataPropertyEditor>().Single().SaveFile(copy);
                 Assert.Equal("h13-模板.doc", ((Doc)again.CurrentObject).DocData.FileName);
                 Assert.Equal(bytes, File.ReadAllBytes(copy));
