@@ -246,6 +246,27 @@ namespace HR.Tests
             Assert.Single(Application.OpenForms.OfType<ReportPreviewForm>());
         }
 
+        // The host's security in detail views: a role that may read departments but not write or create them gets read-only editors
+        // (a change typed in is not taken, so closing has nothing to save and a commit stores nothing); a type it may write stays editable.
+        [Fact]
+        public void DeniedWrite_MakesTheDetailViewReadOnly()
+        {
+            Clerk();
+            ObjectSpace os = App.CreateObjectSpace();
+            os.FindObject<Role>(CriteriaOperator.Parse("Name = 'Clerk'")).AddPermission(new ObjectAccessPermission(typeof(Bumen), ObjectAccess.Write | ObjectAccess.Create, ObjectAccessModifier.Deny));
+            os.CreateObject<Bumen>().Name = "人事部";
+            os.CommitChanges();
+            Start("clerk");
+            os = App.CreateObjectSpace();
+            DetailView bumen = DetailViewOf(os.FindObject<Bumen>(null), os);
+            Choose(bumen, "Name", "财务部");
+            Assert.False(os.IsModified);
+            os.CommitChanges();
+            Assert.Equal("人事部", Stored<Bumen>().Name);
+            Assert.False(((PropertyEditor)NewDetailView<Bumen>().FindItem("Name")).AllowEdit.ResultValue);
+            Assert.True(((PropertyEditor)NewDetailView<Yuangong>().FindItem("Name")).AllowEdit.ResultValue);
+        }
+
         // Job 9: on this store (neither Jet nor SQL Server) 备份数据库 makes the configured folder and then says it cannot back up;
         // with no path configured it asks for one.
         [Fact]

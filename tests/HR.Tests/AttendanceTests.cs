@@ -148,6 +148,7 @@ namespace HR.Tests
         [Fact]
         public void Settings_DetailView_UsesTheDeviceEditors()
         {
+            Start();
             ObjectSpace vos = App.CreateObjectSpace();
             DetailView dv = DetailViewOf(vos.FindObject<KaoqinShezhi>(null), vos);
             Func<string, PropertyEditor> editor = name => dv.GetItems<PropertyEditor>().Single(e => e.PropertyName == name);
@@ -174,6 +175,7 @@ namespace HR.Tests
         [Fact]
         public void Punch_EnteredByHand_IsSavedWithItsMorningOrAfternoonTime()
         {
+            Start();
             Employee("张三", "1001");
             Os.CommitChanges();
             ListView lv = ListViewOf<QiankaJilu>();

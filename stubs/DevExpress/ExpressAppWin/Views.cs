@@ -9,6 +9,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.Data.Filtering.Helpers;
 using DevExpress.ExpressApp.ConditionalEditorState;
 using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.Utils;
 using DevExpress.ExpressApp.Win;
 using DevExpress.ExpressApp.Win.Editors;
@@ -184,15 +185,18 @@ namespace DevExpress.ExpressApp
             UpdateEditorStates();
         }
 
-        // Read-only editors in View mode or when editing is not allowed; EditorStateRule attributes disable or hide editors.
+        // Read-only editors in View mode, when editing is not allowed or when security denies writing a stored object
+        // (creating it, when new); EditorStateRule attributes disable or hide editors.
         void UpdateEditorStates()
         {
             Dictionary<string, EditorState> states = EditorStateRuleAttribute.GetStates(currentObject, ViewType.DetailView);
+            bool granted = !typeof(DevExpress.Xpo.PersistentBase).IsAssignableFrom(ObjectType) || ObjectType.IsDefined(typeof(DevExpress.Xpo.NonPersistentAttribute), false)
+                || SecuritySystem.IsGranted(new ObjectAccessPermission(ObjectType, ObjectSpace.IsNewObject(currentObject) ? ObjectAccess.Create : ObjectAccess.Write));
             foreach (PropertyEditor pe in GetItems<PropertyEditor>())
             {
                 EditorState st;
                 if (!states.TryGetValue(pe.PropertyName, out st) && !states.TryGetValue("*", out st)) st = EditorState.Default;
-                pe.AllowEdit.SetItemValue("View", viewEditMode == ViewEditMode.Edit && AllowEdit.ResultValue);
+                pe.AllowEdit.SetItemValue("View", viewEditMode == ViewEditMode.Edit && AllowEdit.ResultValue && granted);
                 pe.AllowEdit.SetItemValue("EditorStateRule", st != EditorState.Disabled);
                 pe.SetVisible(st != EditorState.Hidden);
             }
