@@ -124,7 +124,7 @@ namespace DevExpress.ExpressApp.SystemModule
         }
         void UpdateEnabled()
         {
-            bool granted = SecuritySystem.IsGranted(new ObjectAccessPermission(((ObjectView)View).ObjectType, View.ObjectSpace.IsNewObject(View.CurrentObject) ? ObjectAccess.Create : ObjectAccess.Write));
+            bool granted = ((DetailView)View).IsSaveGranted;
             SaveAction.Enabled.SetItemValue("AllowEdit", View.AllowEdit.ResultValue && granted);
             SaveAndCloseAction.Enabled.SetItemValue("AllowEdit", View.AllowEdit.ResultValue && granted);
         }

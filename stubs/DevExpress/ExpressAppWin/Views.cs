@@ -185,13 +185,15 @@ namespace DevExpress.ExpressApp
             UpdateEditorStates();
         }
 
+        // Security lets the user save the current object: write it, or create it when it is new.
+        internal bool IsSaveGranted { get { return SecuritySystem.IsGranted(new ObjectAccessPermission(ObjectType, ObjectSpace.IsNewObject(currentObject) ? ObjectAccess.Create : ObjectAccess.Write)); } }
+
         // Read-only editors in View mode, when editing is not allowed or when security denies writing a stored object
         // (creating it, when new); EditorStateRule attributes disable or hide editors.
         void UpdateEditorStates()
         {
             Dictionary<string, EditorState> states = EditorStateRuleAttribute.GetStates(currentObject, ViewType.DetailView);
-            bool granted = !typeof(DevExpress.Xpo.PersistentBase).IsAssignableFrom(ObjectType) || ObjectType.IsDefined(typeof(DevExpress.Xpo.NonPersistentAttribute), false)
-                || SecuritySystem.IsGranted(new ObjectAccessPermission(ObjectType, ObjectSpace.IsNewObject(currentObject) ? ObjectAccess.Create : ObjectAccess.Write));
+            bool granted = !typeof(DevExpress.Xpo.PersistentBase).IsAssignableFrom(ObjectType) || ObjectType.IsDefined(typeof(DevExpress.Xpo.NonPersistentAttribute), false) || IsSaveGranted;
             foreach (PropertyEditor pe in GetItems<PropertyEditor>())
             {
                 EditorState st;
