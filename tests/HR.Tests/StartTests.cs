@@ -19,6 +19,15 @@ namespace HR.Tests
     public class StartTests : AppTest
     {
         static void Click(System.Windows.Forms.Control c) { typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty }); }
+        // The running hourly Windows Forms timers (Mono keeps running timers in each thread's X event queue, or unattached).
+        static int HourlyTimers()
+        {
+            Type x11 = typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            var queues = ((System.Collections.Hashtable)x11.GetField("MessageQueues", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Values.Cast<object>();
+            var lists = queues.Select(q => q.GetType().GetField("timer_list", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(q))
+                .Concat(new[] { x11.GetField("unattached_timer_list", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null) });
+            return lists.Cast<System.Collections.IList>().SelectMany(l => l.Cast<System.Windows.Forms.Timer>()).Count(t => t.Enabled && t.Interval == 3600000);
+        }
 
         [Fact]
         public void UpdaterSeedsAdminWithAdministratorsAndTheSingletons()
@@ -46,12 +55,15 @@ namespace HR.Tests
             Assert.IsType<Placeholder_Home>(home.CurrentObject);
             var item = Assert.Single(home.GetItems<ControlDetailItem>(), i => i.Id == "DetailViewItem_Home");
             var xuc = Assert.IsType<xuc_Home>(item.Control);
+            int hourly = HourlyTimers();
             Click(xuc.btn_YuangongZiliao);
             Assert.Equal(typeof(Yuangong), ((ListView)CurrentView).ObjectType);
             Click(xuc.btn_MelviriaZhaopin);
             Assert.Equal("MelviriaJianli_ListView", CurrentView.Id);
             Click(xuc.btn_Baobiao);
             Assert.Equal(typeof(ReportData), ((ListView)CurrentView).ObjectType);
+            ShowNavigationItem("Home");
+            Assert.Equal(hourly, HourlyTimers()); // the home view shown again runs one résumé timer, not one more
             Assert.Empty(App.Errors);
         }
 

@@ -42,6 +42,12 @@ namespace HR.Module.Win.Controller
         /// </summary>
         int YingpinjianliCount = -1;
 
+        /// <summary>
+        /// The hourly timer of the home view now shown; stopped and released when the controller is
+        /// deactivated, and started anew when the home view's controls are created again.
+        /// </summary>
+        Timer timerYingpinJianli;
+
         private System.ComponentModel.IContainer components = null;
 
         public Home_ViewController()
@@ -107,7 +113,7 @@ namespace HR.Module.Win.Controller
 
                     // 3600000 ms is one hour, so the first check runs an hour after the home view
                     // opens, not at once. A Windows Forms timer raises Tick on the UI thread.
-                    Timer timerYingpinJianli = new Timer();
+                    timerYingpinJianli = new Timer();
                     timerYingpinJianli.Interval = 3600000;
                     timerYingpinJianli.Tick += delegate { AlertYingpinJianli(timerYingpinJianli, homeForm); };
                     timerYingpinJianli.Start();
@@ -118,6 +124,16 @@ namespace HR.Module.Win.Controller
                 }
             }
 
+        }
+
+        protected override void OnDeactivated()
+        {
+            if (timerYingpinJianli != null)
+            {
+                timerYingpinJianli.Dispose();
+                timerYingpinJianli = null;
+            }
+            base.OnDeactivated();
         }
 
         #region method
