@@ -63,6 +63,7 @@ namespace HR.Module.Win.UserControls
                     this.panel_Header.BackgroundImage = null;
                     this.lbl_QiyeMingcheng.Text = qy.Name;
                 }
+                objectSpace.Dispose();
             }
             // On the first load these hold the placeholder texts; afterwards they hold the counts
             // from the last completed worker run.
@@ -118,12 +119,19 @@ namespace HR.Module.Win.UserControls
             arrayListCount.Add(Count_Hetong_30Days + "");
             Int32 Count_Guanzhu_Today = (Int32)os.Session.Evaluate(typeof(YuangongGuanzhu), CriteriaOperator.Parse("Count()"), CriteriaOperator.Parse("FashengRiqi >= ? AND FashengRiqi < ?", now.Date, now.Date.AddDays(1)));
             arrayListCount.Add(Count_Guanzhu_Today + "");
+            os.Dispose();
             // The three counts are stored in the order birthday, contract, attention, which
             // matches the indexes read in the completion handler.
             e.Result = arrayListCount;
         }
         private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A failed run has no result (reading Result would rethrow its error), so the links
+            // keep their texts.
+            if (e.Error != null)
+            {
+                return;
+            }
             ArrayList arrayListCount = e.Result as ArrayList;
             // The chained assignment also updates the static fields, so later instances show these
             // counts on Load.
