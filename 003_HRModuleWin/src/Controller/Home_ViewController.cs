@@ -139,8 +139,9 @@ namespace HR.Module.Win.Controller
         #region method
 
         /// <summary>
-        /// Runs once per tick. It creates a new object space for the lookup and runs the lookup on
-        /// a BackgroundWorker so the remote call does not freeze the UI. BackgroundWorker raises
+        /// Runs once per tick. It creates a new object space for the lookup, disposed when the
+        /// worker completes, and runs the lookup on a BackgroundWorker so the remote call does not
+        /// freeze the UI. BackgroundWorker raises
         /// RunWorkerCompleted on the thread that started it, so the alert is shown from the UI
         /// thread.
         /// </summary>
@@ -152,7 +153,7 @@ namespace HR.Module.Win.Controller
             worker.WorkerReportsProgress = true;
             worker.WorkerSupportsCancellation = true;
             worker.DoWork += delegate { DoAlertYingpinJianli(os, homeForm); };
-            worker.RunWorkerCompleted += delegate { DoAlertYingpinJianliCompleted(homeForm); };
+            worker.RunWorkerCompleted += delegate { os.Dispose(); DoAlertYingpinJianliCompleted(homeForm); };
             worker.RunWorkerAsync(); 
         }
         void DoAlertYingpinJianliCompleted(xuc_Home homeForm)
