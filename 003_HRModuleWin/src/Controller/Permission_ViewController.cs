@@ -68,9 +68,10 @@ namespace HR.Module.Win.Controller
 
         void gridView_CustomRowFilter(object sender, RowFilterEventArgs e)
         {
-            // Appending an empty string turns a null row into empty text, so such a row stays
-            // visible instead of throwing.
-            if (((sender as GridView).GetRow(e.ListSourceRow) + "").Contains("System.Object"))
+            // ListSourceRow is an index into the data source, not a row handle, so the row is taken
+            // from the data source. Appending an empty string turns a null row into empty text, so
+            // such a row stays visible instead of throwing.
+            if ((((System.Collections.IList)(sender as GridView).GridControl.DataSource)[e.ListSourceRow] + "").Contains("System.Object"))
             {
                 e.Visible = false;
                 // Handled tells the grid to use this Visible value rather than its own filter
