@@ -30,6 +30,12 @@ namespace HR.Module.Win.Controller
             View.ControlsCreated += new EventHandler(View_ControlsCreated);
         }
 
+        protected override void OnDeactivated()
+        {
+            View.ControlsCreated -= new EventHandler(View_ControlsCreated);
+            base.OnDeactivated();
+        }
+
         DevExpress.XtraGrid.Views.Grid.GridView gridView;
 
         private void View_ControlsCreated(object sender, EventArgs e)
