@@ -187,9 +187,10 @@ namespace HR.Module.Win.Controller
             {
                 MelviriaHelper.UpdateSoftLogin(Application.CreateObjectSpace());
             }
-            // The timer is stopped after its first tick whether or not the report was sent, so the
-            // report runs at most once, with its own new object space.
+            // The timer is stopped and released after its first tick whether or not the report was
+            // sent, so the report runs at most once, with its own new object space.
             t.Stop();
+            t.Dispose();
         }
         //Melviria end
 
@@ -197,6 +198,13 @@ namespace HR.Module.Win.Controller
             controller = Frame.GetController<WindowTemplateController>();
             controller.CustomizeWindowStatusMessages += new System.EventHandler<CustomizeWindowStatusMessagesEventArgs>(controller_CustomizeWindowStatusMessages);
             Window.ViewChanged += new EventHandler(Window_ViewChanged);
+        }
+
+        protected override void OnDeactivated()
+        {
+            controller.CustomizeWindowStatusMessages -= new System.EventHandler<CustomizeWindowStatusMessagesEventArgs>(controller_CustomizeWindowStatusMessages);
+            Window.ViewChanged -= new EventHandler(Window_ViewChanged);
+            base.OnDeactivated();
         }
 
         void Window_ViewChanged(object sender, EventArgs e) {
