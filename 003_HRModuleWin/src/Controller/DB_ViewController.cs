@@ -60,7 +60,7 @@ namespace HR.Module.Win.Controller
             // record is expected.
             Module.Misc.Config cfg = os.FindObject<Module.Misc.Config>(null);
 
-            if (string.IsNullOrEmpty(cfg.DBBackupPath))
+            if (cfg == null || string.IsNullOrEmpty(cfg.DBBackupPath))
             {
                 XtraMessageBox.Show("没有在系统配置中设置备份的路径。请先设置正确的路径再执行备份操作。", Application.Title,
                                       MessageBoxButtons.OK, MessageBoxIcon.Warning);
