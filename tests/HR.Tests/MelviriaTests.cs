@@ -72,10 +72,14 @@ namespace HR.Tests
 
         // Jobs 66/67: the account is stored with its password encrypted; verifying logs in (1), a wrong password gets 4 (登录密码错误),
         // an unknown member 3, and GetUserList gives the member class shown as the account's state.
+        // Saving the same object again (another field edited) keeps the stored password.
         [Fact]
         public void Account_IsStoredEncrypted_AndVerifiedByTheService()
         {
-            Assert.Equal(SecurityHelper.Encrypt3DES("xh2026"), Account().Password);
+            var zh = Account();
+            Assert.Equal(SecurityHelper.Encrypt3DES("xh2026"), zh.Password);
+            zh.Zhuangtai = "未验证";
+            Os.CommitChanges();
             var os = Other();
             Assert.Equal("xh2026", MelviriaHelper.GetMelviriaZhanghao(os).Password);
             Assert.Equal(1, MelviriaHelper.Login(os));
@@ -182,6 +186,7 @@ namespace HR.Tests
             Assert.Equal(new DateTime(1990, 5, 12), y.ChushengNianyue);
             Assert.Equal("财经培训中心", check.GetObjects<PeixunJilu>().Single().Jigou.Name);
             Assert.Equal(new[] { "华北食品有限公司", "远方物流有限公司" }, check.GetObjects<GongzuoJingli>().Select(g => g.GongzuoDanwei).OrderBy(n => n));
+            Assert.Equal(337, check.GetObjects<GongzuoJingli>().Single(g => g.GongzuoDanwei == "远方物流有限公司").Miaoshu.Length);
             Assert.Equal("首都经济学院", check.GetObjects<XuexiJingli>().Single().Xuexiao);
             Assert.Equal("计算机二级", check.GetObjects<YuangongJineng>().Single().Jineng.Name);
         }

@@ -112,9 +112,9 @@ namespace HR.Module.Melviria
                         DateTime jieshuRiqi = DateTime.MinValue;
                         DateTime.TryParse(wei.EndDate, out jieshuRiqi);
                         string miaoshu = (wei.Description ?? "").Trim();
-                        if (miaoshu.Length > 200)
+                        if (miaoshu.Length > 500)
                         {
-                            miaoshu = miaoshu.Substring(0, 200);
+                            miaoshu = miaoshu.Substring(0, 500);
                         }
                         ImportGongzuoJingli(os, yg, kaishiRiqi, wei.EndDateName == "至今" ? DateTime.Now : jieshuRiqi, wei.ComName, "", wei.PosName, miaoshu);
                     }

@@ -21,13 +21,18 @@ namespace HR.Module.Melviria
     {
         public MelviriaZhanghao(Session session) : base(session) { }
         /// <summary>
-        /// 调用Encrypt3DES方法进行加密
+        /// 调用Encrypt3DES方法进行加密（已加密的密码不再加密）
         /// </summary>
         protected override void OnSaving()
         {
-            this.SetPropertyValue<string>("Password", SecurityHelper.Encrypt3DES(this.Password));
+            if (!passwordEncrypted)
+            {
+                this.SetPropertyValue<string>("Password", SecurityHelper.Encrypt3DES(this.Password));
+                passwordEncrypted = true;
+            }
             base.OnSaving();
         }
+        bool passwordEncrypted = false;
         [CustomAttribute("Caption", "俊才网会员账号")]
         [RuleRequiredField("Required_MelviriaZhanghao_Login", DefaultContexts.Save, "请输入会员账号")]
         public string Login
@@ -50,6 +55,7 @@ namespace HR.Module.Melviria
                 {
                     this.SetPropertyValue<string>("Password", value);
                 }
+                passwordEncrypted = false;
             }
         }
         [Browsable(true)]
