@@ -175,6 +175,8 @@ namespace HR.Tests
             var saved = Stored<MelviriaZhanghao>();
             Assert.Equal(new object[] { "xinghe", "xh2026", "XH-7F3A-91C2", "云会员", 3 }, new object[] { saved.Login, saved.Password, saved.EncryptedKey, saved.Zhuangtai, saved.Status });
             Assert.Equal("云会员", ((MelviriaZhanghao)dv.CurrentObject).Zhuangtai);
+            // A list view of the account type (no verify button there) opens too.
+            Assert.Equal("xinghe", ListViewOf<MelviriaZhanghao>().CollectionSource.List.Cast<MelviriaZhanghao>().Single().Login);
         }
 
         // Job 69: 更新联系信息 on the contact page copies the customer service contacts from the service.

@@ -110,12 +110,12 @@ namespace HR.Module.Win.Controller
                     // Marking the event handled makes the navigation controller show dv_new
                     // instead of its own view.
                     e.Handled = true;
-                    // FabuZhaopin runs only when IsLoggedIn reports true. When it reports false,
-                    // Login is called and the account message is shown.
+                    // FabuZhaopin runs only when IsLoggedIn reports true or a second Login succeeds;
+                    // otherwise the account message is shown.
                     bool loggedin = MelviriaHelper.IsLoggedIn(os);
                     if (!loggedin)
                     {
-                        MelviriaHelper.Login(os);
+                        loggedin = MelviriaHelper.Login(os) == 1;
                     }
                     if (loggedin)
                     {

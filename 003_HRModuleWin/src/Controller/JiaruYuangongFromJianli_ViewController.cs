@@ -105,6 +105,7 @@ namespace HR.Module.Win.Controller
             // A single commit after the loop saves every successful import together.
             os.CommitChanges();
             os.Refresh();
+            os.Dispose();
             DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("本次成功加入到员工资料{0}份，失败{1}份。", successCount, failCount), "温馨提示");
         }
 
@@ -120,6 +121,8 @@ namespace HR.Module.Win.Controller
                 )
             {
                 ((SimpleAction)this.Actions["JiaruYuangongFromJianli_simpleAction"]).Enabled.SetItemValue("Disabled_JiaruYuangongFromJianli", false);
+                // 保存后启用action
+                View.ObjectSpace.Committed += delegate { ((SimpleAction)this.Actions["JiaruYuangongFromJianli_simpleAction"]).Enabled.SetItemValue("Disabled_JiaruYuangongFromJianli", true); };
             }
         }
     }

@@ -53,6 +53,7 @@ namespace HR.Module.Win.Controller
             {
 				var os = this.Application.CreateObjectSpace();
 				var 结果 = LianxiMelviria.UpdateLianxiMelviria(os);
+				os.Dispose();
 				// The update ran in the separate space os, so the view's own object space is
 				// refreshed to show it.
 				this.ObjectSpace.Refresh();

@@ -37,7 +37,7 @@ namespace HR.Module.Win.Controller
 
         /// <summary>
         /// Opens the detail page of the first selected record, only when its NO is non-empty and
-        /// IsLoggedIn returns true. Five seconds later t_Tick pulls the résumé status back into the
+        /// IsLoggedIn returns true or a second Login succeeds. Five seconds later t_Tick pulls the résumé status back into the
         /// database.
         /// </summary>
         private void OpenWebLink_MelviriaJianliDetail_simpleAction_Execute(object sender, SimpleActionExecuteEventArgs e)
@@ -56,7 +56,7 @@ namespace HR.Module.Win.Controller
                     ObjectSpace os = Application.CreateObjectSpace();
                     bool isLoggedIn = MelviriaHelper.IsLoggedIn(os);
                     if (!isLoggedIn)
-                        MelviriaHelper.Login(os);
+                        isLoggedIn = MelviriaHelper.Login(os) == 1;
                     if (isLoggedIn)
                     {
                         MelviriaHelper.OpenMelviriaJianliDetailWebLink(os, jl);

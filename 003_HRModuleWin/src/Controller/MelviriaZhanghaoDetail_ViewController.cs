@@ -57,6 +57,7 @@ namespace HR.Module.Win.Controller {
         /// </summary>
         void MelviriaZhanghaoDetail_ViewController_ViewControlsCreated(object sender, EventArgs e) {
             DetailView dv = View as DetailView;
+            if (dv == null) return;
             foreach (ControlDetailItem item in dv.GetItems<ControlDetailItem>()) {
                 if (item.Id == "DetailViewItem_MelviriaZhanghao") {
                     _MelviriaZhanghao = item.Control as xuc_MelviriaZhanghao;
@@ -144,6 +145,7 @@ namespace HR.Module.Win.Controller {
                 tmpMelviriaZhanghao.Zhuangtai = rtnInfo;
                 tmpMelviriaZhanghao.Status = loginStatus;
                 os1.CommitChanges();
+                os1.Dispose();
                 ObjectSpace.Refresh();
             }
             else { XtraMessageBox.Show("无法解析俊才网服务，请确保能够登录互联网。如有疑问，请联系客服人员。", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Information); }

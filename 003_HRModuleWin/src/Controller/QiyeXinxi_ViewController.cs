@@ -41,6 +41,7 @@ namespace HR.Module.Win.Controller {
                     // current view.
                     DevExpress.ExpressApp.ObjectSpace os = Application.CreateObjectSpace();
                     string ss = QiyeXinxi.UpdateQiyeXinxi(os);
+                    os.Dispose();
                     // Reloads the view's objects so that it shows the data written through os
                     // instead of its cached copies.
                     ObjectSpace.Refresh();
