@@ -53,7 +53,8 @@ namespace HR.Tests
             Assert.Equal(0m, seg.JiabanGongshibi);
         }
 
-        // Job 49: a schedule copies its shift's segments (auto clock-in/out forced for ZidongQianka staff); a new shift replaces them.
+        // Job 49: a schedule copies its shift's segments (auto clock-in/out forced for ZidongQianka staff); the same shift again
+        // keeps them, a new shift replaces them.
         [Fact]
         public void Schedule_CopiesShiftSegments_AndReplacesThemOnShiftChange()
         {
@@ -61,6 +62,8 @@ namespace HR.Tests
             var night = Shift("夜班", "20:00-23:00");
             var y = Employee("王五", e => e.ZidongQianka = true);
             var plan = New<Paiban>(p => { p.Yuangong = y; p.Gongzuori = DateTime.Today; p.Banci = day; });
+            Assert.Equal(2, plan.PaibanBanduanMX.Count);
+            plan.Banci = day;
             Assert.Equal(2, plan.PaibanBanduanMX.Count);
             plan.Banci = night;
             Os.CommitChanges();
@@ -94,7 +97,7 @@ namespace HR.Tests
             Assert.Equal(0m, leave.Gongshibi);
         }
 
-        // Job 53: leave is numbered QJyyyyMMdd#### per day and defaults to four hours from now.
+        // Job 53: leave is numbered QJyyyyMMdd#### per day and defaults to four hours from now; one made meanwhile elsewhere takes the next number on save.
         [Fact]
         public void Leave_IsNumbered_AndLastsFourHoursByDefault()
         {
@@ -103,8 +106,12 @@ namespace HR.Tests
             Assert.Equal("QJ" + today + "0001", first.NO);
             Assert.Equal("0天4时0分", first.Shichang);
             Assert.InRange(first.KaishiShijian, DateTime.Now.AddMinutes(-1), DateTime.Now);
+            var os = Other();
+            var meanwhile = os.CreateObject<Qingjia>();
             Os.CommitChanges();
             Assert.Equal("QJ" + today + "0002", Other().CreateObject<Qingjia>().NO);
+            os.CommitChanges();
+            Assert.Equal("QJ" + today + "0002", Reloaded(meanwhile).NO);
         }
 
         // Job 56: a make-up punch is stamped now and saved with its employee.
@@ -119,11 +126,12 @@ namespace HR.Tests
             Assert.Equal(punch.BuqianShijian, saved.BuqianShijian);
         }
 
-        // Job 57: a shift swap (DT number) keeps its items and their new segments, and deleting it deletes them.
+        // Job 57: a shift swap (DT number) keeps its items and their new segments (auto clock-in/out for ZidongQianka staff),
+        // and deleting it deletes them.
         [Fact]
         public void ShiftSwap_SavesItemsAndSegments_AndDeletesThemWithIt()
         {
-            var swap = New<DiaobanTiaoxiu>(d => { d.Yuangong = Employee("王五"); d.Yuanyin = "调休"; });
+            var swap = New<DiaobanTiaoxiu>(d => { d.Yuangong = Employee("王五", e => e.ZidongQianka = true); d.Yuanyin = "调休"; });
             Assert.Equal("DT" + DateTime.Now.ToString("yyyyMMdd") + "0001", swap.NO);
             var item = New<DiaobanTiaoxiuItem>(i => i.XinRiqi = DateTime.Today.AddDays(2));
             swap.DiaobanTiaoxiuItems.Add(item);
@@ -137,6 +145,7 @@ namespace HR.Tests
             Assert.Equal(DateTime.Today, savedItem.YuanRiqi);
             Assert.Equal(DateTime.Today.AddDays(2), savedItem.XinRiqi);
             Assert.Equal(T("17:00"), savedItem.DiaobanTiaoxiuBanduans.Single().XiabanShijian);
+            Assert.True(savedItem.DiaobanTiaoxiuBanduans.Single().ZidongQiandao && savedItem.DiaobanTiaoxiuBanduans.Single().ZidongQiantui);
             os.Delete(saved);
             os.CommitChanges();
             Assert.Empty(Other().GetObjects<DiaobanTiaoxiuBanduan>());

@@ -240,7 +240,7 @@ namespace HR.Tests
                 t.Rows.Cast<DataRow>().Select(r => r["部门"] + "/" + r["离职方式"] + "/" + r["数量"]).OrderBy(s => s, StringComparer.Ordinal));
         }
 
-        // Report 100: leave of the chosen type that starts or ends inside the range.
+        // Report 100: leave of the chosen type that starts, ends or lasts through the range.
         [Fact]
         public void LeaveDetailHoldsLeaveOfTheTypeOverlappingTheRange()
         {
@@ -251,8 +251,9 @@ namespace HR.Tests
             leave("Q2", personal, March.AddDays(5), March.AddDays(6));
             leave("Q3", sick, March.AddDays(5), March.AddDays(6));
             leave("Q4", personal, March.AddDays(20), March.AddDays(21));
+            leave("Q5", personal, March.AddDays(-1), March.AddDays(20));
             DataTable t = Preview("请假明细报表", Parameters("BeginDate", March, "EndDate", March.AddDays(10), "QingjiaLeixing", personal));
-            Assert.Equal(new[] { "Q1", "Q2" }, Column(t, "请假单号").OrderBy(s => s));
+            Assert.Equal(new[] { "Q1", "Q2", "Q5" }, Column(t, "请假单号").OrderBy(s => s));
         }
 
         // Report 101: swap items of the department's staff whose original or new date is inside the range.

@@ -74,7 +74,7 @@ namespace HR.Module.Kaoqin
 
         [Custom("Caption", "上班时间")]
         [Custom("EditMask", "00:00")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan ShangbanShijian
         {
             get { return GetPropertyValue<TimeSpan>("ShangbanShijian"); }
@@ -84,7 +84,7 @@ namespace HR.Module.Kaoqin
 
         [Custom("Caption", "下班时间")]
         [Custom("EditMask", "00:00")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan XiabanShijian
         {
             get { return GetPropertyValue<TimeSpan>("XiabanShijian"); }
@@ -94,7 +94,7 @@ namespace HR.Module.Kaoqin
 
         [Custom("Caption", "开始签到时间")]
         [Custom("EditMask", "00:00")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan KaishiQiandaoShijian
         {
             get { return GetPropertyValue<TimeSpan>("KaishiQiandaoShijian"); }
@@ -104,7 +104,7 @@ namespace HR.Module.Kaoqin
 
         [Custom("Caption", "结束签到时间")]
         [Custom("EditMask", "00:00")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan JieshuQiandaoShijian
         {
             get { return GetPropertyValue<TimeSpan>("JieshuQiandaoShijian"); }
@@ -114,7 +114,7 @@ namespace HR.Module.Kaoqin
 
         [Custom("Caption", "开始签退时间")]
         [Custom("EditMask", "00:00")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan KaishiQiantuiShijian
         {
             get { return GetPropertyValue<TimeSpan>("KaishiQiantuiShijian"); }
@@ -124,7 +124,7 @@ namespace HR.Module.Kaoqin
 
         [Custom("Caption", "结束签退时间")]
         [Custom("EditMask", "00:00")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan JieshuQiantuiShijian
         {
             get { return GetPropertyValue<TimeSpan>("JieshuQiantuiShijian"); }
@@ -186,7 +186,7 @@ namespace HR.Module.Kaoqin
                     {
                         SetPropertyValue<decimal>("JiabanGongshibi", value.Gongshibi);
                     }
-                    else
+                    else if (value == null)
                     {
                         SetPropertyValue<decimal>("JiabanGongshibi", new decimal(0));
                     }
@@ -216,7 +216,7 @@ namespace HR.Module.Kaoqin
 
         [Custom("Caption", "中间休息开始")]
         [Custom("EditMask", "00:00")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan QijianXiuxiKaishi
         {
             get { return GetPropertyValue<TimeSpan>("QijianXiuxiKaishi"); }
@@ -226,7 +226,7 @@ namespace HR.Module.Kaoqin
 
         [Custom("Caption", "中间休息结束")]
         [Custom("EditMask", "00:00")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan QijianXiuxiJieshu
         {
             get { return GetPropertyValue<TimeSpan>("QijianXiuxiJieshu"); }

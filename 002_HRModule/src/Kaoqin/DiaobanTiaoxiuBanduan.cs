@@ -30,11 +30,21 @@ namespace HR.Module.Kaoqin
         public DiaobanTiaoxiuItem DiaobanTiaoxiuItem
         {
             get { return GetPropertyValue<DiaobanTiaoxiuItem>("DiaobanTiaoxiuItem"); }
-            set { SetPropertyValue<DiaobanTiaoxiuItem>("DiaobanTiaoxiuItem", value); }
+            set
+            {
+                SetPropertyValue<DiaobanTiaoxiuItem>("DiaobanTiaoxiuItem", value);
+                // A new segment gets its item only after construction, so the employee's automatic sign-in/out applies here.
+                if (!IsLoading && Session.IsNewObject(this) && value != null && value.DiaobanTiaoxiu != null &&
+                    value.DiaobanTiaoxiu.Yuangong != null && value.DiaobanTiaoxiu.Yuangong.ZidongQianka)
+                {
+                    ZidongQiandao = true;
+                    ZidongQiantui = true;
+                }
+            }
         }
 
         [Custom("Caption", "上班时间")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         [Custom("EditMask", "00:00")]
         public TimeSpan ShangbanShijian
         {
@@ -43,7 +53,7 @@ namespace HR.Module.Kaoqin
         }
 
         [Custom("Caption", "下班时间")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         [Custom("EditMask", "00:00")]
         public TimeSpan XiabanShijian
         {
@@ -51,7 +61,7 @@ namespace HR.Module.Kaoqin
             set { SetPropertyValue<TimeSpan>("XiabanShijian", value); }
         }
         [Custom("Caption", "开始签到时间")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         [Custom("EditMask", "00:00")]
         public TimeSpan KaishiQiandaoShijian
         {
@@ -59,7 +69,7 @@ namespace HR.Module.Kaoqin
             set { SetPropertyValue<TimeSpan>("KaishiQiandaoShijian", value); }
         }
         [Custom("Caption", "结束签到时间")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         [Custom("EditMask", "00:00")]
         public TimeSpan JieshuQiandaoShijian
         {
@@ -69,7 +79,7 @@ namespace HR.Module.Kaoqin
 
 
         [Custom("Caption", "开始签退时间")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         [Custom("EditMask", "00:00")]
         public TimeSpan KaishiQiantuiShijian
         {
@@ -77,7 +87,7 @@ namespace HR.Module.Kaoqin
             set { SetPropertyValue<TimeSpan>("KaishiQiantuiShijian", value); }
         }
         [Custom("Caption", "结束签退时间")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         [Custom("EditMask", "00:00")]
         public TimeSpan JieshuQiantuiShijian
         {
@@ -131,7 +141,7 @@ namespace HR.Module.Kaoqin
                     {
                         SetPropertyValue<decimal>("JiabanGongshibi", value.Gongshibi);
                     }
-                    else
+                    else if (value == null)
                     {
                         SetPropertyValue<decimal>("JiabanGongshibi", 0.0m);
                     }
@@ -149,7 +159,7 @@ namespace HR.Module.Kaoqin
         }
 
         [Custom("Caption", "中间休息开始")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         [Custom("EditMask", "00:00")]
         public TimeSpan QijianXiuxiKaishi
         {
@@ -158,7 +168,7 @@ namespace HR.Module.Kaoqin
         }
 
         [Custom("Caption", "中间休息结束")]
-        [Custom("DisplayFormat", "{0:HH:MM}")]
+        [Custom("DisplayFormat", "{0:hh\\:mm}")]
         [Custom("EditMask", "00:00")]
         public TimeSpan QijianXiuxiJieshu
         {

@@ -283,18 +283,19 @@ namespace HR.Module.Kaoqin
                 if (iDbCon != null)
                 {
                     //彻底删除所有GCRecord IS NOT NULL的记录
+                    //删除考勤结果明细（先删明细，明细行仍引用考勤结果）
+                    using (IDbCommand icmd8 = iDbCon.CreateCommand())
+                    {
+                        icmd8.CommandText = "DELETE FROM KaoqinJieguoItem WHERE GCRecord IS NOT NULL";
+                        icmd8.ExecuteNonQuery();
+                    }
+
                     //删除考勤结果
-                    IDbCommand icmd5 = iDbCon.CreateCommand();
-                    icmd5.CommandText = "DELETE FROM KaoqinJieguo WHERE GCRecord IS NOT NULL";
-                    icmd5.ExecuteNonQuery();
-
-                    //删除考勤结果明细
-                    IDbCommand icmd8 = iDbCon.CreateCommand();
-                    icmd8.CommandText = "DELETE FROM KaoqinJieguoItem WHERE GCRecord IS NOT NULL";
-                    icmd8.ExecuteNonQuery();
-
-                    icmd5.Dispose();
-                    icmd8.Dispose();
+                    using (IDbCommand icmd5 = iDbCon.CreateCommand())
+                    {
+                        icmd5.CommandText = "DELETE FROM KaoqinJieguo WHERE GCRecord IS NOT NULL";
+                        icmd5.ExecuteNonQuery();
+                    }
                 }
             }
         }

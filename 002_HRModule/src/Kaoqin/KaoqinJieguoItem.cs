@@ -66,7 +66,7 @@ namespace HR.Module.Kaoqin
         }
         private TimeSpan shangbanShijian;
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         [CustomAttribute("Caption", "上班时间"), CustomAttribute("AllowEdit", "false")]
         public TimeSpan ShangbanShijian
         {
@@ -82,7 +82,7 @@ namespace HR.Module.Kaoqin
         private TimeSpan xiabanShijian;
         [CustomAttribute("Caption", "下班时间"), CustomAttribute("AllowEdit", "false")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan XiabanShijian
         {
             get
@@ -124,7 +124,7 @@ namespace HR.Module.Kaoqin
 
         [CustomAttribute("Caption", "签到时间"), CustomAttribute("AllowEdit", "false")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan QiandaoShijian
         {
             get
@@ -139,7 +139,7 @@ namespace HR.Module.Kaoqin
 
         [CustomAttribute("Caption", "签退时间"), CustomAttribute("AllowEdit", "false")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan QiantuiShijian
         {
             get
@@ -338,7 +338,7 @@ namespace HR.Module.Kaoqin
         }
         [CustomAttribute("Caption", "中间休息开始"), CustomAttribute("AllowEdit", "false")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan QijianXiuxiKaishi
         {
             get
@@ -353,7 +353,7 @@ namespace HR.Module.Kaoqin
 
         [CustomAttribute("Caption", "中间休息结束"), CustomAttribute("AllowEdit", "false")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan QijianXiuxiJieshu
         {
             get

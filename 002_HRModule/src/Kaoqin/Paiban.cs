@@ -81,7 +81,9 @@ namespace HR.Module.Kaoqin
                         for (int i = PaibanBanduanMX.Count - 1; i >= 0; i--)
                             ((BaseObject)PaibanBanduanMX[i]).Delete();
                     }
-                    if (value != null)
+                    // The same shift again copies only when its rows are gone (the batch form deletes
+                    // them first), so the segments are not doubled.
+                    if (value != null && (value != Banci || PaibanBanduanMX.Count == 0))
                     {
                         foreach (Banduan b in value.BanduanMX)
                         {

@@ -57,7 +57,7 @@ namespace HR.Module.Kaoqin
         /// </summary>
         [CustomAttribute("Caption", "上班时间")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan ShangbanShijian
         {
             get
@@ -72,7 +72,7 @@ namespace HR.Module.Kaoqin
 
         [CustomAttribute("Caption", "下班时间")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan XiabanShijian
         {
             get
@@ -92,7 +92,7 @@ namespace HR.Module.Kaoqin
         /// </summary>
         [CustomAttribute("Caption", "开始签到时间")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan KaishiQiandaoShijian
         {
             get
@@ -107,7 +107,7 @@ namespace HR.Module.Kaoqin
 
         [CustomAttribute("Caption", "结束签到时间")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan JieshuQiandaoShijian
         {
             get
@@ -122,7 +122,7 @@ namespace HR.Module.Kaoqin
 
         [CustomAttribute("Caption", "开始签退时间")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan KaishiQiantuiShijian
         {
             get
@@ -137,7 +137,7 @@ namespace HR.Module.Kaoqin
 
         [CustomAttribute("Caption", "结束签退时间")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan JieshuQiantuiShijian
         {
             get
@@ -231,7 +231,7 @@ namespace HR.Module.Kaoqin
                     {
                         SetPropertyValue<decimal>("JiabanGongshibi", value.Gongshibi);
                     }
-                    else
+                    else if (value == null)
                     {
                         SetPropertyValue<decimal>("JiabanGongshibi", 0);
                     }
@@ -280,7 +280,7 @@ namespace HR.Module.Kaoqin
         /// </summary>
         [DevExpress.Xpo.CustomAttribute("Caption", "中间休息开始")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan QijianXiuxiKaishi
         {
             get
@@ -298,7 +298,7 @@ namespace HR.Module.Kaoqin
         /// </summary>
         [DevExpress.Xpo.CustomAttribute("Caption", "中间休息结束")]
         [CustomAttribute("EditMask", "00:00")]
-        [CustomAttribute("DisplayFormat", "{0:HH:MM}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan QijianXiuxiJieshu
         {
             get

@@ -29,6 +29,13 @@ namespace HR.Module.Kaoqin
             JieshuShijian = DateTime.Now.AddHours(4.0);
             NO = GetNextNumber();
         }
+        protected override void OnSaving()
+        {
+            base.OnSaving();
+            // The number was taken when the leave was made; another one saved meanwhile may hold it.
+            if (Session.IsNewObject(this) && Session.FindObject<Qingjia>(CriteriaOperator.Parse("[NO] = ? AND [Oid] <> ?", NO, Oid)) != null)
+                NO = GetNextNumber();
+        }
         public string GetNextNumber()
         {
             string str = "QJ";
@@ -61,7 +68,7 @@ namespace HR.Module.Kaoqin
                 {
                     if (value != Leixing && value != null)
                         SetPropertyValue<decimal>("Gongshibi", value.Gongshibi);
-                    else
+                    else if (value == null)
                         SetPropertyValue<decimal>("Gongshibi", 0);
                 }
                 SetPropertyValue<QingjiaLeixing>("Leixing", value);

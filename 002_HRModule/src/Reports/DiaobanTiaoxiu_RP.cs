@@ -69,6 +69,9 @@ namespace HR.Module.Reports
             set
             {
                 SetPropertyValue<Bumen>("Bumen", value);
+                // An employee chosen under the previous department no longer fits the new one.
+                if (value != null && Yuangong != null && Yuangong.Bumen != value)
+                    Yuangong = null;
             }
         }
         /// <summary>

@@ -34,7 +34,7 @@ namespace HR.Module.Reports
 
 
         [CustomAttribute("Caption", "上班(1)")]
-        [CustomAttribute("DisplayFormat", "{0:HH:mm}")]
+        [CustomAttribute("DisplayFormat", "{0:hh\\:mm}")]
         public TimeSpan ShangbanShijian_1 { get; set; }
 
         [CustomAttribute("Caption", "下班(1)")]

@@ -99,7 +99,7 @@ namespace HR.Module.Reports
 
         private void AddToDataSource(KaoqinJieguo jg)
         {
-            DataRow dr = dataSource.Rows.Find(new object[] { jg.Yuangong.Oid, jg.GongzuoRi });
+            DataRow dr = dataSource.Rows.Find(new object[] { jg.Yuangong.Oid + "", jg.GongzuoRi });
             if (dr == null)
             {
                 dr = dataSource.NewRow();

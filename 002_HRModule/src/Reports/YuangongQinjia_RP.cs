@@ -54,8 +54,8 @@ namespace HR.Module.Reports {
         public override CriteriaOperator GetCriteria() {
             CriteriaOperator filterCriteria = CriteriaOperator.Parse(null);
             if (EndDate >= BeginDate) {
-                filterCriteria = CriteriaOperator.And(filterCriteria, CriteriaOperator.Parse("((KaishiShijian >= ? AND KaishiShijian < ?)\r\n OR (JieshuShijian >= ? AND JieshuShijian < ?))",
-                     BeginDate, EndDate.AddDays(1), BeginDate, EndDate.AddDays(1)));
+                filterCriteria = CriteriaOperator.And(filterCriteria, CriteriaOperator.Parse("((KaishiShijian >= ? AND KaishiShijian < ?)\r\n OR (JieshuShijian >= ? AND JieshuShijian < ?)\r\n OR (KaishiShijian < ? AND JieshuShijian >= ?))",
+                     BeginDate, EndDate.AddDays(1), BeginDate, EndDate.AddDays(1), BeginDate, EndDate.AddDays(1)));
             }
             if (QingjiaLeixing != null) {
                 filterCriteria = CriteriaOperator.And(filterCriteria, CriteriaOperator.Parse("Leixing = ?", QingjiaLeixing));
