@@ -82,6 +82,22 @@ namespace HR.Tests
             }));
             return shift;
         }
+        // A shift of the given segments (start, end, ...) without breaks; clock in from 2h before to 1h after the start, out from 1h
+        // before to 2h after the end; a segment ending before it starts runs into the next day.
+        Banci Shift(string name, params string[] times)
+        {
+            var shift = New<Banci>(b => b.Mingcheng = name);
+            for (int i = 0; i < times.Length; i += 2)
+            {
+                TimeSpan from = T(times[i]), to = T(times[i + 1]), hour = TimeSpan.FromHours(1);
+                shift.BanduanMX.Add(New<Banduan>(d =>
+                {
+                    d.ShangbanShijian = from; d.XiabanShijian = to; d.IsKuatian = to < from;
+                    d.KaishiQiandaoShijian = from - hour - hour; d.JieshuQiandaoShijian = from + hour; d.KaishiQiantuiShijian = to - hour; d.JieshuQiantuiShijian = to + hour + hour;
+                }));
+            }
+            return shift;
+        }
         void Punch(Yuangong y, DateTime day, params string[] times)
         {
             foreach (string t in times) New<QiankaJilu>(q => { q.Yuangong = y; q.QiankaShijian = day + T(t); });
@@ -311,11 +327,22 @@ namespace HR.Tests
         }
 
         // 计算考勤结果 for the employee picked in the dialog: on time; late and early within the thresholds; a missing clock-out
-        // (unapproved leave does not count) is absence capped at the shift's hours; approved full-day leave; a holiday is overtime.
+        // (unapproved leave does not count) is absence capped at the shift's hours; approved full-day leave; a holiday is overtime;
+        // each segment of a split shift takes the leave that overlaps it.
         [Fact]
         public void RangeCalculation_ComputesEachScheduledDay()
         {
-            ScheduledWeek();
+            Yuangong zhang = ScheduledWeek();
+            New<Paiban>(p => { p.Yuangong = zhang; p.Gongzuori = Mon.AddDays(5); p.Banci = Shift("两头班", "08:00", "11:00", "14:00", "18:00"); });
+            var kind = New<QingjiaLeixing>(l => l.Mingcheng = "事假");
+            foreach (string[] span in new[] { new[] { "08:00", "11:00" }, new[] { "17:00", "18:00" } })
+                New<Qingjia>(q =>
+                {
+                    q.Yuangong = zhang; q.Leixing = kind; q.KaishiShijian = Mon.AddDays(5) + T(span[0]); q.JieshuShijian = Mon.AddDays(5) + T(span[1]);
+                    q.Shenheren = zhang; q.ShenheRiqi = Mon;
+                });
+            Punch(zhang, Mon.AddDays(5), "14:00", "17:00");
+            Os.CommitChanges();
             ListView lv = ListViewOf<KaoqinJieguo>();
             Action<Form> pick = f =>
             {
@@ -327,12 +354,14 @@ namespace HR.Tests
                 Press(f, "btn_OK");
             };
             Assert.Equal(new[] { "计算考勤结果", "已成功计算考勤结果！" }, Answering(() => Run(lv.Frame, "JisuanKaoqinJieguo_SimpleAction"), pick, Ok));
-            Assert.Equal(5, Stored<KaoqinJieguo>().Count);
+            Assert.Equal(6, Stored<KaoqinJieguo>().Count);
             Assert.Equal("in 08:52 out 18:03 late 0 early 0 odd False absent False 0h leave 0  ot 0x0", Summary(Result(Mon)));
             Assert.Equal("in 09:12 out 17:42 late 12 early 18 odd False absent False 0h leave 0  ot 0x0", Summary(Result(Mon.AddDays(1))));
             Assert.Equal("in 08:55 out 00:00 late 0 early 0 odd True absent True 8h leave 0  ot 0x0", Summary(Result(Mon.AddDays(2))));
             Assert.Equal("in 00:00 out 00:00 late 0 early 0 odd False absent False 0h leave 480 事假 ot 0x0", Summary(Result(Mon.AddDays(3))));
             Assert.Equal("in 08:30 out 17:30 late 0 early 30 odd False absent False 0h leave 0  ot 480x3", Summary(Result(Mon.AddDays(4))));
+            Assert.Equal(new[] { "in 00:00 out 00:00 late 0 early 0 odd False absent False 0h leave 180 事假 ot 0x0", "in 14:00 out 17:00 late 0 early 0 odd False absent False 0h leave 60 事假 ot 0x0" },
+                Stored<KaoqinJieguo>("GongzuoRi = ?", Mon.AddDays(5)).Single().KaoqinJieguoItemMx.OrderBy(i => i.ShangbanShijian).Select(Summary));
             Assert.True(Stored<KaoqinJieguo>("GongzuoRi = ?", Mon.AddDays(2)).Single().IsKuanggong);
             Assert.Empty(App.Errors);
         }
@@ -351,7 +380,8 @@ namespace HR.Tests
             }, Ok);
         }
 
-        // A shift swap replaces the schedule of its original day and is computed on its new day with its own segment.
+        // A shift swap replaces the schedule of its original day and is computed on its new day with its own segment, also when
+        // only one of the two days is in the range; a new day outside the range is not computed.
         [Fact]
         public void RangeCalculation_TakesAShiftSwapToItsNewDay()
         {
@@ -365,10 +395,41 @@ namespace HR.Tests
                 b.KaishiQiandaoShijian = T("08:00"); b.JieshuQiandaoShijian = T("11:00"); b.KaishiQiantuiShijian = T("15:00"); b.JieshuQiantuiShijian = T("20:00");
             }));
             Punch(zhang, Mon.AddDays(5), "10:20", "16:05");
+            var later = New<DiaobanTiaoxiuItem>(i => { i.YuanRiqi = Mon.AddDays(6); i.XinRiqi = Mon.AddDays(7); });
+            swap.DiaobanTiaoxiuItems.Add(later);
+            later.DiaobanTiaoxiuBanduans.Add(New<DiaobanTiaoxiuBanduan>(b => { b.ShangbanShijian = T("09:00"); b.XiabanShijian = T("18:00"); }));
             Os.CommitChanges();
-            CalculateDepartment(ListViewOf<KaoqinJieguo>(), Mon, Mon.AddDays(6));
-            Assert.Equal(new[] { Mon, Mon.AddDays(2), Mon.AddDays(3), Mon.AddDays(4), Mon.AddDays(5) }, Stored<KaoqinJieguo>().Select(k => k.GongzuoRi).OrderBy(d => d));
+            ListView lv = ListViewOf<KaoqinJieguo>();
+            var days = new[] { Mon, Mon.AddDays(2), Mon.AddDays(3), Mon.AddDays(4), Mon.AddDays(5) };
+            CalculateDepartment(lv, Mon, Mon.AddDays(6));
+            Assert.Equal(days, Stored<KaoqinJieguo>().Select(k => k.GongzuoRi).OrderBy(d => d));
             Assert.Equal("in 10:20 out 16:05 late 20 early 0 odd False absent False 0h leave 0  ot 0x0", Summary(Result(Mon.AddDays(5))));
+            CalculateDepartment(lv, Mon.AddDays(5), Mon.AddDays(6));
+            Assert.Equal(days, Stored<KaoqinJieguo>().Select(k => k.GongzuoRi).OrderBy(d => d));
+            Assert.Equal("in 10:20 out 16:05 late 20 early 0 odd False absent False 0h leave 0  ot 0x0", Summary(Result(Mon.AddDays(5))));
+        }
+
+        // An employee on automatic clock-in/out gets each auto punch once however often a day is computed, the clock-out of a
+        // shift running into the next day on that day; a day whose shift changed keeps only the new shift's auto punches.
+        [Fact]
+        public void RangeCalculation_MakesEachAutoPunchOnce_AndDropsThoseOfAChangedShift()
+        {
+            Yuangong wang = Employee("王五", "3001", New<Bumen>(b => b.Name = "研发部"));
+            wang.ZidongQianka = true;
+            Paiban monday = New<Paiban>(p => { p.Yuangong = wang; p.Gongzuori = Mon; p.Banci = Shift("白班", "09:00", "18:00"); });
+            New<Paiban>(p => { p.Yuangong = wang; p.Gongzuori = Mon.AddDays(1); p.Banci = Shift("夜班", "22:00", "06:00"); });
+            Os.CommitChanges();
+            ListView lv = ListViewOf<KaoqinJieguo>();
+            Func<IEnumerable<string>> autoPunches = () => Stored<QiankaJilu>("IsZidongQianka = true").Select(q => q.QiankaShijian.ToString("dd HH:mm")).OrderBy(s => s);
+            CalculateDepartment(lv, Mon, Mon.AddDays(1));
+            CalculateDepartment(lv, Mon, Mon.AddDays(1));
+            Assert.Equal(new[] { "14 09:00", "14 18:00", "15 22:00", "16 06:00" }, autoPunches());
+            Assert.Equal("in 22:00 out 06:00 late 0 early 0 odd False absent False 0h leave 0  ot 0x0", Summary(Result(Mon.AddDays(1))));
+            monday.Banci = Shift("早班", "08:00", "17:00");
+            Os.CommitChanges();
+            CalculateDepartment(lv, Mon, Mon);
+            Assert.Equal(new[] { "14 08:00", "14 17:00", "15 22:00", "16 06:00" }, autoPunches());
+            Assert.Equal("in 08:00 out 17:00 late 0 early 0 odd False absent False 0h leave 0  ot 0x0", Summary(Result(Mon)));
         }
 
         // 重新计算 recomputes one result from the current punches (a make-up punch added since), keeping the result record.

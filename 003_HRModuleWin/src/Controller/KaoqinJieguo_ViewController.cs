@@ -178,8 +178,8 @@ namespace HR.Module.Win.Controller
             IList<DiaobanTiaoxiuBanduan> diaobanBanduans = os.GetObjects<DiaobanTiaoxiuBanduan>(
                     CriteriaOperator.Parse(@"
 DiaobanTiaoxiuItem.DiaobanTiaoxiu.Yuangong = ? 
-AND DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?",
-                      yg, beginDate, endDate.AddDays(1))
+AND ((DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?) OR (DiaobanTiaoxiuItem.XinRiqi >= ? AND DiaobanTiaoxiuItem.XinRiqi < ?))",
+                      yg, beginDate, endDate.AddDays(1), beginDate, endDate.AddDays(1))
                 );
 
             // yuanRiqi collects dates whose schedule is replaced by a swap, and schedule segments
@@ -195,8 +195,8 @@ AND DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?",
                 {
                     yuanRiqiDiaobanTiaoxius.Add(banduan.DiaobanTiaoxiuItem.YuanRiqi.Date);
                 }
-                // Swap segments are selected by their original date, but they are grouped under
-                // their new date in the loop further down.
+                // Swap segments are selected by their original or their new date, but they are
+                // grouped under their new date in the loop further down.
                 if (banduan.DiaobanTiaoxiuItem != null && banduan.DiaobanTiaoxiuItem.XinRiqi > DateTime.MinValue &&
                     !xinRiqiDiaobanTiaoxius.Contains(banduan.DiaobanTiaoxiuItem.XinRiqi.Date) &&
                     banduan.DiaobanTiaoxiuItem.XinRiqi.Date <= endDate.Date && banduan.DiaobanTiaoxiuItem.XinRiqi.Date >= beginDate.Date)
@@ -255,6 +255,12 @@ AND DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?",
             foreach (DiaobanTiaoxiuBanduan dtxbd in diaobanBanduans)
             {
                 DiaobanTiaoxiuBanduan dtxBanduan = dtxbd;
+                // A swap whose new date lies outside the range is not computed here, since that
+                // day's old results were not deleted.
+                if (!xinRiqiDiaobanTiaoxius.Contains(dtxBanduan.DiaobanTiaoxiuItem.XinRiqi.Date))
+                {
+                    continue;
+                }
                 cltKaoqinJieguoBanduan.Add(new JisuanKaoqinBanduan(os.Session)
                 {
                     Yuangong = yg,
@@ -401,7 +407,7 @@ AND DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?",
                                                               kaoqinJieguo.GongzuoRi.Date.AddDays(1));
                     // For a cross-day segment the clock-out is searched among the next day's
                     // punches, with offsets measured from the next midnight. This also runs
-                    // ZidongQianka for the next day.
+                    // ZidongQianka for the next day, which makes the segment's auto clock-out.
                     kqMx.QiantuiShijian = GetQiantuiShijian(qiankas,
                                                             kaoqinJieguo.GongzuoRi.Date.AddDays(1),
                                                             banduan);
@@ -457,10 +463,10 @@ AND DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?",
                         //如果请假不在班段范围内
                         if (!HasQingjia(qingjia, shangbanDateTime, xiabanDateTime))
                         {
-                            // Leaves come sorted by start time. The loop stops at the first leave
-                            // that does not overlap the segment, so leaves after it are not
-                            // examined.
-                            break;
+                            // Leaves come sorted by start time. A leave that does not overlap the
+                            // segment is skipped, and the leaves after it are still examined, so
+                            // a morning leave does not hide an afternoon leave.
+                            continue;
                         }
 
                         // The overlap starts at the later of shift start and leave start, cut to
@@ -750,19 +756,26 @@ AND DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?",
             banduans.Sorting.Add(new SortingCollection { new SortProperty("Yuangong", DevExpress.Xpo.DB.SortingDirection.Ascending) });
 
             bool isEnd = false;
+            // Set when the calculation has segments on this date, so the date's wanted auto
+            // punches are known.
+            bool isGongzuori = false;
             foreach (JisuanKaoqinBanduan banduan in banduans)
             {
                 if (isEnd && banduan.Yuangong != yg)
                 {
                     break;
                 }
-                // Only this employee's segments on this date with auto clock-in or auto clock-out
-                // produce punches.
-                if (banduan.Yuangong == yg && banduan.GongzuoRi == date && (banduan.ZidongQiandao || banduan.ZidongQiantui))
+                if (banduan.Yuangong == yg && banduan.GongzuoRi == date)
+                {
+                    isGongzuori = true;
+                }
+                // Only this employee's segments on this date, or a cross-day segment of the day
+                // before, with auto clock-in or auto clock-out produce punches.
+                if (banduan.Yuangong == yg && (banduan.GongzuoRi == date || (banduan.IsKuatian && banduan.GongzuoRi == date.AddDays(-1))) && (banduan.ZidongQiandao || banduan.ZidongQiantui))
                 {
                     // The auto clock-in is placed at the shift start. An existing auto punch at
                     // the same offset is kept and marked, so no duplicate is created.
-                    if (banduan.ZidongQiandao && !IsExistsSameZidongQianka(zidongQiankaJilus, date, banduan.ShangbanShijian))
+                    if (banduan.ZidongQiandao && banduan.GongzuoRi == date && !IsExistsSameZidongQianka(zidongQiankaJilus, date, banduan.ShangbanShijian))
                     {
                         QiankaJilu qianka = os.CreateObject<QiankaJilu>();
                         qianka.Yuangong = os.GetObject<Yuangong>(yg);
@@ -772,7 +785,9 @@ AND DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?",
                         os.CommitChanges();
                     }
 
-                    if (banduan.ZidongQiantui && !IsExistsSameZidongQianka(zidongQiankaJilus, date, banduan.XiabanShijian))
+                    // The auto clock-out belongs to the date it falls on, so a cross-day segment's
+                    // clock-out is matched and made in the call for the next day.
+                    if (banduan.ZidongQiantui && banduan.GongzuoRi == (banduan.IsKuatian ? date.AddDays(-1) : date) && !IsExistsSameZidongQianka(zidongQiankaJilus, date, banduan.XiabanShijian))
                     {
                         QiankaJilu qianka = os.CreateObject<QiankaJilu>();
                         qianka.Yuangong = os.GetObject<Yuangong>(yg);
@@ -781,7 +796,7 @@ AND DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?",
                         // end.
                         if (banduan.IsKuatian)
                         {
-                            qianka.QiankaShijian = date.Date.AddDays(1) + banduan.XiabanShijian;
+                            qianka.QiankaShijian = banduan.GongzuoRi.AddDays(1) + banduan.XiabanShijian;
                         }
                         else
                         {
@@ -795,11 +810,13 @@ AND DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?",
                 }
             }
 
-            // Deletion runs only when at least one existing auto punch matched. Every other auto
-            // punch loaded earlier is then deleted, while punches created in this call were never
-            // loaded and stay. Example: the shift moves from 09:00-18:00 to 08:30-18:00. The 18:00
-            // punch is kept, an 08:30 punch is created, and the old 09:00 punch is deleted.
-            if (doNotDeleteZidongQiankas.Count > 0)
+            // Deletion runs only when the calculation has segments on this date; the call for the
+            // day after a cross-day segment may not know that day's segments. Every auto punch
+            // loaded earlier that no segment matched is then deleted, also when none matched,
+            // while punches created in this call were never loaded and stay. Example: the shift
+            // moves from 09:00-18:00 to 08:30-18:00. The 18:00 punch is kept, an 08:30 punch is
+            // created, and the old 09:00 punch is deleted.
+            if (isGongzuori)
             {
                 for (int i = zidongQiankaJilus.Count - 1; i >= 0; i--)
                 {
