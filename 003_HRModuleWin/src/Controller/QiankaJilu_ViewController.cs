@@ -182,9 +182,11 @@ namespace HR.Module.Win.Controller {
                                 frm_Progress.sbMessage.Append("第" + (i + 1).ToString() + "行日期或时间数据有误\r\n");
                             }
                         }
-                        catch {
+                        catch (Exception ex) {
+                            // The failed row's record is dropped, so later commits do not retry it.
+                            os.Rollback();
                             frm_Progress.failCount += 1;
-                            frm_Progress.sbMessage.Append("卡号："+KaoqinZhanghao + "\r\n");
+                            frm_Progress.sbMessage.Append("卡号："+KaoqinZhanghao + " " + ex.Message + "\r\n");
 
                         }
                     }
@@ -254,8 +256,13 @@ namespace HR.Module.Win.Controller {
         private void DoImport(IKaoqinzhong kaoqinzhong) {
             kaoqinzhong.Connect();
             if (kaoqinzhong.bIsConnected) {
-                System.Collections.Generic.List<KaoqinzhongShuju> alist = kaoqinzhong.GetAllKaoqinJilu();
-                kaoqinzhong.Disconnect();
+                System.Collections.Generic.List<KaoqinzhongShuju> alist;
+                try {
+                    alist = kaoqinzhong.GetAllKaoqinJilu();
+                }
+                finally {
+                    kaoqinzhong.Disconnect();
+                }
                 if (alist != null) {
                     ObjectSpace os = Application.CreateObjectSpace();
                     QiankaJilu newMingxi;
@@ -288,8 +295,12 @@ namespace HR.Module.Win.Controller {
                     if (result6 == DialogResult.Yes) {
                         kaoqinzhong.Connect();
                         if (kaoqinzhong.bIsConnected) {
-                            kaoqinzhong.Clear();
-                            kaoqinzhong.Disconnect();
+                            try {
+                                kaoqinzhong.Clear();
+                            }
+                            finally {
+                                kaoqinzhong.Disconnect();
+                            }
                         }
                     } 
                 }

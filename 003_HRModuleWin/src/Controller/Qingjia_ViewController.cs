@@ -53,6 +53,7 @@ namespace HR.Module.Win.Controller
             else
             {
                 XtraMessageBox.Show("当前登录用户尚未关联到员工，无法进行审核操作，请先在员工资料关联当前登录账号。", "温馨提示");
+                objSpace.Dispose();
                 return;
             }
             // The user link is checked before the permission flag, so an unlinked user gets the
@@ -60,6 +61,7 @@ namespace HR.Module.Win.Controller
             if (!shenheren.QingjiaShenheQuan)
             {
                 XtraMessageBox.Show("当前登录用户没有请假审核权，无法审核请假记录。", "温馨提示");
+                objSpace.Dispose();
                 return;
             }
             // Stamping the current time is what makes the first check treat the record as already
@@ -67,6 +69,7 @@ namespace HR.Module.Win.Controller
             objNew.ShenheRiqi = DateTime.Now;
             objNew.Save();
             objSpace.CommitChanges();
+            objSpace.Dispose();
 
             // The view's object space still holds the old copy, so it is refreshed to load the
             // committed values.
@@ -99,12 +102,14 @@ namespace HR.Module.Win.Controller
             if (shenheren == null)
             {
                 XtraMessageBox.Show("当前登录用户尚未关联到员工，无法进行取消审核操作，请先在员工资料关联当前登录账号。", "温馨提示");
+                objSpace.Dispose();
                 return;
             }
             
             if (!shenheren.QingjiaShenheQuan)
             {
                 XtraMessageBox.Show("当前登录用户没有请假审核权，无法取消审核请假记录。", "温馨提示");
+                objSpace.Dispose();
                 return;
             }
             // Both approver and date are cleared so the record returns to the state the approve
@@ -113,6 +118,7 @@ namespace HR.Module.Win.Controller
             objNew.ShenheRiqi = DateTime.MinValue;
             objNew.Save();
             objSpace.CommitChanges();
+            objSpace.Dispose();
 
             ObjectSpace.Refresh();
             View.Refresh();
