@@ -117,12 +117,11 @@ namespace HR.Module.Renshi
             set { SetPropertyValue<Zhiwei>("XinZhiwei", value); }
         }
 
-        [CustomAttribute("Caption", "原岗位级别")]
+        [CustomAttribute("Caption", "原岗位级别"), CustomAttribute("AllowEdit", "False")]
         public ZhiweiJibie YuanZhiweiJibie
         {
-            get {
-                return this.Yuangong == null ? null : (this.Yuangong.Zhiwei == null ? null : this.Yuangong.Zhiwei.ZhiweiJibie);         
-            }
+            get { return GetPropertyValue<ZhiweiJibie>("YuanZhiweiJibie"); }
+            set { SetPropertyValue<ZhiweiJibie>("YuanZhiweiJibie", value); }
         }
 
         [CustomAttribute("Caption", "新岗位级别")]
