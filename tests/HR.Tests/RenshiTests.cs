@@ -46,7 +46,7 @@ namespace HR.Tests
             Assert.Contains("请选择部门", Refused());
         }
 
-        // Job 27: the attendance password is stored encrypted, the birthday key is stored, and the aliases answer queries.
+        // Job 27: the attendance password is stored encrypted (also when saved again), the birthday key is stored, and the aliases answer queries.
         [Fact]
         public void Employee_Save_EncryptsPassword_StoresBirthday_AndAliasesFilter()
         {
@@ -54,6 +54,8 @@ namespace HR.Tests
             var gone = Employee("赵六", e => { e.LizhiRiqi = DateTime.Today; e.HetongZhongzhi = DateTime.Today.AddYears(1); });
             Os.CommitChanges();
             Assert.Equal(SecurityHelper.Encrypt3DES("1234"), y.KaoqinMima);
+            y.Dianhua = "123";
+            Os.CommitChanges();
 
             var os = Other();
             Assert.Equal("1234", os.GetObject(y).KaoqinMima);
@@ -81,7 +83,7 @@ namespace HR.Tests
             Assert.Contains(message, Refused());
         }
 
-        // Job 33: a transfer keeps the old department and position; with GengxinYuangong it moves the employee.
+        // Job 33: a transfer keeps the old department, position and level; with GengxinYuangong it moves the employee.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -89,6 +91,8 @@ namespace HR.Tests
         {
             Bumen a = Dept("甲部"), b = Dept("乙部");
             Zhiwei za = Post("甲岗", a), zb = Post("乙岗", b);
+            za.ZhiweiJibie = New<ZhiweiJibie>(j => j.Name = "初级");
+            zb.ZhiweiJibie = New<ZhiweiJibie>(j => j.Name = "高级");
             var y = Employee("王五", e => { e.Bumen = a; e.Zhiwei = za; });
             Os.CommitChanges();
             var move = New<DiaogangDiaozhi>(d =>
@@ -101,6 +105,7 @@ namespace HR.Tests
             var moved = Reloaded(move);
             Assert.Equal("甲部", moved.YuanBumen.Name);
             Assert.Equal("甲岗", moved.YuanZhiwei.Name);
+            Assert.Equal("初级", moved.YuanZhiweiJibie.Name);
             Assert.Equal(gengxin ? "乙部" : "甲部", moved.Yuangong.Bumen.Name);
             Assert.Equal(gengxin ? "乙岗" : "甲岗", moved.Yuangong.Zhiwei.Name);
         }

@@ -26,9 +26,12 @@ namespace HR.Module.Renshi
     {
         public Yuangong(Session session) : base(session) { }
 
+        // The encrypted password last written; after a save KaoqinMima holds it, so a second save must not encrypt it again.
+        string kaoqinMimaJiami;
         protected override void OnSaving()
         {
-            SetPropertyValue("KaoqinMima", SecurityHelper.Encrypt3DES(KaoqinMima));
+            if (kaoqinMimaJiami == null || KaoqinMima != kaoqinMimaJiami)
+                SetPropertyValue("KaoqinMima", kaoqinMimaJiami = SecurityHelper.Encrypt3DES(KaoqinMima));
             base.OnSaving();
         }
 
