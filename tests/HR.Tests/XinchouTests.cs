@@ -17,7 +17,7 @@ namespace HR.Tests
         }
 
         // Job 41: saving a salary record computes the income tax from the brackets (Qishi <= x < Jiezhi): from the template's
-        // taxable pay, or with ShijiJishui from the actual income above the threshold (none when below it).
+        // taxable pay, or with ShijiJishui from the actual income above the threshold (none when below it, also on a later save).
         [Theory]
         [InlineData(false, 3000, 0, 195)]
         [InlineData(false, 1500, 0, 45)]
@@ -37,6 +37,10 @@ namespace HR.Tests
             var saved = Reloaded(pay);
             Assert.Equal((decimal)tax, saved.Suodeshui);
             Assert.Equal(gangweiGongzi - tax, saved.ShijiYingfa);
+
+            pay.GangweiGongzi = 0;
+            Os.CommitChanges();
+            Assert.Equal(shiji ? 0m : tax, Reloaded(pay).Suodeshui);
         }
 
         // Job 42: the employee lookup of a new salary template offers only employees without one (also when none exists yet).

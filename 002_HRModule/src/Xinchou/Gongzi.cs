@@ -45,6 +45,11 @@ namespace HR.Module.Xinchou {
             string perfix = basicName + sDateTime + "%";
 
             maxNo = Session.Evaluate<Gongzi>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", perfix)) + "";
+            // Evaluate reads the stored records; records of this session not yet saved take numbers too.
+            foreach (object o in Session.GetObjectsToSave()) {
+                Gongzi g = o as Gongzi;
+                if (g != null && g.NO != null && g.NO.StartsWith(basicName + sDateTime) && string.CompareOrdinal(g.NO, maxNo) > 0) maxNo = g.NO;
+            }
             if (maxNo == "")
             {
                 newNo = sDateTime + "0001";
@@ -441,6 +446,8 @@ namespace HR.Module.Xinchou {
                         if (shuilv != null) {
                             this.Suodeshui = zhangtao.JishuiGongzi * shuilv.Baifenbi * 0.01M - shuilv.Amount;
                         }
+                    } else {
+                        this.Suodeshui = 0;
                     }
                 } else {
                     HR.Module.Info.KoushuiQizhengdian qizheng = Session.FindObject<HR.Module.Info.KoushuiQizhengdian>(null);
@@ -450,6 +457,8 @@ namespace HR.Module.Xinchou {
                             if (shuilv != null) {
                                 this.Suodeshui = (this.GerenSuode - qizheng.Amount) * shuilv.Baifenbi * 0.01M - shuilv.Amount;
                             }
+                        } else {
+                            this.Suodeshui = 0;
                         }
                     }
                 }
