@@ -42,6 +42,12 @@ namespace HR.Module.Renshi
 
             string value = Convert.ToString(Session.Evaluate<Hetong>(DevExpress.Data.Filtering.CriteriaOperator.Parse("Max([NO])"),
                 CriteriaOperator.Parse("[NO] LIKE ?", numberLike)));
+            // Evaluate reads the stored contracts; contracts of this session not yet saved take numbers too.
+            foreach (object o in Session.GetObjectsToSave())
+            {
+                Hetong h = o as Hetong;
+                if (h != null && h.NO != null && h.NO.StartsWith(prefix + todayValue) && string.CompareOrdinal(h.NO, value) > 0) value = h.NO;
+            }
             if (value == "")
             {
                 number = todayValue + "0001";

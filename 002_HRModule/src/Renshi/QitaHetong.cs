@@ -29,6 +29,12 @@ namespace HR.Module.Renshi
 			
 			object max = this.Session.Evaluate<QitaHetong>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", new object[] { findString }));
 			string maxNO = max + "";
+			// Evaluate reads the stored contracts; contracts of this session not yet saved take numbers too.
+			foreach (object o in this.Session.GetObjectsToSave())
+			{
+				QitaHetong h = o as QitaHetong;
+				if (h != null && h.NO != null && h.NO.StartsWith(prefix + today) && string.CompareOrdinal(h.NO, maxNO) > 0) maxNO = h.NO;
+			}
 
 			if (maxNO == "")//第一次取号
 				next = today + "0001";
