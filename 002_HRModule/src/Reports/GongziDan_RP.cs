@@ -18,7 +18,7 @@ namespace HR.Module.Reports {
             CriteriaOperator co = CriteriaOperator.Parse("1<>1");
             if (this.Year < 2100 && Year > 1900 && Month >= 1 && Month <= 12) {
                 DateTime dtParam = new DateTime(this.Year, this.Month, 1);
-                co = CriteriaOperator.Parse("FafangRiqi >= ? && FafangRiqi <= ?", dtParam.Date, dtParam.AddMonths(1).AddDays(-1).Date);
+                co = CriteriaOperator.Parse("FafangRiqi >= ? && FafangRiqi < ?", dtParam.Date, dtParam.AddMonths(1).Date);
             }
             return co;
         }

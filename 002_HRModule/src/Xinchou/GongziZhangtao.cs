@@ -45,7 +45,7 @@ namespace HR.Module.Xinchou
                 if (!IsLoading)
                 {
                     string noYids = GetNoGongziZhangtaoYuangongIds(Session);
-                    return new XPCollection<Yuangong>(Session, DevExpress.Data.Filtering.CriteriaOperator.Parse("not oid in (" + noYids + ")"));
+                    return new XPCollection<Yuangong>(Session, noYids == "" ? null : DevExpress.Data.Filtering.CriteriaOperator.Parse("not oid in (" + noYids + ")"));
                 }
                 return null;
             }
