@@ -43,7 +43,8 @@ namespace HR.Tests
             Assert.Equal(shiji ? 0m : tax, Reloaded(pay).Suodeshui);
         }
 
-        // Job 42: the employee lookup of a new salary template offers only employees without one (also when none exists yet).
+        // Job 42: the employee lookup of a new salary template offers only employees without one (also when none exists yet, or
+        // when the only template's employee was deleted).
         [Fact]
         public void SalaryTemplate_OffersOnlyEmployeesWithoutOne()
         {
@@ -57,6 +58,10 @@ namespace HR.Tests
             Os.CommitChanges();
             var offered = Other().CreateObject<GongziZhangtao>().DataSourceForYuangong.Cast<Yuangong>();
             Assert.Equal(new[] { "乙" }, offered.Select(e => e.Name));
+
+            Os.Delete(a);
+            Os.CommitChanges();
+            Assert.Equal(new[] { "乙" }, Other().CreateObject<GongziZhangtao>().DataSourceForYuangong.Cast<Yuangong>().Select(e => e.Name));
         }
     }
 }
