@@ -136,7 +136,12 @@ namespace HR.Tests
             var item = New<DiaobanTiaoxiuItem>(i => i.XinRiqi = DateTime.Today.AddDays(2));
             swap.DiaobanTiaoxiuItems.Add(item);
             item.DiaobanTiaoxiuBanduans.Add(New<DiaobanTiaoxiuBanduan>(b => { b.ShangbanShijian = T("09:00"); b.XiabanShijian = T("17:00"); }));
+            var elsewhere = Other();
+            var meanwhile = elsewhere.CreateObject<DiaobanTiaoxiu>();
             Os.CommitChanges();
+            meanwhile.Yuangong = elsewhere.GetObject(swap.Yuangong);
+            elsewhere.CommitChanges();
+            Assert.Equal("DT" + DateTime.Now.ToString("yyyyMMdd") + "0002", meanwhile.NO); // one made meanwhile takes the next number on save
 
             var os = Other();
             var saved = os.GetObject(swap);

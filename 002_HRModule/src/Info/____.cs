@@ -90,7 +90,7 @@ namespace HR.Module.Info
         public string Name
         {
             get { return _Name; }
-            set { _Name = value; }
+            set { SetPropertyValue("Name", ref _Name, value); }
         }
 
         [Browsable(false)]        

@@ -23,6 +23,13 @@ namespace HR.Module.Kaoqin
             Riqi = DateTime.Now;
 
         }
+        protected override void OnSaving()
+        {
+            base.OnSaving();
+            // The number was taken when the swap was made; another one saved meanwhile may hold it.
+            if (Session.IsNewObject(this) && Session.FindObject<DiaobanTiaoxiu>(CriteriaOperator.Parse("[NO] = ? AND [Oid] <> ?", NO, Oid)) != null)
+                NO = GetNextNumber();
+        }
 
         /// <summary>
         /// 生成下一个单号

@@ -108,7 +108,7 @@ namespace HR.Module.Renshi
 		public FileData DocData
 		{
 			get { return _DocData; }
-			set { _DocData = value; }
+			set { SetPropertyValue("DocData", ref _DocData, value); }
 		}
 
 		// 合同状态

@@ -40,7 +40,12 @@ namespace HR.Module.Reports {
         [Caption("部门"), Index(2)]
         public HR.Module.Info.Bumen Bumen {
             get { return GetPropertyValue<HR.Module.Info.Bumen>("Bumen"); }
-            set { SetPropertyValue<HR.Module.Info.Bumen>("Bumen", value); }
+            set {
+                SetPropertyValue<HR.Module.Info.Bumen>("Bumen", value);
+                // An employee chosen under the previous department no longer fits the new one.
+                if (value != null && Yuangong != null && Yuangong.Bumen != value)
+                    Yuangong = null;
+            }
         }
         [Caption("员工"), Index(3), DataSourceProperty("Bumen.WeiLizhiYuangongs")]
         public HR.Module.Renshi.Yuangong Yuangong {
