@@ -98,6 +98,9 @@ namespace HR.Tests
                     var ot = os.CreateObject<KaoqinJieguoItem>(); ot.IsJiaban = true; ot.JiabanXiaoshi = 10; ot.JiabanGongshibi = 1.5m;
                     day.KaoqinJieguoItemMx.Add(ot);
                 }
+                var april = os.CreateObject<KaoqinJieguo>(); april.Yuangong = zhang; april.GongzuoRi = month.AddMonths(1);
+                var ai = os.CreateObject<KaoqinJieguoItem>(); ai.ShangbanShijian = new TimeSpan(9, 0, 0); ai.XiabanShijian = new TimeSpan(17, 0, 0); ai.ChidaoFenzhong = 30; ai.KuanggongXiaoshi = 4;
+                april.KaoqinJieguoItemMx.Add(ai);
             });
             ShowNavigationItem("Gongzi_ListView");
             Action<Form> payMonth = f => { Ui.Ctl<DateEdit>(f, "date_GongziYuefen").DateTime = month.AddDays(14); Ui.Ctl<SimpleButton>(f, "btn_OK").PerformClick(); };
@@ -113,6 +116,18 @@ namespace HR.Tests
             Assert.Null(PayOf("已离职"));
             Assert.Null(PayOf("无账套"));
             Assert.Equal(2, ((ListView)Main.View).CollectionSource.List.Count);
+
+            // Run again for the same month: nobody gets a second pay record or insurance payment.
+            Assert.Equal(new[] { "计算工资", "本次工资计算完毕" }, Ui.Answering(() => Run(Main, "JisuanGongzi_SimpleAction"), payMonth));
+            Assert.Equal(2, ((ListView)Main.View).CollectionSource.List.Count);
+            Assert.Single(App.CreateObjectSpace().GetObjects<BaoxianZhifu>());
+
+            // Without attendance settings the next month has neither lateness fine nor absence deduction.
+            Data(os => os.Delete(os.FindObject<KaoqinShezhi>(null)));
+            Action<Form> nextMonth = f => { Ui.Ctl<DateEdit>(f, "date_GongziYuefen").DateTime = month.AddMonths(1); Ui.Ctl<SimpleButton>(f, "btn_OK").PerformClick(); };
+            Assert.Equal(new[] { "计算工资", "本次工资计算完毕" }, Ui.Answering(() => Run(Main, "JisuanGongzi_SimpleAction"), nextMonth));
+            Gongzi a = App.CreateObjectSpace().FindObject<Gongzi>(CriteriaOperator.Parse("Yuangong.Name = '张三' AND FafangRiqi = ?", month.AddMonths(1)));
+            Assert.Equal(new object[] { 4000m, 0m, 0m }, new object[] { a.GangweiGongzi, a.ChidaoKoukuan, a.KuangongKoukuan });
         }
         static ShuiLv Rate(ObjectSpace os, decimal from, decimal to, decimal percent, decimal amount)
         {

@@ -5,7 +5,7 @@
  * attendance-based amounts, saving after each employee. A second handler hooks the view's commit
  * so that saving an open pay record recomputes its tax through Gongzi.JisuanGerenSuodeshui. The
  * batch work runs in its own object space, so the view's object space is refreshed at the end to
- * show the new records.
+ * show the new records. An employee who already has a pay record in that month is skipped.
  */
 using System;
 using System.Collections.Generic;
@@ -88,17 +88,18 @@ namespace HR.Module.Win.Controller
                 // commission and piece-work data.
                 DateTime fafangRiqi = ff.CalcDate;
                 ObjectSpace os = Application.CreateObjectSpace();
-                // Employees with no GongziZhangtao are skipped below and get no pay record.
+                // Employees with no GongziZhangtao, or with a pay record in that month already, are
+                // skipped below and get no new pay record.
                 IList<Yuangong> listYuangong = os.GetObjects<Yuangong>(CriteriaOperator.Parse("IsLizhi = false"));
                 // The single attendance settings object; may be null, in which case no lateness
-                // fine is applied.
+                // fine and no absence deduction is applied.
                 KaoqinShezhi para = os.FindObject<KaoqinShezhi>(null);
                 if (listYuangong != null && listYuangong.Count > 0)
                 {
                     foreach (Yuangong itemYuangong in listYuangong)
                     {
                         GongziZhangtao jisuanGongzi = os.FindObject<GongziZhangtao>(CriteriaOperator.Parse("Yuangong = ?", itemYuangong));
-                        if (jisuanGongzi != null)
+                        if (jisuanGongzi != null && os.FindObject<Gongzi>(CriteriaOperator.Parse("Yuangong = ? AND FafangRiqi >= ? AND FafangRiqi < ?", itemYuangong, fafangRiqi, fafangRiqi.AddMonths(1))) == null)
                         {
                             Gongzi newGongzi = os.CreateObject<Gongzi>();
                             newGongzi.Yuangong = itemYuangong;
@@ -229,8 +230,8 @@ KaoqinJieguo.GongzuoRi >= ? AND KaoqinJieguo.GongzuoRi <= ?", itemYuangong, star
                                 decimal kuanggong = Convert.ToDecimal(os.Session.Evaluate<KaoqinJieguoItem>(CriteriaOperator.Parse("Sum(KuanggongXiaoshi)"),
                                     CriteriaOperator.Parse("KaoqinJieguo.Yuangong = ? AND KaoqinJieguo.GongzuoRi >= ? AND KaoqinJieguo.GongzuoRi <= ?", itemYuangong, startTime, endTime)));
                                 // Absence hours are charged at the hourly rate times the penalty
-                                // factor from the attendance settings.
-                                newGongzi.KuangongKoukuan = shiftPre * kuanggong * para.KuanggongChufaXishu;
+                                // factor from the attendance settings; without settings, nothing.
+                                newGongzi.KuangongKoukuan = para != null ? shiftPre * kuanggong * para.KuanggongChufaXishu : 0;
                             }
                             // Each employee's record is committed on its own, so records saved
                             // earlier in the loop stay saved if a later employee fails.
