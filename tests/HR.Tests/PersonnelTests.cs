@@ -281,8 +281,10 @@ namespace HR.Tests
                 t.XinZhiwei = o.CreateObject<Zhiwei>(); t.XinZhiwei.Bumen = t.XinBumen;
             });
             DetailView dv = DetailViewOf(os.FindObject<DiaogangDiaozhi>(null), os);
+            ((DiaogangDiaozhi)dv.CurrentObject).Beizhu = "未保存的备注";
             ActionBase action = Action(dv.Frame, "XiugaiGongziZhangtao_simpleAction");
             var shown = (DetailView)Ui.Shows(action, () => Run(dv.Frame, action.Id));
+            Assert.Equal("未保存的备注", ((DiaogangDiaozhi)dv.CurrentObject).Beizhu);
             var template = (GongziZhangtao)shown.CurrentObject;
             Assert.True(shown.ObjectSpace.IsNewObject(template));
             Assert.Equal("赵六", template.Yuangong.Name);

@@ -3,7 +3,7 @@
  * record's Yuangong in its own object space. If no such record exists, the action creates one. The
  * Execute handler fetches the employee into the new object space and looks up or creates the
  * record there. It hands the resulting detail view to ShowViewParameters so the framework displays
- * it, then refreshes the current view.
+ * it, then refreshes the current view unless it holds unsaved changes.
  */
 using System.ComponentModel;
 using DevExpress.ExpressApp;
@@ -66,7 +66,9 @@ namespace HR.Module.Win.Controller {
                     }
                     e.ShowViewParameters.CreatedView = Application.CreateDetailView(os2, newObj);
                     View.Refresh();
-                    ObjectSpace.Refresh();
+                    // Refreshing would roll back the current view's unsaved edits, so it is
+                    // skipped while there are any.
+                    if (!ObjectSpace.IsModified) ObjectSpace.Refresh();
                 }
                 else {
                     XtraMessageBox.Show("请先选择员工！","温馨提示");
