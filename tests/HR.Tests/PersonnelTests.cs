@@ -323,11 +323,13 @@ namespace HR.Tests
                 Ui.Ctl<SimpleButton>(f, "simpleButton_OK").PerformClick();
                 stayedWithoutTermType = f.DialogResult != DialogResult.OK;
                 Ui.Choose(Ui.Ctl<ComboBoxEdit>(f, "cmb_QixianLeixing"), "有固定期限");
+                Ui.Ctl<ComboBoxEdit>(f, "cmb_QixianLeixing").SelectionLength = 0; // a click in the box ends the highlight
                 Ui.Ctl<DateEdit>(f, "dateEdit_Begin").DateTime = start;
                 Ui.Ctl<DateEdit>(f, "dateEdit_End").DateTime = end;
                 Ui.Choose(Ui.Ctl<LookUpEdit>(f, "lookUp_Zhuangtai"), "正常");
                 Ui.Ctl<SpinEdit>(f, "spin_NianXian").Value = 3;
                 Ui.Ctl<SimpleButton>(f, "simpleButton_OK").PerformClick();
+                if (f.DialogResult != DialogResult.OK) f.Close();
             };
             Assert.Equal(new[] { "第一步，请选择员工", "第二步，设定合同信息", "批量签订合同成功！" },
                 Ui.Answering(() => Popup("PiliangQiandingHetong_popupWindowShowAction").DoExecute(), Ui.Pick(listed, "无合同", "已到期"), terms));

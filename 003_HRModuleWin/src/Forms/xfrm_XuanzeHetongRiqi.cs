@@ -82,7 +82,7 @@ namespace HR.Module.Win.Forms
         {
             // The checks run in order and stop at the first failure, so only one error marker is
             // set per click.
-            if (string.IsNullOrEmpty(cmb_QixianLeixing.SelectedText))
+            if (string.IsNullOrEmpty(cmb_QixianLeixing.Text))
             {
                 dxErrorProvider1.SetError(cmb_QixianLeixing, "请选择期限类型");
                 return;
@@ -128,7 +128,7 @@ namespace HR.Module.Win.Forms
 
         private void cmb_QixianLeixing_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string selectedText = this.cmb_QixianLeixing.SelectedText;
+            string selectedText = this.cmb_QixianLeixing.Text;
             // Clearing and disabling first means switching away from the fixed term drops any end
             // date already entered; only the fixed-term case turns the editor back on.
             dateEdit_End.Enabled = false;

@@ -248,7 +248,6 @@ namespace DevExpress.XtraEditors
         public RepositoryItemComboBox Properties { get { return properties; } }
         RepositoryItem IBaseEdit.Properties { get { return properties; } }
         public event EventHandler EditValueChanged;
-        public new string SelectedText { get { return SelectedIndex >= 0 ? GetItemText(SelectedItem) : base.SelectedText; } }
         public object EditValue
         {
             get { return editValue; }
