@@ -185,13 +185,15 @@ namespace HR.Module.Win.Controller
                                 frm_Progress.sbMessage.Append(yuangongName + " 员工不存在" + "\r\n");
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
                             // Any exception while looking up or saving the row counts it as failed
-                            // and logs only the employee name; the loop then continues with the
-                            // next row.
+                            // and logs the employee name with the cause; the row's unsaved changes
+                            // are dropped so that later commits do not retry them, and the loop
+                            // then continues with the next row.
+                            os.Rollback();
                             frm_Progress.failCount++;
-                            frm_Progress.sbMessage.Append(string.Format("{0}", yuangongName) + "\r\n");
+                            frm_Progress.sbMessage.Append(string.Format("{0} {1}", yuangongName, ex.Message) + "\r\n");
                         }
                     }
                     else
@@ -211,6 +213,7 @@ namespace HR.Module.Win.Controller
             {
                 throw new Exception("导入数据为空！");
             }
+            os.Dispose();
             return true;
         }
 

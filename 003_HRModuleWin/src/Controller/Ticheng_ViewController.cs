@@ -175,6 +175,8 @@ namespace HR.Module.Win.Controller
 
                             // Any exception while creating or committing the row counts as a
                             // failure and records only the 员工 value, without the exception text.
+                            // The row's unsaved changes are dropped so later commits do not retry them.
+                            objsp.Rollback();
                             frm_Progress.failCount++;
                             frm_Progress.sbMessage.Append(yuangong + "\r\n");
 
@@ -194,6 +196,7 @@ namespace HR.Module.Win.Controller
             {
                 throw new Exception("导入数据为空！");
             }
+            objsp.Dispose();
             return true;
         }
     }

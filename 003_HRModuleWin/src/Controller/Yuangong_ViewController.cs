@@ -438,7 +438,9 @@ namespace HR.Module.Win.Controller
                     {
                         // Any exception raised while handling the row lands here, and the row's
                         // first column is logged whatever its header. Lookups committed earlier in
-                        // the same row are not rolled back.
+                        // the same row are not rolled back; its uncommitted changes are, so later
+                        // commits do not retry them.
+                        objectSpace.Rollback();
                         this.frm_Progress.failCount++;
                         this.frm_Progress.sbMessage.Append(pds.Tables[0].Rows[i][0] + "\r\n");
                     }
@@ -456,6 +458,7 @@ namespace HR.Module.Win.Controller
                 throw (new Exception("导入数据为空！"));
             }
 
+            objectSpace.Dispose();
             // This is the only value returned; per-row failures are reported through frm_Progress,
             // not through the result.
             return true;
