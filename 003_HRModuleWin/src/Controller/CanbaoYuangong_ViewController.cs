@@ -130,7 +130,9 @@ namespace HR.Module.Win.Controller
 
                     XtraMessageBox.Show("批量设置员工参保成功！","温馨提示");
                 }
+                f.Dispose();
             }
+            os.Dispose();
         }
         private void PiliangCanbao_popupWindowShowAction_CustomizePopupWindowParams(object sender, CustomizePopupWindowParamsEventArgs e)
         {

@@ -68,9 +68,8 @@ namespace HR.Module.Win.Controller
                 if (docsInfoList != null && docsInfoList.Count > 0)
                 {
                     // One object space serves the whole sync, so lookups see categories committed
-                    // for earlier items.
-                    ObjectSpace newObjectSpace = Application.CreateObjectSpace();
-
+                    // for earlier items; it is disposed when the sync ends, failed or not.
+                    using (ObjectSpace newObjectSpace = Application.CreateObjectSpace())
                     foreach (DocsInfo item in docsInfoList)
                     {
                         // Items lacking a category name or title are skipped, so no nameless

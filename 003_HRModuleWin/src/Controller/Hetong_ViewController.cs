@@ -99,7 +99,9 @@ namespace HR.Module.Win.Controller
                     this.ObjectSpace.Refresh();
                     DevExpress.XtraEditors.XtraMessageBox.Show("批量签订合同成功！", "温馨提示");
                 }
+                frm.Dispose();
             }
+            os.Dispose();
         }
 
         private void XuqianHetong_simpleAction_Execute(object sender, SimpleActionExecuteEventArgs e)
@@ -163,10 +165,12 @@ namespace HR.Module.Win.Controller
             //新对象和从员工界面进行新建合同，工页面不允许续签
             if (View.Id == "Hetong_DetailView" && ObjectSpace.IsNewObject(View.CurrentObject))
             {
-                // The keyed entry set to false keeps the action disabled for as long as that entry
-                // stays false, whatever other Enabled entries say.
+                // The keyed entry set to false keeps the action disabled until the new contract
+                // is saved or the frame shows another view, whatever other Enabled entries say.
                 XuqianHetong_simpleAction.Enabled.SetItemValue("Disabled_XuqianHetong", false);
+                ObjectSpace.Committed += delegate { XuqianHetong_simpleAction.Enabled.SetItemValue("Disabled_XuqianHetong", true); };
             }
+            else XuqianHetong_simpleAction.Enabled.SetItemValue("Disabled_XuqianHetong", true);
         }
     }
 }
