@@ -281,8 +281,10 @@ namespace HR.Tests
                 t.XinZhiwei = o.CreateObject<Zhiwei>(); t.XinZhiwei.Bumen = t.XinBumen;
             });
             DetailView dv = DetailViewOf(os.FindObject<DiaogangDiaozhi>(null), os);
+            ((DiaogangDiaozhi)dv.CurrentObject).Beizhu = "未保存的备注";
             ActionBase action = Action(dv.Frame, "XiugaiGongziZhangtao_simpleAction");
             var shown = (DetailView)Ui.Shows(action, () => Run(dv.Frame, action.Id));
+            Assert.Equal("未保存的备注", ((DiaogangDiaozhi)dv.CurrentObject).Beizhu);
             var template = (GongziZhangtao)shown.CurrentObject;
             Assert.True(shown.ObjectSpace.IsNewObject(template));
             Assert.Equal("赵六", template.Yuangong.Name);
@@ -321,11 +323,13 @@ namespace HR.Tests
                 Ui.Ctl<SimpleButton>(f, "simpleButton_OK").PerformClick();
                 stayedWithoutTermType = f.DialogResult != DialogResult.OK;
                 Ui.Choose(Ui.Ctl<ComboBoxEdit>(f, "cmb_QixianLeixing"), "有固定期限");
+                Ui.Ctl<ComboBoxEdit>(f, "cmb_QixianLeixing").SelectionLength = 0; // a click in the box ends the highlight
                 Ui.Ctl<DateEdit>(f, "dateEdit_Begin").DateTime = start;
                 Ui.Ctl<DateEdit>(f, "dateEdit_End").DateTime = end;
                 Ui.Choose(Ui.Ctl<LookUpEdit>(f, "lookUp_Zhuangtai"), "正常");
                 Ui.Ctl<SpinEdit>(f, "spin_NianXian").Value = 3;
                 Ui.Ctl<SimpleButton>(f, "simpleButton_OK").PerformClick();
+                if (f.DialogResult != DialogResult.OK) f.Close();
             };
             Assert.Equal(new[] { "第一步，请选择员工", "第二步，设定合同信息", "批量签订合同成功！" },
                 Ui.Answering(() => Popup("PiliangQiandingHetong_popupWindowShowAction").DoExecute(), Ui.Pick(listed, "无合同", "已到期"), terms));
