@@ -11,5 +11,5 @@ dotnet build HR.sln -nologo -v q -clp:ErrorsOnly
 mono stubs/MelviriaService/bin/Debug/net48/MelviriaService.exe &
 service=$!
 trap 'kill $service 2>/dev/null' EXIT
-cd 004_HRWin/bin/Debug/net48
+cd HR.Win/bin/Debug/net48
 if [ -n "${DISPLAY:-}" ]; then mono HR.Win.exe; else xvfb-run -a -s "-screen 0 1280x900x24" mono HR.Win.exe; fi
