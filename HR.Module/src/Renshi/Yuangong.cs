@@ -444,14 +444,14 @@ namespace HR.Module.Renshi
                 string result = "";
                 if (RuzhiRiqi > DateTime.MinValue)
                 {
-                    int gognnian = DateTime.Now.Year - RuzhiRiqi.Year;
-                    int yuethnu = DateTime.Now.Month - RuzhiRiqi.Month;
+                    int gongnian = DateTime.Now.Year - RuzhiRiqi.Year;
+                    int yueshu = DateTime.Now.Month - RuzhiRiqi.Month;
                     if (DateTime.Now.Month < this.RuzhiRiqi.Month)
                     {
-                        gognnian = gognnian - 1 < 0 ? 0 : gognnian - 1;
-                        yuethnu = 12 - RuzhiRiqi.Month + DateTime.Now.Month;
+                        gongnian = gongnian - 1 < 0 ? 0 : gongnian - 1;
+                        yueshu = 12 - RuzhiRiqi.Month + DateTime.Now.Month;
                     }
-                    result = (gognnian > 0 ? gognnian + "年" : "") + (yuethnu > 0 ? yuethnu + "月" : "");
+                    result = (gongnian > 0 ? gongnian + "年" : "") + (yueshu > 0 ? yueshu + "月" : "");
                 }
                 return result;
             }
@@ -565,12 +565,12 @@ namespace HR.Module.Renshi
             Draleren.Software.ServiceLayer.ResumeService.BaseInfo jibenZiliao = MelviriaHelper.GetBaseInfo(myUserID, os, jianliKu);
             if (jibenZiliao != null)
             {
-                Draleren.Software.ServiceLayer.ResumeService.ContactInfo lixanXinxi = MelviriaHelper.GetContactInfo(myUserID, os, jianliKu);
-                if (lixanXinxi != null)
+                Draleren.Software.ServiceLayer.ResumeService.ContactInfo lianxiXinxi = MelviriaHelper.GetContactInfo(myUserID, os, jianliKu);
+                if (lianxiXinxi != null)
                 {
                     Yuangong dang = ImportYuangong(os, jibenZiliao.PerName, jibenZiliao.SexCN, jibenZiliao.NationalityName, jibenZiliao.Birthday, jibenZiliao.Age,
                         jibenZiliao.CardNum, jibenZiliao.MaritalName, jibenZiliao.Hometown, jibenZiliao.Location,
-                        jibenZiliao.DegreeName, lixanXinxi.ContactPhone, lixanXinxi.MobileNum, lixanXinxi.Email, lixanXinxi.ZipCode, lixanXinxi.IMNum, myUserID);
+                        jibenZiliao.DegreeName, lianxiXinxi.ContactPhone, lianxiXinxi.MobileNum, lianxiXinxi.Email, lianxiXinxi.ZipCode, lianxiXinxi.IMNum, myUserID);
                     PeixunJilu.ImportPeixunJilu(os, dang, myUserID, jianliKu);
                     GongzuoJingli.ImportGongzuoJingli(os, dang, myUserID, jianliKu);
                     XuexiJingli.ImportXuexiJingli(os, dang, myUserID, jianliKu);
