@@ -37,18 +37,18 @@ namespace HR.Module.Xinchou {
 
         public string GetNextNumber() {
 
-            string basicName = "GZ";
+            string prefix = "GZ";
             string maxNo = "";
             string newNo = "";
 
             string sDateTime = DateTime.Now.ToString("yyyyMMdd");
-            string perfix = basicName + sDateTime + "%";
+            string numberLike = prefix + sDateTime + "%";
 
-            maxNo = Session.Evaluate<Gongzi>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", perfix)) + "";
+            maxNo = Session.Evaluate<Gongzi>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", numberLike)) + "";
             // Evaluate reads the stored records; records of this session not yet saved take numbers too.
             foreach (object o in Session.GetObjectsToSave()) {
                 Gongzi g = o as Gongzi;
-                if (g != null && g.NO != null && g.NO.StartsWith(basicName + sDateTime) && string.CompareOrdinal(g.NO, maxNo) > 0) maxNo = g.NO;
+                if (g != null && g.NO != null && g.NO.StartsWith(prefix + sDateTime) && string.CompareOrdinal(g.NO, maxNo) > 0) maxNo = g.NO;
             }
             if (maxNo == "")
             {
@@ -56,9 +56,9 @@ namespace HR.Module.Xinchou {
             }
             else
             {
-                newNo = (Convert.ToInt64(maxNo.Replace(basicName, "")) + 1).ToString();
+                newNo = (Convert.ToInt64(maxNo.Replace(prefix, "")) + 1).ToString();
             }
-            return basicName + newNo;
+            return prefix + newNo;
         }
 
         /// <summary>
