@@ -40,21 +40,21 @@ namespace HR.Module.Renshi
             string todayValue = DateTime.Now.ToString("yyyyMMdd");
             string numberLike = prefix + todayValue + "%";
 
-            string value = Convert.ToString(Session.Evaluate<Hetong>(DevExpress.Data.Filtering.CriteriaOperator.Parse("Max([NO])"),
+            string maxNO = Convert.ToString(Session.Evaluate<Hetong>(DevExpress.Data.Filtering.CriteriaOperator.Parse("Max([NO])"),
                 CriteriaOperator.Parse("[NO] LIKE ?", numberLike)));
             // Evaluate reads the stored contracts; contracts of this session not yet saved take numbers too.
             foreach (object o in Session.GetObjectsToSave())
             {
                 Hetong h = o as Hetong;
-                if (h != null && h.NO != null && h.NO.StartsWith(prefix + todayValue) && string.CompareOrdinal(h.NO, value) > 0) value = h.NO;
+                if (h != null && h.NO != null && h.NO.StartsWith(prefix + todayValue) && string.CompareOrdinal(h.NO, maxNO) > 0) maxNO = h.NO;
             }
-            if (value == "")
+            if (maxNO == "")
             {
                 number = todayValue + "0001";
             }
             else
             {
-                number = (Convert.ToInt64(value.Replace(prefix, "").Split('-')[0]) + 1).ToString();
+                number = (Convert.ToInt64(maxNO.Replace(prefix, "").Split('-')[0]) + 1).ToString();
             }
 
             return prefix + number;
