@@ -51,14 +51,14 @@ namespace HR.Module.Xinchou
             }
         }
 
-        public static string GetNoGongziZhangtaoYuangongIds(Session Session)
+        public static string GetNoGongziZhangtaoYuangongIds(Session session)
         {
-            XPCollection<GongziZhangtao> map = new XPCollection<GongziZhangtao>(Session);
+            XPCollection<GongziZhangtao> zhangtaoList = new XPCollection<GongziZhangtao>(session);
             System.Text.StringBuilder ids = new System.Text.StringBuilder();
             string gongshi = "'{{{0}}}',";
-            if ((map != null) && (map.Count > 0))
+            if ((zhangtaoList != null) && (zhangtaoList.Count > 0))
             {
-                foreach (GongziZhangtao entity in map)
+                foreach (GongziZhangtao entity in zhangtaoList)
                 {
                     if (entity.Yuangong != null)
                     {
