@@ -247,8 +247,8 @@ namespace HR.Module.Melviria
             {
                 if (int.TryParse(jl.MelviriaJianliNO??"",out jcJianliNO)&&jcJianliNO>0)
                 {
-                    MelviriaJianliChuliJiegou js = HR.Module.Renshi.Yuangong.ImportYuangong(objectSpace, Convert.ToInt32(jl.MelviriaJianliNO), jianliKu);
-                    if (js == MelviriaJianliChuliJiegou.JiaruYuangong)
+                    MelviriaJianliChuliJiegou chuliJiegou = HR.Module.Renshi.Yuangong.ImportYuangong(objectSpace, Convert.ToInt32(jl.MelviriaJianliNO), jianliKu);
+                    if (chuliJiegou == MelviriaJianliChuliJiegou.JiaruYuangong)
                     {
                         ret = "";
                     }
