@@ -8,7 +8,6 @@ using HR.Module.Info;
 using Draleren.Software.ServiceLayer.SoftService;
 using Draleren.Software.ServiceLayer.UserService;
 using Draleren.Software.ServiceLayer;
-using Draleren.Software.ServiceLayer.UserService;
 using DevExpress.Data.Filtering;
 
 namespace HR.Module
@@ -25,8 +24,7 @@ namespace HR.Module
 
         public static int Login(string username, string password, ObjectSpace os)
         {
-            int status = MelviriaHelper.CreateUserServiceDal(os).UserLogin(username == null ? "" : username, password == null ? "" : password);
-            return status;
+            return MelviriaHelper.CreateUserServiceDal(os).UserLogin(username == null ? "" : username, password == null ? "" : password);
         }
         public static int Login(ObjectSpace os)
         {
@@ -141,13 +139,13 @@ namespace HR.Module
 
         public static int GetDownloadedResumeCount(ObjectSpace os)
         {
-            int editCount = 0;
+            int downloadedCount = 0;
             AccountServiceInfo ai = MelviriaHelper.CreateUserServiceDal(os).GetMemAccountInfo();
             if (ai != null)
             {
-                editCount = ai.ThisDownCount;
+                downloadedCount = ai.ThisDownCount;
             }
-            return editCount;
+            return downloadedCount;
         }
 
         public static HrResumeInfo GetResume(int myUserID, ObjectSpace os,int jianliKu)
@@ -224,9 +222,9 @@ namespace HR.Module
                 if (list != null && list.Count > 0)
                 {
                     result = new System.Collections.Generic.List<MelviriaNews>();
-                    foreach (Draleren.Software.ServiceLayer.SoftService.ArticleInfo jn in list)
+                    foreach (Draleren.Software.ServiceLayer.SoftService.ArticleInfo article in list)
                     {
-                        result.Add(new MelviriaNews() { Title = jn.Title, UrlPath = jn.UrlPath });
+                        result.Add(new MelviriaNews() { Title = article.Title, UrlPath = article.UrlPath });
                     }
                 }
             }
