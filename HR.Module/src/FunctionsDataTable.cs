@@ -1047,14 +1047,14 @@ namespace HR.Module
       DataRow[] rows = table.Select("ObjectType is not null");
       string[] functionNames = new string[rows.Length - 1];
       int iIndex = 0;
-      string strTmp;
+      string objectType;
       foreach (DataRow row in rows)
       {
 
-        strTmp = row["ObjectType"] as string;
-        if (strTmp.ToLower() != "object")
+        objectType = row["ObjectType"] as string;
+        if (objectType.ToLower() != "object")
         {
-          functionNames[iIndex] = strTmp.Substring(strTmp.LastIndexOf('.') + 1, strTmp.Length - strTmp.LastIndexOf('.') - 1);
+          functionNames[iIndex] = objectType.Substring(objectType.LastIndexOf('.') + 1, objectType.Length - objectType.LastIndexOf('.') - 1);
           iIndex++;
         }
       }
