@@ -123,11 +123,11 @@ namespace HR.Module
             }
 
             //MelviriaZhanghao
-            MelviriaZhanghao juncaizhnaghao = Session.FindObject<MelviriaZhanghao>(null);
-            if (juncaizhnaghao == null)
+            MelviriaZhanghao juncaizhanghao = Session.FindObject<MelviriaZhanghao>(null);
+            if (juncaizhanghao == null)
             {
-                juncaizhnaghao = new MelviriaZhanghao(Session);
-                Session.Save(juncaizhnaghao);
+                juncaizhanghao = new MelviriaZhanghao(Session);
+                Session.Save(juncaizhanghao);
             }
 
 
@@ -249,16 +249,16 @@ namespace HR.Module
             {
                 string RName = ReportsParentIndex[i, 0].ToString();
                 bool IsInplace = Convert.ToBoolean(ReportsParentIndex[i, 1]);
-                ReportData _r = Session.FindObject<ReportData>(new BinaryOperator("Name", RName));
-                if (_r == null)
+                ReportData reportData = Session.FindObject<ReportData>(new BinaryOperator("Name", RName));
+                if (reportData == null)
                 {
-                    _r = new ReportData(Session);
-                    XafReport _x = new XafReport();
-                    _x.ReportName = RName;
-                    _r.IsInplaceReport = IsInplace;
-                    _x.LoadLayout(GetType().Assembly.GetManifestResourceStream(@"HR.Module.EmbeddedReports." + RName + ".repx"));
-                    _r.SaveXtraReport(_x);
-                    _r.Save();
+                    reportData = new ReportData(Session);
+                    XafReport xafReport = new XafReport();
+                    xafReport.ReportName = RName;
+                    reportData.IsInplaceReport = IsInplace;
+                    xafReport.LoadLayout(GetType().Assembly.GetManifestResourceStream(@"HR.Module.EmbeddedReports." + RName + ".repx"));
+                    reportData.SaveXtraReport(xafReport);
+                    reportData.Save();
                 }
             }
    
