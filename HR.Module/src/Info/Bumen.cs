@@ -52,15 +52,15 @@ namespace HR.Module.Info
         
         private void CheckCircularReferences(Bumen obj)
         {
-            Bumen clobj = obj;
-            while (clobj != null)
+            Bumen current = obj;
+            while (current != null)
             {
-                if (clobj == null) break;
-                if (clobj == this)
+                if (current == null) break;
+                if (current == this)
                 {
                     throw new UserFriendlyException(ExceptionId.CircularReferencingIsProhibited);
                 }
-                clobj = clobj.Parent;
+                current = current.Parent;
             }
         }
 

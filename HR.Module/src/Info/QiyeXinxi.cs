@@ -170,7 +170,7 @@ namespace HR.Module.Info
 
         public static QiyeXinxi GetQiyeXinxi(ObjectSpace os)
         {
-            return os.FindObject<QiyeXinxi>((CriteriaOperator)null);
+            return os.FindObject<QiyeXinxi>(null);
         }
 
         public static string UpdateQiyeXinxi(ObjectSpace os, string name, string zhuceHao,
