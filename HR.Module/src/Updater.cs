@@ -225,7 +225,7 @@ namespace HR.Module
 
         void CreateReport()
         {
-            object[,] ReportsParentIndex = new object[,]
+            object[,] reportNamesAndInplace = new object[,]
                 {
                     {"离职员工清单报表", false},
                     {"岗位变动报表", false},
@@ -245,10 +245,10 @@ namespace HR.Module
                     {"调班调休明细报表", false}
                 };
 
-            for (int i = 0; i <= ReportsParentIndex.GetUpperBound(0);i++ )
+            for (int i = 0; i <= reportNamesAndInplace.GetUpperBound(0);i++ )
             {
-                string RName = ReportsParentIndex[i, 0].ToString();
-                bool IsInplace = Convert.ToBoolean(ReportsParentIndex[i, 1]);
+                string RName = reportNamesAndInplace[i, 0].ToString();
+                bool IsInplace = Convert.ToBoolean(reportNamesAndInplace[i, 1]);
                 ReportData reportData = Session.FindObject<ReportData>(new BinaryOperator("Name", RName));
                 if (reportData == null)
                 {
