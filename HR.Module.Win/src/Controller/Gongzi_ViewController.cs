@@ -63,10 +63,10 @@ namespace HR.Module.Win.Controller
         }
 
 
-         /// <summary>
-         /// Owns the action created in InitializeComponent, so Dispose releases both together.
-         /// </summary>
-         private IContainer components = null;
+        /// <summary>
+        /// Owns the action created in InitializeComponent, so Dispose releases both together.
+        /// </summary>
+        private IContainer components = null;
 
         /// <summary>
         /// InitializeComponent must run before RegisterActions, because it creates the action
@@ -81,12 +81,12 @@ namespace HR.Module.Win.Controller
 
         private void JisuanGongzi_SimpleAction_Execute(object sender, DevExpress.ExpressApp.Actions.SimpleActionExecuteEventArgs e)
         {
-            xfrm_JisuanGongziXuanxiang ff = new xfrm_JisuanGongziXuanxiang();
-            if (ff.ShowDialog() == DialogResult.OK)
+            xfrm_JisuanGongziXuanxiang xuanxiangForm = new xfrm_JisuanGongziXuanxiang();
+            if (xuanxiangForm.ShowDialog() == DialogResult.OK)
             {
                 // Also sets the monthly window used for attendance and the year-month key used for
                 // commission and piece-work data.
-                DateTime fafangRiqi = ff.CalcDate;
+                DateTime fafangRiqi = xuanxiangForm.CalcDate;
                 ObjectSpace os = Application.CreateObjectSpace();
                 // Employees with no GongziZhangtao, or with a pay record in that month already, are
                 // skipped below and get no new pay record.
@@ -116,7 +116,7 @@ namespace HR.Module.Win.Controller
                             decimal baoxianAll = 0;
                             // Insurance is linked to the record only when the employee has an
                             // insurance plan and their enrolment state is flagged for payroll.
-                            if (baoxian != null && baoxian.BaoxianZhangtao != null && baoxian.CanbaoZhuangtai.JisuanGongzi == true)
+                            if (baoxian != null && baoxian.BaoxianZhangtao != null && baoxian.CanbaoZhuangtai.JisuanGongzi)
                             {
                                 baoxianAll = baoxian.BaoxianZhangtao.GerenZhifu_SUM;
                                 BaoxianZhifu newBaoxianZhifu = os.CreateObject<BaoxianZhifu>();
@@ -137,13 +137,13 @@ namespace HR.Module.Win.Controller
                             decimal yejiTicheng = Convert.ToDecimal(os.Session.Evaluate<TichengShuju>(CriteriaOperator.Parse("Sum(Yeji * TichengDian * 0.01)"), CriteriaOperator.Parse("Yuangong = ? AND NianYue = ?", itemYuangong, nianyue)));
                             newGongzi.YejiTicheng = yejiTicheng;
                             //计件
-                            if (jisuanGongzi.JijianBiaozhi == true)
+                            if (jisuanGongzi.JijianBiaozhi)
                             {
                                 decimal jijianJiangjin = Convert.ToDecimal(os.Session.Evaluate<JijianShuju>(CriteriaOperator.Parse("Sum(Danjia * Shuliang)"), CriteriaOperator.Parse("Yuangong = ? AND NianYue = ?", itemYuangong, nianyue)));
                                 newGongzi.JijianGongzi = jijianJiangjin;
                             }
                             //计算个人所得税
-                            if (jisuanGongzi.ShijiJishui == false)
+                            if (!jisuanGongzi.ShijiJishui)
                             {
                                 if (jisuanGongzi.JishuiGongzi > 0)
                                 {
@@ -208,7 +208,7 @@ KaoqinJieguo.Yuangong = ? AND KaoqinJieguo.GongzuoRi >= ? AND KaoqinJieguo.Gongz
                                             // The first band whose inclusive range holds the
                                             // minutes sets a fixed fine; if no band matches, the
                                             // fine stays 0.
-                                            if (chidaoMinute >= (decimal)itemiter.QujianKaishi && chidaoMinute <= (decimal)itemiter.QujianJieshu)
+                                            if (chidaoMinute >= itemiter.QujianKaishi && chidaoMinute <= itemiter.QujianJieshu)
                                             {
                                                 chidaoKoukuan = itemiter.FakuanJine;
                                                 break;
@@ -264,7 +264,6 @@ KaoqinJieguo.GongzuoRi >= ? AND KaoqinJieguo.GongzuoRi <= ?", itemYuangong, star
         {
             if (null == ObjectSpace) return;
             object obj = View.CurrentObject;
-            ObjectSpace os = Application.CreateObjectSpace();
             if (obj is Gongzi ) 
             {
                 Gongzi gz = obj as Gongzi;
