@@ -67,7 +67,7 @@ namespace HR.Module.Win.Controller
         private void Home_ViewController_ViewControlsCreated(object sender, EventArgs e)
         {
             DetailView dv = (DetailView)base.View;
-            foreach (ControlDetailItem item in ((CompositeView)dv).GetItems<ControlDetailItem>())
+            foreach (ControlDetailItem item in dv.GetItems<ControlDetailItem>())
             {
                 if (item.Id == "DetailViewItem_Home")
                 {
@@ -211,7 +211,6 @@ namespace HR.Module.Win.Controller
         /// </summary>
         void link_YuangongGuanzhu_Today_Click(object sender, EventArgs e)
         {
-            ObjectSpace objectSpace = Application.CreateObjectSpace();
             ShowViewParameters svp = new ShowViewParameters();
             ViewShortcut shortcut = new ViewShortcut("YuangongGuanzhu_ListView_Filter_Today", "");
             svp.CreatedView = Application.ProcessShortcut(shortcut);
@@ -222,7 +221,6 @@ namespace HR.Module.Win.Controller
         }
         void link_Shengri_Week_Click(object sender, EventArgs e)
         {
-            ObjectSpace objectSpace = Application.CreateObjectSpace();
             ShowViewParameters svp = new ShowViewParameters();
             ViewShortcut shortcut = new ViewShortcut("Yuangong_ListView_Filter_Shengri_Week", "");
             svp.CreatedView = Application.ProcessShortcut(shortcut);
@@ -237,7 +235,6 @@ namespace HR.Module.Win.Controller
         /// </summary>
         void link_HetongTixing_30Days_Click(object sender, EventArgs e)
         {
-            ObjectSpace objectSpace = Application.CreateObjectSpace();
             ShowViewParameters svp = new ShowViewParameters();
             ViewShortcut shortcut = new ViewShortcut("Yuangong_ListView_Filter_Hetong_30Days", "");
             svp.CreatedView = Application.ProcessShortcut(shortcut);
@@ -252,7 +249,6 @@ namespace HR.Module.Win.Controller
         /// </summary>
         void ShowListView(Type type)
         {
-            ObjectSpace objectSpace = Application.CreateObjectSpace();
             ShowViewParameters svp = new ShowViewParameters();
             ViewShortcut shortcut = new ViewShortcut(Application.FindListViewId(type), null);
             svp.CreatedView = Application.ProcessShortcut(shortcut);
@@ -266,7 +262,6 @@ namespace HR.Module.Win.Controller
         /// </summary>
         void ShowDetailView(Type type)
         {
-            ObjectSpace objectSpace = Application.CreateObjectSpace();
             ShowViewParameters svp = new ShowViewParameters();
             ViewShortcut shortcut = new ViewShortcut(Application.FindDetailViewId(type), null);
             svp.CreatedView = Application.ProcessShortcut(shortcut);
@@ -315,7 +310,7 @@ namespace HR.Module.Win.Controller
             ChoiceActionItem item = FindNavigationItemById(navItemId);
             if (item != null && item.Enabled.ResultValue)
             {
-                ((Frame)Application.MainWindow).GetController<ShowNavigationItemController>().ShowNavigationItemAction.DoExecute(item);
+                Application.MainWindow.GetController<ShowNavigationItemController>().ShowNavigationItemAction.DoExecute(item);
             }
         }
         /// <summary>
@@ -326,7 +321,7 @@ namespace HR.Module.Win.Controller
         public ChoiceActionItem FindNavigationItemById(String navId)
         {
 
-            foreach (ChoiceActionItem chItem in ((Frame)Application.MainWindow).GetController<ShowNavigationItemController>().ShowNavigationItemAction.Items)
+            foreach (ChoiceActionItem chItem in Application.MainWindow.GetController<ShowNavigationItemController>().ShowNavigationItemAction.Items)
             {
                 foreach (ChoiceActionItem subItem in chItem.Items)
                 {
