@@ -56,7 +56,7 @@ namespace HR.Module.Win.Controller
 
      //Melviria start
         private IList<MelviriaNews> newsList = null;
-        private void ShowNewsFormMelviriaAndUpdateSoftLogin()
+        private void ShowNewsFromMelviriaAndUpdateSoftLogin()
         {
             // The counter is incremented only once a bar named StatusBar is found, so view changes
             // that happen before the bar exists keep retrying.
@@ -162,7 +162,7 @@ namespace HR.Module.Win.Controller
                             bar.ItemLinks.Add(link);
                             link.ItemClick += new ItemClickEventHandler(OpenPage);
                         }
-                };
+                }
             }
         }
 
@@ -215,7 +215,7 @@ namespace HR.Module.Win.Controller
                 // news failure never interrupts view navigation.
                 if (ConnectedHelper.CanConnectToMelviriaService)
                 {
-                    ShowNewsFormMelviriaAndUpdateSoftLogin();
+                    ShowNewsFromMelviriaAndUpdateSoftLogin();
                 }
             }
             catch { }

@@ -101,12 +101,12 @@ namespace HR.Module.Win.Controller
                     // the SQL Server machine, which is why the message below points there.
                     string sentence = "backup database @dbName to disk = @backupFullName";
 
-                    SqlCommand printCmd = new SqlCommand(sentence, cn);
-                    printCmd.Parameters.AddWithValue("@dbName", dbName);
-                    printCmd.Parameters.AddWithValue("@backupFullName", backupFullName);
+                    SqlCommand backupCmd = new SqlCommand(sentence, cn);
+                    backupCmd.Parameters.AddWithValue("@dbName", dbName);
+                    backupCmd.Parameters.AddWithValue("@backupFullName", backupFullName);
                     // Runs on the UI thread on the session's own connection, under the command's
                     // default timeout.
-                    printCmd.ExecuteNonQuery();
+                    backupCmd.ExecuteNonQuery();
                     XtraMessageBox.Show(string.Format("备份数据成功，备份文件保存在数据库所在电脑的{0}。", cfg.DBBackupPath), Application.Title,
                                                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
 

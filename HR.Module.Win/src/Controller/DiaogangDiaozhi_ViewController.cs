@@ -57,14 +57,14 @@ namespace HR.Module.Win.Controller {
                     // GetObject before it can be used in the criteria or assigned.
                     ObjectSpace os2 = Application.CreateObjectSpace();
                     Yuangong tmpYuangong = os2.GetObject<Yuangong>(obj.Yuangong);
-                    GongziZhangtao newObj = os2.FindObject<GongziZhangtao>(CriteriaOperator.Parse("Yuangong = ?",tmpYuangong));
+                    GongziZhangtao zhangtao = os2.FindObject<GongziZhangtao>(CriteriaOperator.Parse("Yuangong = ?",tmpYuangong));
                     // A newly created GongziZhangtao is not committed here; it is stored only if
                     // the user saves the opened view.
-                    if (newObj == null) {
-                        newObj = os2.CreateObject<GongziZhangtao>();
-                        newObj.Yuangong = tmpYuangong;
+                    if (zhangtao == null) {
+                        zhangtao = os2.CreateObject<GongziZhangtao>();
+                        zhangtao.Yuangong = tmpYuangong;
                     }
-                    e.ShowViewParameters.CreatedView = Application.CreateDetailView(os2, newObj);
+                    e.ShowViewParameters.CreatedView = Application.CreateDetailView(os2, zhangtao);
                     View.Refresh();
                     // Refreshing would roll back the current view's unsaved edits, so it is
                     // skipped while there are any.

@@ -73,7 +73,7 @@ namespace HR.Module.Win.Controller
                     form.lbl_tips.Text = tips;
                     // The handlers are attached after Checked was loaded, so loading the stored
                     // value does not trigger a write-back.
-                    form.btn_FabuZhaopin.Click += new EventHandler(btn_DakaiMelviriaJianli_Click);
+                    form.btn_FabuZhaopin.Click += new EventHandler(btn_FabuZhaopin_Click);
                     form.chk_Zhijiedakai.CheckedChanged += new EventHandler(chk_Zhijiedakai_CheckedChanged);
                 }
             }
@@ -96,7 +96,7 @@ namespace HR.Module.Win.Controller
         }
 
 
-        void btn_DakaiMelviriaJianli_Click(object sender, EventArgs e)
+        void btn_FabuZhaopin_Click(object sender, EventArgs e)
         {
             // Posting is attempted only when the service is reachable; otherwise an information
             // message is shown.

@@ -15,7 +15,7 @@ namespace HR.Module.Win.Controller
 
         private void InitializeComponent()
         {
-            this.Activated += new System.EventHandler(this.GridControlPropertiesController_Activated);
+            this.Activated += new System.EventHandler(this.Grid_ViewController_Activated);
         }
     }
 }

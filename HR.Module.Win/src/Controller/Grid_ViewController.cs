@@ -25,7 +25,7 @@ namespace HR.Module.Win.Controller
         /// Each activation subscribes View_ControlsCreated, because the grid control exists only
         /// after the view creates its controls.
         /// </summary>
-        private void GridControlPropertiesController_Activated(object sender, EventArgs e)
+        private void Grid_ViewController_Activated(object sender, EventArgs e)
         {
             View.ControlsCreated += new EventHandler(View_ControlsCreated);
         }
