@@ -137,8 +137,6 @@ namespace HR.Module.Win.Controller
                     // totalCount equals successNum plus yicunzaiCount.
                     int totalCount = selectedYuangongList.Count; // 本次操作员工的总数
 
-                    StringBuilder errorSB = new StringBuilder("成功：");
-
                     StringBuilder existSB = new StringBuilder("存在名单：");
 
                     foreach (object obj in selectedYuangongList)
@@ -151,10 +149,10 @@ namespace HR.Module.Win.Controller
 
                         // Any existing GongziZhangtao for this employee sends it to the exist
                         // list; existing records are never overwritten.
-                        GongziZhangtao GongziZhangtao = newObjectSpace.FindObject<GongziZhangtao>(
+                        GongziZhangtao gongziZhangtao = newObjectSpace.FindObject<GongziZhangtao>(
                             CriteriaOperator.Parse("Yuangong = ?", yuangong));
                         
-                        if(GongziZhangtao == null) // 员工还没有工资账套
+                        if(gongziZhangtao == null) // 员工还没有工资账套
                         {
                             GongziZhangtao newGongziZhangtao = newObjectSpace.CreateObject<GongziZhangtao>();
                             newGongziZhangtao.Yuangong = yuangong;
