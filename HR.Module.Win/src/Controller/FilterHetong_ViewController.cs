@@ -40,7 +40,7 @@ namespace HR.Module.Win.Controller
                 // Equality with a midnight value only matches stored dates whose time part is
                 // zero.
                 case "ht_Today":
-                    (View as ListView).CollectionSource.Criteria["Filter1"] = CriteriaOperator.Parse("HetongZhongzhi = ?", Convert.ToDateTime(dt.Date));
+                    (View as ListView).CollectionSource.Criteria["Filter1"] = CriteriaOperator.Parse("HetongZhongzhi = ?", dt.Date);
                     break;
                 // Month range, both ends inclusive. The first day comes from formatting as
                 // yyyy-MM-01 and parsing it back. The last day is the first of next month minus

@@ -120,9 +120,9 @@ namespace HR.Module.Win.Controller
                 && View.ObjectSpace.IsNewObject(View.CurrentObject)
                 )
             {
-                ((SimpleAction)this.Actions["JiaruYuangongFromJianli_simpleAction"]).Enabled.SetItemValue("Disabled_JiaruYuangongFromJianli", false);
+                this.Actions["JiaruYuangongFromJianli_simpleAction"].Enabled.SetItemValue("Disabled_JiaruYuangongFromJianli", false);
                 // 保存后启用action
-                View.ObjectSpace.Committed += delegate { ((SimpleAction)this.Actions["JiaruYuangongFromJianli_simpleAction"]).Enabled.SetItemValue("Disabled_JiaruYuangongFromJianli", true); };
+                View.ObjectSpace.Committed += delegate { this.Actions["JiaruYuangongFromJianli_simpleAction"].Enabled.SetItemValue("Disabled_JiaruYuangongFromJianli", true); };
             }
         }
     }
