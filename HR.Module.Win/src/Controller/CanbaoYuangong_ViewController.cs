@@ -91,11 +91,11 @@ namespace HR.Module.Win.Controller
             ObjectSpace os = base.Application.CreateObjectSpace();
             if (selectedObjects != null && selectedObjects.Count > 0)
             {
-                xfrm_XuanzeBaoxianZhangtao f = new xfrm_XuanzeBaoxianZhangtao();
+                xfrm_XuanzeBaoxianZhangtao zhangtaoForm = new xfrm_XuanzeBaoxianZhangtao();
                 // The dialog gets this object space before it is shown, so its Zhangtao comes from
                 // the same space as the records it is assigned to.
-                f.os = os;
-                if (f.ShowDialog() == DialogResult.OK)
+                zhangtaoForm.os = os;
+                if (zhangtaoForm.ShowDialog() == DialogResult.OK)
                 {
                     foreach (object obj in selectedObjects)
                     {
@@ -115,9 +115,9 @@ namespace HR.Module.Win.Controller
                             if (canbao == null) canbao = os.CreateObject<CanbaoYuangong>();
 
                             canbao.Yuangong = yg;
-                            canbao.BaoxianZhangtao = f.Zhangtao;
-                            canbao.CanbaoRiqi = f.CanbaoRiqi;
-                            canbao.CanbaoZhuangtai = f.Zhuangtai;
+                            canbao.BaoxianZhangtao = zhangtaoForm.Zhangtao;
+                            canbao.CanbaoRiqi = zhangtaoForm.CanbaoRiqi;
+                            canbao.CanbaoZhuangtai = zhangtaoForm.Zhuangtai;
                             canbao.Save();
                             // Commits after each employee. If a later commit fails, the earlier
                             // employees stay enrolled.
@@ -130,7 +130,7 @@ namespace HR.Module.Win.Controller
 
                     XtraMessageBox.Show("批量设置员工参保成功！","温馨提示");
                 }
-                f.Dispose();
+                zhangtaoForm.Dispose();
             }
             os.Dispose();
         }
