@@ -105,8 +105,6 @@ namespace HR.Module.Win.Controller
         /// </summary>
         private bool AddDatasetToDB(DataSet pds)
         {
-            int cols = pds.Tables[0].Columns.Count;
-            int rows = pds.Tables[0].Rows.Count;
             DateTime riqi;
             ObjectSpace os = Application.CreateObjectSpace();
             if (pds != null && pds.Tables[0].Rows.Count > 0)
