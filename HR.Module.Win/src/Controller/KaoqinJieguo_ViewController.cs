@@ -66,7 +66,7 @@ namespace HR.Module.Win.Controller
         private void JisuanKaoqinJieguo_SimpleAction_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
             xfrm_JisuanKaoqinJieguo frm = new xfrm_JisuanKaoqinJieguo();
-            frm.xafApplipation = Application;
+            frm.xafApplication = Application;
             DialogResult dr = frm.ShowDialog();
             os = Application.CreateObjectSpace();
             if (dr == DialogResult.OK)

@@ -27,7 +27,7 @@ namespace HR.Module.Win.Controller
         private void PiliangPaiban_SimpleAction_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
             xfrm_PiliangPaiban frm = new xfrm_PiliangPaiban();
-            frm.xafApplipation = this.Application;
+            frm.xafApplication = this.Application;
             frm.DefaultObjectSpace = this.ObjectSpace;
             frm.DefaultViewController = this;
             System.Windows.Forms.DialogResult res = frm.ShowDialog();

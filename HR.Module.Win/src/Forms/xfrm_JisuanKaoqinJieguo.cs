@@ -2,7 +2,7 @@
  * Collects what the attendance calculation needs: a date range and either the employees selected in
  * the grid or, with chk_JisuanBumen checked, the department selected in the tree. It fills the tree
  * and the grid the way xfrm_PiliangPaiban does, from two in-memory tables loaded through an object
- * space of xafApplipation, which the caller must set before the form is shown. The caller reads
+ * space of xafApplication, which the caller must set before the form is shown. The caller reads
  * the public controls after ShowDialog returns OK.
  */
 using System;
@@ -26,7 +26,7 @@ namespace HR.Module.Win.Forms
             InitializeComponent();
         }
 
-        public DevExpress.ExpressApp.XafApplication xafApplipation
+        public DevExpress.ExpressApp.XafApplication xafApplication
         {
             get { return bm; }
             set { bm = value; }
@@ -64,7 +64,7 @@ namespace HR.Module.Win.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            os = xafApplipation.CreateObjectSpace();
+            os = xafApplication.CreateObjectSpace();
             date_BeginDate.DateTime = Utils.GetFirstDateOfMonth(DateTime.Now);
             date_EndDate.DateTime = Utils.GetLastDateOfMonth(DateTime.Now);
             FillBumenTable();

@@ -4,7 +4,7 @@
  * backs the department tree and the other the employee grid. Focusing a tree node reloads the
  * employee table for that department. Three apply buttons reshape dateNav's selection: they set it
  * to the date range, drop unchecked weekdays, and drop alternate weeks. DoPaiban then reads only
- * that selection. The caller must set xafApplipation before the form loads, and DefaultObjectSpace
+ * that selection. The caller must set xafApplication before the form loads, and DefaultObjectSpace
  * and DefaultViewController before anything is saved.
  */
 using System;
@@ -61,7 +61,7 @@ namespace HR.Module.Win.Forms
         private TreeListColumn treeColY;
         private GridColumn colBumen;
         /// <summary>
-        /// Backing field for xafApplipation; OnLoad and DoPaiban both call CreateObjectSpace on it,
+        /// Backing field for xafApplication; OnLoad and DoPaiban both call CreateObjectSpace on it,
         /// so it must be assigned before the form is shown.
         /// </summary>
         private XafApplication bm;
@@ -111,7 +111,7 @@ namespace HR.Module.Win.Forms
         {
             InitializeComponent();
         }
-        public DevExpress.ExpressApp.XafApplication xafApplipation
+        public DevExpress.ExpressApp.XafApplication xafApplication
         {
             get
             {
@@ -172,7 +172,7 @@ namespace HR.Module.Win.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            os = xafApplipation.CreateObjectSpace();
+            os = xafApplication.CreateObjectSpace();
             date_BeginDate.DateTime = Utils.GetFirstDateOfMonth(DateTime.Now);
             date_EndDate.DateTime = Utils.GetLastDateOfMonth(DateTime.Now);
             FillBumenTable();
@@ -244,7 +244,7 @@ namespace HR.Module.Win.Forms
             wait.Show();
             // Lets the wait form paint before the loop blocks the UI thread.
             Application.DoEvents();
-            os = xafApplipation.CreateObjectSpace();
+            os = xafApplication.CreateObjectSpace();
             IList<Yuangong> list_yuangong = null;
             if (chk_PaibanBumen.Checked && treeList1.Selection != null && treeList1.Selection.Count > 0)
             {
