@@ -18,7 +18,7 @@ namespace HR.Module.Win.Forms
 {
     public partial class xfrm_JisuanKaoqinJieguo : XtraForm
     {
-        private XafApplication bm;
+        private XafApplication application;
         private ObjectSpace os = null;
 
         public xfrm_JisuanKaoqinJieguo()
@@ -28,8 +28,8 @@ namespace HR.Module.Win.Forms
 
         public DevExpress.ExpressApp.XafApplication xafApplication
         {
-            get { return bm; }
-            set { bm = value; }
+            get { return application; }
+            set { application = value; }
         }
 
         private void FillYuangongTable(Guid bumengId)

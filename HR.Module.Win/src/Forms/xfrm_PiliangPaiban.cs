@@ -64,7 +64,7 @@ namespace HR.Module.Win.Forms
         /// Backing field for xafApplication; OnLoad and DoPaiban both call CreateObjectSpace on it,
         /// so it must be assigned before the form is shown.
         /// </summary>
-        private XafApplication bm;
+        private XafApplication application;
         /// <summary>
         /// Set in OnLoad for filling the tables and lookups, then replaced by a fresh object space
         /// at the start of every DoPaiban run, which is where all writes happen.
@@ -115,11 +115,11 @@ namespace HR.Module.Win.Forms
         {
             get
             {
-                return bm;
+                return application;
             }
             set
             {
-                bm = value;
+                application = value;
             }
         }
         /// <summary>
