@@ -73,8 +73,7 @@ namespace HR.Module.Win.Forms
 
         private void treeList1_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
-            object value = e.Node.GetValue("Oid");
-            FillYuangongTable((Guid)value);
+            FillYuangongTable((Guid)e.Node.GetValue("Oid"));
         }
 
         private void chk_JisuanBumen_CheckedChanged(object sender, EventArgs e)

@@ -194,7 +194,7 @@ namespace HR.Module.Win.Forms
             lookUp_BeginWeekDay.Properties.ShowHeader = false;
             lookUp_BeginWeekDay.Properties.ShowFooter = false;
             // The Id is later cast to DayOfWeek, where 1 is Monday and 0 is Sunday.
-            lookUp_BeginWeekDay.EditValue = 1;
+            lookUp_BeginWeekDay.EditValue = (int)DayOfWeek.Monday;
         }
     
 
@@ -279,9 +279,8 @@ namespace HR.Module.Win.Forms
             // below still appears.
             if (dateNav.Selection != null && dateNav.Selection.Count > 0 && list_yuangong != null && list_yuangong.Count > 0)
             {
-                foreach (Yuangong temp_yg in list_yuangong)
+                foreach (Yuangong yuangong in list_yuangong)
                 {
-                    Yuangong yuangong = temp_yg;
                     for (int i = 0; i <= dateNav.Selection.Count - 1; i++)
                     {
                         DateTime date_day = dateNav.Selection[i].Date;
@@ -341,8 +340,7 @@ namespace HR.Module.Win.Forms
         /// </summary>
         private void treeList1_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
-            object value = e.Node.GetValue("Oid");
-            FillYuangongTable((Guid)value);
+            FillYuangongTable((Guid)e.Node.GetValue("Oid"));
         }
 
         private void chk_PaibanBumen_CheckedChanged(object sender, EventArgs e)
@@ -458,7 +456,7 @@ namespace HR.Module.Win.Forms
                 }
 
 
-                if (add_date_flag == false && d.DayOfWeek == dow)
+                if (!add_date_flag && d.DayOfWeek == dow)
                 {
                     for (int j = 0; j < 7; j++)
                     {
