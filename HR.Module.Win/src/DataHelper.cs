@@ -25,16 +25,16 @@ namespace HR.Module.Win{
         /// <summary>
         /// 根据部门ID返回员工列表
         /// </summary>
-        /// <param name="bumengId"></param>
+        /// <param name="bumenId"></param>
         /// <returns></returns>
-        public IList<Yuangong> GetYuangongByBumen(Guid bumengId) {
+        public IList<Yuangong> GetYuangongByBumen(Guid bumenId) {
             // The list stays null when no Bumen has the given key, so callers must handle a null
             // result.
             IList<Yuangong> ygList = null;
-            if (bumengId == TotalBumenID) {
+            if (bumenId == TotalBumenID) {
                 ygList = os.GetObjects<Yuangong>(CriteriaOperator.Parse("IsLizhi = false"));
             } else {
-                Bumen bm = os.GetObjectByKey<Bumen>(bumengId);
+                Bumen bm = os.GetObjectByKey<Bumen>(bumenId);
                 if (bm != null) {
                     ygList = bm.WeiLizhiYuangongs;
                 }

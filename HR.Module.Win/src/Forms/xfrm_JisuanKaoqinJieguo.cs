@@ -32,10 +32,10 @@ namespace HR.Module.Win.Forms
             set { application = value; }
         }
 
-        private void FillYuangongTable(Guid bumengId)
+        private void FillYuangongTable(Guid bumenId)
         {
             DataHelper dh = new DataHelper(os);
-            IList<Yuangong> list_yuangong = dh.GetYuangongByBumen(bumengId);
+            IList<Yuangong> list_yuangong = dh.GetYuangongByBumen(bumenId);
             tbl_Yuangong.Clear();
             if (list_yuangong != null && list_yuangong.Count > 0)
             {

@@ -126,10 +126,10 @@ namespace HR.Module.Win.Forms
         /// Rebuilds tbl_Yuangong for one department from DataHelper.GetYuangongByBumen; the values
         /// follow the table's column order NO, Name, Oid, Gender, Bumen.
         /// </summary>
-        private void FillYuangongTable(Guid bumengId)
+        private void FillYuangongTable(Guid bumenId)
         {
             DataHelper dh = new DataHelper(os);
-            IList<Yuangong> list_yuangong = dh.GetYuangongByBumen(bumengId);
+            IList<Yuangong> list_yuangong = dh.GetYuangongByBumen(bumenId);
             // Clearing before the null check means an empty or null result leaves the grid empty
             // instead of still showing the previous department.
             tbl_Yuangong.Clear();
