@@ -101,8 +101,8 @@ namespace HR.Module.Win.Forms
         {
             // Every role in the object space fills the lookup, and because ValueMember is Oid,
             // EditValue holds a key that the OK handler resolves back to a Role.
-            IList<Role> ll = os.GetObjects<Role>();
-            lookup_Roles.Properties.DataSource = ll;
+            IList<Role> roles = os.GetObjects<Role>();
+            lookup_Roles.Properties.DataSource = roles;
             lookup_Roles.Properties.DisplayMember = "Name";
             lookup_Roles.Properties.ValueMember = "Oid";
             lookup_Roles.Properties.ShowHeader = false;
@@ -124,7 +124,7 @@ namespace HR.Module.Win.Forms
             // processed afterwards.
             if (lookup_Roles.EditValue == null)
                 dxErrorProvider1.SetError(lookup_Roles, "请选择角色");
-            else if (!(this.tree_Functions.Selection.Count > 0))
+            else if (this.tree_Functions.Selection.Count == 0)
                 dxErrorProvider1.SetError(tree_Functions, "请选择功能");
             else
             {
@@ -168,7 +168,7 @@ namespace HR.Module.Win.Forms
                     {
                         XPCollection<PersistentPermission> xp =
                         role.PersistentPermissions;
-                        bool flag = false;
+                        bool found = false;
                         // Walks the role's permissions from the end and updates every object
                         // access permission whose type equals oType, not just the first one.
                         for (int i = xp.Count - 1; i >= 0; i--)
@@ -199,7 +199,7 @@ namespace HR.Module.Win.Forms
                                     xp[i].SetMemberValue("Permission",
                                     xp[i].Permission);
                                     xp[i].Save();
-                                    flag = true;
+                                    found = true;
                                     // Changes are committed for each matching permission, so rows
                                     // already processed stay saved if a later row fails.
                                     os.CommitChanges();
@@ -208,25 +208,25 @@ namespace HR.Module.Win.Forms
                         }
                         // No permission for this type exists yet, so a new one is created and
                         // added to the role.
-                        if (!flag)
+                        if (!found)
                         {
                             // The ChangeAccess starting value is replaced right away by the row's
                             // five modifiers.
-                            ObjectAccessPermission ojb = new 
+                            ObjectAccessPermission permission = new 
                             ObjectAccessPermission(oType,
                             ObjectAccess.ChangeAccess);
-                            ojb.CreateAccess = GetObjectAccessModifier
+                            permission.CreateAccess = GetObjectAccessModifier
                             (dr["CreateAccess"]);
-                            ojb.DeleteAccess = GetObjectAccessModifier
+                            permission.DeleteAccess = GetObjectAccessModifier
                             (dr["DeleteAccess"]);
-                            ojb.NavigateAccess = GetObjectAccessModifier
+                            permission.NavigateAccess = GetObjectAccessModifier
                             (dr["NavigateAccess"]);
-                            ojb.ReadAccess = 
+                            permission.ReadAccess = 
                             GetObjectAccessModifier(dr["ReadAccess"]);
-                            ojb.WriteAccess = GetObjectAccessModifier
+                            permission.WriteAccess = GetObjectAccessModifier
                             (dr["WriteAccess"]);
-                            role.AddPermission(ojb);
-                            ((XPBaseObject)role).Save();
+                            role.AddPermission(permission);
+                            role.Save();
                             os.CommitChanges();
                         }
                     }
