@@ -29,10 +29,10 @@ namespace HR.Module.Win.EditorEx
             bool iscontains = false;
             // Only the simple name is compared, so same-named types in different namespaces both
             // match.
-            string idx = type.Name.ToLower();
+            string typeName = type.Name.ToLower();
             foreach (string name in names)
             {
-                if (idx == name.ToLower ())
+                if (typeName == name.ToLower ())
                 {
                     iscontains = true;
                     break;

@@ -37,11 +37,11 @@ namespace HR.Module.Win.EditorEx {
         protected override void SetupRepositoryItem(RepositoryItem item) {
             // populate combobox items
             ((RepositoryItemComboBox)item).Items.Add("");
-            string[] tmpList=HR.Module.Device.Common.Kaoqinzhong_SupportDevices;
+            string[] supportDevices=HR.Module.Device.Common.Kaoqinzhong_SupportDevices;
             // A null or empty list leaves only the blank item in the drop-down.
-            if (tmpList != null && tmpList.Length > 0) {
-                for (int i = 0; i <= tmpList.Length - 1; i++) {
-                    ((RepositoryItemComboBox)item).Items.Add(tmpList[i]);
+            if (supportDevices != null && supportDevices.Length > 0) {
+                for (int i = 0; i <= supportDevices.Length - 1; i++) {
+                    ((RepositoryItemComboBox)item).Items.Add(supportDevices[i]);
                 }
             }
             ((RepositoryItemComboBox)item).TextEditStyle = TextEditStyles.DisableTextEditor;
