@@ -69,22 +69,22 @@ namespace HR.Module.Win.Forms
 
         private void link_XiazaiMoban_Click(object sender, EventArgs e)
         {
-            SaveFileDialog dlgOpen = new SaveFileDialog();
-            dlgOpen.Filter = "Excel文件(.xls)|*.xls";
-            dlgOpen.CheckPathExists = true;
-            dlgOpen.FileName = MobanName;
-            if (dlgOpen.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            SaveFileDialog dlgSave = new SaveFileDialog();
+            dlgSave.Filter = "Excel文件(.xls)|*.xls";
+            dlgSave.CheckPathExists = true;
+            dlgSave.FileName = MobanName;
+            if (dlgSave.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // The source is looked up in the application base directory as the name plus .xls,
                 // e.g. 提成数据导入模板 becomes 提成数据导入模板.xls there.
                 string strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, MobanName + ".xls");
                 // An existing target is deleted first because File.Copy without the overwrite flag
                 // throws when the destination already exists.
-                if (File.Exists(dlgOpen.FileName))
-                    File.Delete(dlgOpen.FileName);
-                File.Copy(strPath, dlgOpen.FileName);
+                if (File.Exists(dlgSave.FileName))
+                    File.Delete(dlgSave.FileName);
+                File.Copy(strPath, dlgSave.FileName);
                 // Opens Explorer with the saved copy selected.
-                System.Diagnostics.Process.Start("explorer.exe ", "/select," + dlgOpen.FileName);
+                System.Diagnostics.Process.Start("explorer.exe ", "/select," + dlgSave.FileName);
             }
         }
 
