@@ -81,7 +81,7 @@ namespace HR.Module.Win.UserControls
         public DevExpress.XtraEditors.SimpleButton btn_FabuZhaopin;
         public DevExpress.XtraEditors.CheckEdit chk_Zhijiedakai;
 
-        private DevExpress.ExpressApp.XafApplication ai;
-        public DevExpress.ExpressApp.XafApplication Application { get { return ai; } set { ai = value; } }
+        private DevExpress.ExpressApp.XafApplication application;
+        public DevExpress.ExpressApp.XafApplication Application { get { return application; } set { application = value; } }
     }
 }
