@@ -101,7 +101,7 @@ namespace HR.Module.Win.UserControls
             // Requires Application to have been set before the timer fires.
             ObjectSpace os = Application.CreateObjectSpace();
             DateTime now = DateTime.Now.Date;
-            int iDayofWeek = Convert.ToInt32(now.DayOfWeek.ToString("d"));
+            int iDayofWeek = (int)now.DayOfWeek;
             // Weeks start on Monday, with Sunday (0) treated as 7. On a Sunday this gives
             // AddDays(-6); on a Wednesday (3) it gives AddDays(-2).
             DateTime MonOfWeek = now.AddDays(1 - (iDayofWeek == 0 ? 7 : iDayofWeek));
