@@ -2,7 +2,7 @@
  * Collects what the attendance calculation needs: a date range and either the employees selected in
  * the grid or, with chk_JisuanBumen checked, the department selected in the tree. It fills the tree
  * and the grid the way xfrm_PiliangPaiban does, from two in-memory tables loaded through an object
- * space of xafApplipation, which the caller must set before the form is shown. The caller reads
+ * space of xafApplication, which the caller must set before the form is shown. The caller reads
  * the public controls after ShowDialog returns OK.
  */
 using System;
@@ -18,7 +18,7 @@ namespace HR.Module.Win.Forms
 {
     public partial class xfrm_JisuanKaoqinJieguo : XtraForm
     {
-        private XafApplication bm;
+        private XafApplication application;
         private ObjectSpace os = null;
 
         public xfrm_JisuanKaoqinJieguo()
@@ -26,16 +26,16 @@ namespace HR.Module.Win.Forms
             InitializeComponent();
         }
 
-        public DevExpress.ExpressApp.XafApplication xafApplipation
+        public DevExpress.ExpressApp.XafApplication xafApplication
         {
-            get { return bm; }
-            set { bm = value; }
+            get { return application; }
+            set { application = value; }
         }
 
-        private void FillYuangongTable(Guid bumengId)
+        private void FillYuangongTable(Guid bumenId)
         {
             DataHelper dh = new DataHelper(os);
-            IList<Yuangong> list_yuangong = dh.GetYuangongByBumen(bumengId);
+            IList<Yuangong> list_yuangong = dh.GetYuangongByBumen(bumenId);
             tbl_Yuangong.Clear();
             if (list_yuangong != null && list_yuangong.Count > 0)
             {
@@ -64,7 +64,7 @@ namespace HR.Module.Win.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            os = xafApplipation.CreateObjectSpace();
+            os = xafApplication.CreateObjectSpace();
             date_BeginDate.DateTime = Utils.GetFirstDateOfMonth(DateTime.Now);
             date_EndDate.DateTime = Utils.GetLastDateOfMonth(DateTime.Now);
             FillBumenTable();
@@ -73,8 +73,7 @@ namespace HR.Module.Win.Forms
 
         private void treeList1_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
-            object value = e.Node.GetValue("Oid");
-            FillYuangongTable((Guid)value);
+            FillYuangongTable((Guid)e.Node.GetValue("Oid"));
         }
 
         private void chk_JisuanBumen_CheckedChanged(object sender, EventArgs e)

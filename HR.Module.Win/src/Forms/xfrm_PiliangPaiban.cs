@@ -4,7 +4,7 @@
  * backs the department tree and the other the employee grid. Focusing a tree node reloads the
  * employee table for that department. Three apply buttons reshape dateNav's selection: they set it
  * to the date range, drop unchecked weekdays, and drop alternate weeks. DoPaiban then reads only
- * that selection. The caller must set xafApplipation before the form loads, and DefaultObjectSpace
+ * that selection. The caller must set xafApplication before the form loads, and DefaultObjectSpace
  * and DefaultViewController before anything is saved.
  */
 using System;
@@ -61,10 +61,10 @@ namespace HR.Module.Win.Forms
         private TreeListColumn treeColY;
         private GridColumn colBumen;
         /// <summary>
-        /// Backing field for xafApplipation; OnLoad and DoPaiban both call CreateObjectSpace on it,
+        /// Backing field for xafApplication; OnLoad and DoPaiban both call CreateObjectSpace on it,
         /// so it must be assigned before the form is shown.
         /// </summary>
-        private XafApplication bm;
+        private XafApplication application;
         /// <summary>
         /// Set in OnLoad for filling the tables and lookups, then replaced by a fresh object space
         /// at the start of every DoPaiban run, which is where all writes happen.
@@ -111,25 +111,25 @@ namespace HR.Module.Win.Forms
         {
             InitializeComponent();
         }
-        public DevExpress.ExpressApp.XafApplication xafApplipation
+        public DevExpress.ExpressApp.XafApplication xafApplication
         {
             get
             {
-                return bm;
+                return application;
             }
             set
             {
-                bm = value;
+                application = value;
             }
         }
         /// <summary>
         /// Rebuilds tbl_Yuangong for one department from DataHelper.GetYuangongByBumen; the values
         /// follow the table's column order NO, Name, Oid, Gender, Bumen.
         /// </summary>
-        private void FillYuangongTable(Guid bumengId)
+        private void FillYuangongTable(Guid bumenId)
         {
             DataHelper dh = new DataHelper(os);
-            IList<Yuangong> list_yuangong = dh.GetYuangongByBumen(bumengId);
+            IList<Yuangong> list_yuangong = dh.GetYuangongByBumen(bumenId);
             // Clearing before the null check means an empty or null result leaves the grid empty
             // instead of still showing the previous department.
             tbl_Yuangong.Clear();
@@ -172,7 +172,7 @@ namespace HR.Module.Win.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            os = xafApplipation.CreateObjectSpace();
+            os = xafApplication.CreateObjectSpace();
             date_BeginDate.DateTime = Utils.GetFirstDateOfMonth(DateTime.Now);
             date_EndDate.DateTime = Utils.GetLastDateOfMonth(DateTime.Now);
             FillBumenTable();
@@ -194,7 +194,7 @@ namespace HR.Module.Win.Forms
             lookUp_BeginWeekDay.Properties.ShowHeader = false;
             lookUp_BeginWeekDay.Properties.ShowFooter = false;
             // The Id is later cast to DayOfWeek, where 1 is Monday and 0 is Sunday.
-            lookUp_BeginWeekDay.EditValue = 1;
+            lookUp_BeginWeekDay.EditValue = (int)DayOfWeek.Monday;
         }
     
 
@@ -244,7 +244,7 @@ namespace HR.Module.Win.Forms
             wait.Show();
             // Lets the wait form paint before the loop blocks the UI thread.
             Application.DoEvents();
-            os = xafApplipation.CreateObjectSpace();
+            os = xafApplication.CreateObjectSpace();
             IList<Yuangong> list_yuangong = null;
             if (chk_PaibanBumen.Checked && treeList1.Selection != null && treeList1.Selection.Count > 0)
             {
@@ -279,9 +279,8 @@ namespace HR.Module.Win.Forms
             // below still appears.
             if (dateNav.Selection != null && dateNav.Selection.Count > 0 && list_yuangong != null && list_yuangong.Count > 0)
             {
-                foreach (Yuangong temp_yg in list_yuangong)
+                foreach (Yuangong yuangong in list_yuangong)
                 {
-                    Yuangong yuangong = temp_yg;
                     for (int i = 0; i <= dateNav.Selection.Count - 1; i++)
                     {
                         DateTime date_day = dateNav.Selection[i].Date;
@@ -341,8 +340,7 @@ namespace HR.Module.Win.Forms
         /// </summary>
         private void treeList1_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {
-            object value = e.Node.GetValue("Oid");
-            FillYuangongTable((Guid)value);
+            FillYuangongTable((Guid)e.Node.GetValue("Oid"));
         }
 
         private void chk_PaibanBumen_CheckedChanged(object sender, EventArgs e)
@@ -458,7 +456,7 @@ namespace HR.Module.Win.Forms
                 }
 
 
-                if (add_date_flag == false && d.DayOfWeek == dow)
+                if (!add_date_flag && d.DayOfWeek == dow)
                 {
                     for (int j = 0; j < 7; j++)
                     {
