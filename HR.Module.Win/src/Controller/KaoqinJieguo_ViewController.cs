@@ -127,9 +127,8 @@ namespace HR.Module.Win.Controller
 
                 if (yuangongs != null && yuangongs.Count > 0)
                 {
-                    foreach (Yuangong yg in yuangongs)
+                    foreach (Yuangong yuangong in yuangongs)
                     {
-                        Yuangong yuangong = yg;
                         //先删除员工在这段时间的考勤结果记录
                         XPCollection<KaoqinJieguo> cltDelJieguo = new XPCollection<KaoqinJieguo>(os.Session, CriteriaOperator.Parse("Yuangong = ? AND GongzuoRi >= ? AND GongzuoRi < ?", yuangong, beginDate, endDate.AddDays(1)));
                         // The half-open range covers the end date completely. For example, begin
@@ -186,9 +185,8 @@ AND ((DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?) OR (
             // on those dates are skipped. xinRiqi collects swap target dates inside the range.
             List<DateTime> yuanRiqiDiaobanTiaoxius = new List<DateTime>();
             List<DateTime> xinRiqiDiaobanTiaoxius = new List<DateTime>();
-            foreach (DiaobanTiaoxiuBanduan dtxb in diaobanBanduans)
+            foreach (DiaobanTiaoxiuBanduan banduan in diaobanBanduans)
             {
-                DiaobanTiaoxiuBanduan banduan = dtxb;
                 // An unset original date equal to DateTime.MinValue is ignored, and the Contains
                 // check keeps each date once.
                 if (banduan.DiaobanTiaoxiuItem != null && banduan.DiaobanTiaoxiuItem.YuanRiqi > DateTime.MinValue && !yuanRiqiDiaobanTiaoxius.Contains(banduan.DiaobanTiaoxiuItem.YuanRiqi.Date))
@@ -252,9 +250,8 @@ AND ((DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?) OR (
             }
 
             //使用调班调休计算考勤结果时需要的数据
-            foreach (DiaobanTiaoxiuBanduan dtxbd in diaobanBanduans)
+            foreach (DiaobanTiaoxiuBanduan dtxBanduan in diaobanBanduans)
             {
-                DiaobanTiaoxiuBanduan dtxBanduan = dtxbd;
                 // A swap whose new date lies outside the range is not computed here, since that
                 // day's old results were not deleted.
                 if (!xinRiqiDiaobanTiaoxius.Contains(dtxBanduan.DiaobanTiaoxiuItem.XinRiqi.Date))
@@ -577,7 +574,7 @@ AND ((DiaobanTiaoxiuItem.YuanRiqi >= ? AND DiaobanTiaoxiuItem.YuanRiqi < ?) OR (
                 // A missing punch first marks the segment as abnormal. The mark is cleared for
                 // full leave, for a holiday with no punches at all, or when there is no lateness
                 // and no early leave, such as a missing clock-in with an on-time clock-out.
-                if ((kqMx.QiandaoShijian == TimeSpan.Zero || kqMx.QiantuiShijian == TimeSpan.Zero))
+                if (kqMx.QiandaoShijian == TimeSpan.Zero || kqMx.QiantuiShijian == TimeSpan.Zero)
                 {
                     kqMx.ShifouYichang = true;
 
