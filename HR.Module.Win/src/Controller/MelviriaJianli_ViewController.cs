@@ -87,7 +87,7 @@ namespace HR.Module.Win.Controller
                 // jl belongs to the view's ObjectSpace; GetObject fetches its copy in os so that
                 // the edit and the commit go through os.
                 HR.Module.Melviria.MelviriaJianli objJl = os.GetObject<HR.Module.Melviria.MelviriaJianli>(jl);
-                objJl.Zhuangtai = (int)info.MemFlag;
+                objJl.Zhuangtai = info.MemFlag;
                 objJl.Save();
                 os.CommitChanges();
             }
@@ -292,7 +292,7 @@ namespace HR.Module.Win.Controller
                             // import time; MemFlag, PosName and DateID come from the service
                             // entity.
                             MelviriaJianli.ImportMelviriaJianli(os, frm.MelviriaJianliNO, entity.ID,
-                                MelviriaJianliLeixing.XiazaiJianli, DateTime.Now, (int)entity.MemFlag, entity.PosName, entity.DateID);
+                                MelviriaJianliLeixing.XiazaiJianli, DateTime.Now, entity.MemFlag, entity.PosName, entity.DateID);
                        
                             status = "已经成功下载";
                             os.CommitChanges();
@@ -374,20 +374,16 @@ namespace HR.Module.Win.Controller
                     switch (leixing)
                     {
                         case MelviriaJianliLeixing.YingpinJianli:
-                            list = MelviriaHelper.CreateResumeServiceDal(os).GetMyUserIDLListString(beginTime, endTime, 1);
+                            list = MelviriaHelper.CreateResumeServiceDal(os).GetMyUserIDLListString(beginTime, endTime, (int)MelviriaJianliLeixing.YingpinJianli);
                             break;
                         case MelviriaJianliLeixing.XiazaiJianli:
-                            list = MelviriaHelper.CreateResumeServiceDal(os).GetMyUserIDLListString(beginTime, endTime, 2);
+                            list = MelviriaHelper.CreateResumeServiceDal(os).GetMyUserIDLListString(beginTime, endTime, (int)MelviriaJianliLeixing.XiazaiJianli);
                             break;
                         case MelviriaJianliLeixing.TuijianJianli:
-                            list = MelviriaHelper.CreateResumeServiceDal(os).GetMyUserIDLListString(beginTime, endTime, 3);
+                            list = MelviriaHelper.CreateResumeServiceDal(os).GetMyUserIDLListString(beginTime, endTime, (int)MelviriaJianliLeixing.TuijianJianli);
                             break;
                     }
                     ImportJuncaijianli(leixing, os, list);
-                }
-                catch
-                {
-                    throw;
                 }
                 finally
                 {
@@ -410,7 +406,7 @@ namespace HR.Module.Win.Controller
             {
                 foreach (HrResumeInfo hrri in list)
                 {
-                    HR.Module.Melviria.MelviriaJianli.ImportMelviriaJianli(os, hrri.MyUserID, hrri.ID, leixing, hrri.ImportDate, (int)hrri.MemFlag, hrri.PosName, hrri.DateID);
+                    HR.Module.Melviria.MelviriaJianli.ImportMelviriaJianli(os, hrri.MyUserID, hrri.ID, leixing, hrri.ImportDate, hrri.MemFlag, hrri.PosName, hrri.DateID);
                 }
                 // For applied résumés, Config keeps the day after list[0]'s import date, trimmed
                 // to midnight: an ImportDate at 15:40 on day D becomes 00:00 on day D+1. Only
