@@ -52,14 +52,14 @@ namespace HR.Module.Win.Controller
             if (ConnectedHelper.CanConnectToMelviriaService)
             {
 				var os = this.Application.CreateObjectSpace();
-				var 结果 = LianxiMelviria.UpdateLianxiMelviria(os);
+				var jieguo = LianxiMelviria.UpdateLianxiMelviria(os);
 				os.Dispose();
 				// The update ran in the separate space os, so the view's own object space is
 				// refreshed to show it.
 				this.ObjectSpace.Refresh();
 				// An empty result counts as success and shows a fixed message; other text is shown
 				// as returned.
-				XtraMessageBox.Show(结果 == "" ? "联系俊才信息已更新！" : 结果);
+				XtraMessageBox.Show(jieguo == "" ? "联系俊才信息已更新！" : jieguo);
             }
             else
             {

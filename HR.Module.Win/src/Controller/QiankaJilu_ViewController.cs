@@ -79,12 +79,12 @@ namespace HR.Module.Win.Controller {
         private xfrm_ProgressBar frm_Progress = null;
 
         private void ImportQiankaJiluFromExcel_SimpleAction_Execute(object sender, SimpleActionExecuteEventArgs e) {
-            xfrm_DaoruDialogFromExcel frm9 = new xfrm_DaoruDialogFromExcel("考勤记录导入模板", "导入考勤记录");
-            DialogResult dr = frm9.ShowDialog();
+            xfrm_DaoruDialogFromExcel frm = new xfrm_DaoruDialogFromExcel("考勤记录导入模板", "导入考勤记录");
+            DialogResult dr = frm.ShowDialog();
             if (dr == DialogResult.OK) {
                 // Only the first table is used. The import stops with a message when there is no
                 // table or the table has no rows.
-                DataSet ds = Utils.ImportXlsToData(frm9.FileName);
+                DataSet ds = Utils.ImportXlsToData(frm.FileName);
 
                 #region 验证数据
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) {
@@ -221,8 +221,8 @@ namespace HR.Module.Win.Controller {
                 if (int.TryParse(ks.Jiqihao, out jiqihao)) { 
                     
                 }
-                int teXinbo = -1;
-                if (int.TryParse(ks.TongxunMima, out teXinbo)) { 
+                int tongxunMima = -1;
+                if (int.TryParse(ks.TongxunMima, out tongxunMima)) { 
                 }
                 // The wait cursor and frm_Tips stay up while the device is read on the UI thread;
                 // DoEvents lets the tip paint first.
@@ -236,7 +236,7 @@ namespace HR.Module.Win.Controller {
                 // empty one, shows a message. A null TongxunFangshi is passed as an empty string.
                 switch (ks.ShebeiXignhao) {
                     case "中控U100":
-                        IKaoqinzhong kaoqinzhong = new ZK_U100(jiqihao, teXinbo, ks.TongxunFangshi??"", ks.IP, ks.Duankouhao, ks.Botelv);
+                        IKaoqinzhong kaoqinzhong = new ZK_U100(jiqihao, tongxunMima, ks.TongxunFangshi??"", ks.IP, ks.Duankouhao, ks.Botelv);
                         DoImport(kaoqinzhong);
                         break;
                     default:
@@ -291,8 +291,8 @@ namespace HR.Module.Win.Controller {
                     DevExpress.XtraEditors.XtraMessageBox.Show("从设备导入考勤数据成功!", "温馨提示");
                     // Clearing the device is offered only after the commit succeeds, and it needs
                     // a second connection.
-                    DialogResult result6 = DevExpress.XtraEditors.XtraMessageBox.Show("是否要删除设备中的考勤数据？","温馨提示", MessageBoxButtons.YesNo);
-                    if (result6 == DialogResult.Yes) {
+                    DialogResult result = DevExpress.XtraEditors.XtraMessageBox.Show("是否要删除设备中的考勤数据？","温馨提示", MessageBoxButtons.YesNo);
+                    if (result == DialogResult.Yes) {
                         kaoqinzhong.Connect();
                         if (kaoqinzhong.bIsConnected) {
                             try {

@@ -40,14 +40,14 @@ namespace HR.Module.Win.Controller {
                     // The update runs in its own object space rather than in the one bound to the
                     // current view.
                     DevExpress.ExpressApp.ObjectSpace os = Application.CreateObjectSpace();
-                    string ss = QiyeXinxi.UpdateQiyeXinxi(os);
+                    string jieguo = QiyeXinxi.UpdateQiyeXinxi(os);
                     os.Dispose();
                     // Reloads the view's objects so that it shows the data written through os
                     // instead of its cached copies.
                     ObjectSpace.Refresh();
                     // An empty string from UpdateQiyeXinxi means success. Any other text is shown
                     // as the message.
-                    XtraMessageBox.Show(ss == "" ? "企业信息已下载！" : ss);
+                    XtraMessageBox.Show(jieguo == "" ? "企业信息已下载！" : jieguo);
                 }
             }
             else {

@@ -47,8 +47,8 @@ namespace HR.Module.Win.Controller
         {
             // All five access flags are combined into one permission, so lacking any single one,
             // e.g. Delete, is treated as no access.
-            bool b = SecuritySystem.IsGranted(new ObjectAccessPermission(e.Report.DataType, ObjectAccess.Read | ObjectAccess.Write | ObjectAccess.Create | ObjectAccess.Delete | ObjectAccess.Navigate));
-            if (!b)
+            bool isGranted = SecuritySystem.IsGranted(new ObjectAccessPermission(e.Report.DataType, ObjectAccess.Read | ObjectAccess.Write | ObjectAccess.Create | ObjectAccess.Delete | ObjectAccess.Navigate));
+            if (!isGranted)
             {
                 XtraMessageBox.Show("您没有访问该报表的权限！请联系管理员");
                 // Marking the event handled stops the default preview from opening.
