@@ -30,7 +30,7 @@ namespace HR.Module.Win.Controller
             frm.xafApplipation = this.Application;
             frm.DefaultObjectSpace = this.ObjectSpace;
             frm.DefaultViewController = this;
-            System.Windows.Forms.DialogResult res = frm.ShowDialog();
+            frm.ShowDialog();
             
         }
     }

@@ -43,7 +43,7 @@ namespace HR.Module.Win.Controller
             }
             // Edits go through a new object space so only this change is committed, not other
             // pending edits held by the view's space.
-            ObjectSpace objSpace = (ObjectSpace)Application.CreateObjectSpace();
+            ObjectSpace objSpace = Application.CreateObjectSpace();
             Qingjia objNew = objSpace.GetObject<Qingjia>(obj);
             Yuangong shenheren = objSpace.FindObject<Yuangong>(CriteriaOperator.Parse("User = ?", DevExpress.ExpressApp.SecuritySystem.CurrentUserId));
             if (shenheren != null)
@@ -96,7 +96,7 @@ namespace HR.Module.Win.Controller
                 XtraMessageBox.Show("该请假申请尚未进行审核，无需取消。", "温馨提示");
                 return;
             }
-            ObjectSpace objSpace = (ObjectSpace)Application.CreateObjectSpace();
+            ObjectSpace objSpace = Application.CreateObjectSpace();
             Qingjia objNew = objSpace.GetObject<Qingjia>(obj);
             Yuangong shenheren = objSpace.FindObject<Yuangong>(CriteriaOperator.Parse("User = ?", DevExpress.ExpressApp.SecuritySystem.CurrentUserId));
             if (shenheren == null)

@@ -110,7 +110,7 @@ namespace HR.Module.Win.Controller
 
             // This is a separate object space from the view's, so the new records are created and
             // saved through it rather than through the list's own space.
-            ObjectSpace objsp = (ObjectSpace)this.Application.CreateObjectSpace();//定义一个ObjectSpace
+            ObjectSpace objsp = this.Application.CreateObjectSpace();//定义一个ObjectSpace
 
             if (pds != null && pds.Tables[0].Rows.Count > 0)
             {
