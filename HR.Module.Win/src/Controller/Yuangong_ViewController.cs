@@ -470,7 +470,7 @@ namespace HR.Module.Win.Controller
         {
             // The popup shows the Jianli_ListView_ForSelection view over every Jianli, loaded in
             // its own object space. Passing true makes this list the root view of that space.
-            DevExpress.ExpressApp.ObjectSpace objectSpace = Application.CreateObjectSpace(); ;
+            DevExpress.ExpressApp.ObjectSpace objectSpace = Application.CreateObjectSpace();
 
             DevExpress.ExpressApp.ListView listView = Application.CreateListView("Jianli_ListView_ForSelection",
                     new DevExpress.ExpressApp.CollectionSource(objectSpace, typeof(Jianli)), true);
@@ -481,10 +481,10 @@ namespace HR.Module.Win.Controller
         {
             // The rows the user selected in the popup list before accepting.
             IList selectedObjects = e.PopupWindow.View.SelectedObjects;
-            int countFail = 0;
             int countSuccess = 0;
+            int countFail = 0;
 
-            DevExpress.ExpressApp.ObjectSpace objectSpace = Application.CreateObjectSpace(); ;
+            DevExpress.ExpressApp.ObjectSpace objectSpace = Application.CreateObjectSpace();
 
             //试用版员工数量限制
             if (!JiamiLock.Valid)
@@ -515,11 +515,11 @@ namespace HR.Module.Win.Controller
                         string strErr = Jianli.ImportToYuangong(jianli, objectSpace, jianli.JianliKu);
                         if (!string.IsNullOrEmpty(strErr))
                         {
-                            countSuccess++;
+                            countFail++;
                         }
                         else
                         {
-                            countFail++;
+                            countSuccess++;
                         }
                     }
                 }
@@ -530,7 +530,7 @@ namespace HR.Module.Win.Controller
             objectSpace.CommitChanges();
             this.ObjectSpace.Refresh();
 
-            XtraMessageBox.Show(string.Format("本次成功加入到员工资料{0}份，失败{1}份。", countFail, countSuccess));
+            XtraMessageBox.Show(string.Format("本次成功加入到员工资料{0}份，失败{1}份。", countSuccess, countFail));
         }
 
         //员工生日过滤显示操作
