@@ -36,16 +36,16 @@ namespace HR.Module.Kaoqin
         /// </summary>
         public string GetNextNumber()
         {
-            string castname = "DT";
+            string prefix = "DT";
             string result = "";
-            string fomate = DateTime.Now.ToString("yyyyMMdd");
-            string number = castname + fomate + "%";
-            object obj = Session.Evaluate<DiaobanTiaoxiu>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", number));
-            if (obj == null || obj.ToString() == "")
-                result = fomate + "0001";
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            string numberLike = prefix + today + "%";
+            object maxNumber = Session.Evaluate<DiaobanTiaoxiu>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", numberLike));
+            if (maxNumber == null || maxNumber.ToString() == "")
+                result = today + "0001";
             else
-                result = (Convert.ToInt64(obj.ToString().Replace(castname, "")) + 1).ToString();
-            return castname + result;
+                result = (Convert.ToInt64(maxNumber.ToString().Replace(prefix, "")) + 1).ToString();
+            return prefix + result;
         }
 
         private string nO;

@@ -38,20 +38,20 @@ namespace HR.Module.Kaoqin
         }
         public string GetNextNumber()
         {
-            string str = "QJ";
-            string str2 = "";
-            string str3 = DateTime.Now.ToString("yyyyMMdd");
-            string str4 = str + str3 + "%";
-            object obj2 = base.Session.Evaluate<Qingjia>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", new object[] { str4 }));
-            if (Convert.ToString(obj2) == "")
+            string prefix = "QJ";
+            string number = "";
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            string numberLike = prefix + today + "%";
+            object maxNumber = base.Session.Evaluate<Qingjia>(CriteriaOperator.Parse("Max([NO])"), CriteriaOperator.Parse("[NO] LIKE ?", numberLike));
+            if (Convert.ToString(maxNumber) == "")
             {
-                str2 = str3 + "0001";
+                number = today + "0001";
             }
             else
             {
-                str2 = (Convert.ToInt64(Convert.ToString(obj2).Replace(str, "")) + 1L).ToString();
+                number = (Convert.ToInt64(Convert.ToString(maxNumber).Replace(prefix, "")) + 1L).ToString();
             }
-            return (str + str2);
+            return prefix + number;
         }
 
         [Caption("请假单号")]
@@ -83,13 +83,13 @@ namespace HR.Module.Kaoqin
         {
             get
             {
-                string str = "0天0时0分";
+                string shichang = "0天0时0分";
                 if (JieshuShijian > KaishiShijian)
                 {
-                    TimeSpan span = (TimeSpan)(JieshuShijian - KaishiShijian);
-                    str = span.Days + "天" + span.Hours + "时" + span.Minutes + "分";
+                    TimeSpan span = JieshuShijian - KaishiShijian;
+                    shichang = span.Days + "天" + span.Hours + "时" + span.Minutes + "分";
                 }
-                return str;
+                return shichang;
             }
         }
         [Caption("工时比"), DisplayFormat("{0:g0}"), EditMask("f2")]
