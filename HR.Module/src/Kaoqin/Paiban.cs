@@ -79,7 +79,7 @@ namespace HR.Module.Kaoqin
                         // Walking from the end keeps the remaining indices valid if deletion
                         // removes items from the collection.
                         for (int i = PaibanBanduanMX.Count - 1; i >= 0; i--)
-                            ((BaseObject)PaibanBanduanMX[i]).Delete();
+                            PaibanBanduanMX[i].Delete();
                     }
                     // The same shift again copies only when its rows are gone (the batch form deletes
                     // them first), so the segments are not doubled.
@@ -90,12 +90,12 @@ namespace HR.Module.Kaoqin
                             // If the person has ZidongQianka set, both auto flags on every copied
                             // segment become true. Otherwise each flag takes the segment's own
                             // value. If no person is set yet, this is false.
-                            bool ZidongQianka = Yuangong != null && Yuangong.ZidongQianka;
+                            bool zidongQianka = Yuangong != null && Yuangong.ZidongQianka;
                             PaibanBanduanMX.Add(new PaibanBanduan(base.Session) { Paiban = this, 
                                 ShangbanShijian = b.ShangbanShijian, 
                                 XiabanShijian = b.XiabanShijian, 
-                                ZidongQiandao = ZidongQianka || b.ZidongQiandao, 
-                                ZidongQiantui = ZidongQianka || b.ZidongQiantui, 
+                                ZidongQiandao = zidongQianka || b.ZidongQiandao, 
+                                ZidongQiantui = zidongQianka || b.ZidongQiantui, 
                                 KaishiQiandaoShijian = b.KaishiQiandaoShijian, 
                                 JieshuQiandaoShijian = b.JieshuQiandaoShijian, 
                                 KaishiQiantuiShijian = b.KaishiQiantuiShijian, 
