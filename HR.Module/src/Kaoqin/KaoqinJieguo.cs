@@ -98,12 +98,12 @@ namespace HR.Module.Kaoqin
         {
             get
             {
-                bool m_IsYouxinJiaqi = false;
+                bool isYouxinJiaqi = false;
                 if (Jiejiari != null)
                 {
-                    m_IsYouxinJiaqi = Jiejiari.IsYouxinJiaqi;
+                    isYouxinJiaqi = Jiejiari.IsYouxinJiaqi;
                 }
-                return m_IsYouxinJiaqi;
+                return isYouxinJiaqi;
             }
         }
 
@@ -279,22 +279,22 @@ namespace HR.Module.Kaoqin
         {
             if (session != null)
             {
-                IDbConnection iDbCon = session.Connection;
-                if (iDbCon != null)
+                IDbConnection connection = session.Connection;
+                if (connection != null)
                 {
                     //彻底删除所有GCRecord IS NOT NULL的记录
                     //删除考勤结果明细（先删明细，明细行仍引用考勤结果）
-                    using (IDbCommand icmd8 = iDbCon.CreateCommand())
+                    using (IDbCommand itemCommand = connection.CreateCommand())
                     {
-                        icmd8.CommandText = "DELETE FROM KaoqinJieguoItem WHERE GCRecord IS NOT NULL";
-                        icmd8.ExecuteNonQuery();
+                        itemCommand.CommandText = "DELETE FROM KaoqinJieguoItem WHERE GCRecord IS NOT NULL";
+                        itemCommand.ExecuteNonQuery();
                     }
 
                     //删除考勤结果
-                    using (IDbCommand icmd5 = iDbCon.CreateCommand())
+                    using (IDbCommand jieguoCommand = connection.CreateCommand())
                     {
-                        icmd5.CommandText = "DELETE FROM KaoqinJieguo WHERE GCRecord IS NOT NULL";
-                        icmd5.ExecuteNonQuery();
+                        jieguoCommand.CommandText = "DELETE FROM KaoqinJieguo WHERE GCRecord IS NOT NULL";
+                        jieguoCommand.ExecuteNonQuery();
                     }
                 }
             }
