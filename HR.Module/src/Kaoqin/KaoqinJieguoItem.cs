@@ -388,7 +388,7 @@ namespace HR.Module.Kaoqin
             DateTime result;
             if (KaoqinJieguo != null)
             {
-                result = !(QijianXiuxiJieshu < QijianXiuxiKaishi) ? KaoqinJieguo.GongzuoRi.Date.Add(QijianXiuxiJieshu) : KaoqinJieguo.GongzuoRi.Date.AddDays(1).Add(QijianXiuxiJieshu);
+                result = QijianXiuxiJieshu >= QijianXiuxiKaishi ? KaoqinJieguo.GongzuoRi.Date.Add(QijianXiuxiJieshu) : KaoqinJieguo.GongzuoRi.Date.AddDays(1).Add(QijianXiuxiJieshu);
             }
             else
             {
@@ -410,7 +410,7 @@ namespace HR.Module.Kaoqin
         /// 判断是否未设置休息时间
         /// </summary>
         /// <returns>true是false否</returns>
-        private bool HasQijianXiuxi()
+        private bool IsQijianXiuxiUnset()
         {
             bool result = false;
             if (!(QijianXiuxiJieshu > TimeSpan.MinValue && QijianXiuxiKaishi > TimeSpan.MinValue))
