@@ -166,7 +166,7 @@ namespace HR.Module.Kaoqin
                 if (!IsLoading && value != IsJiabanBanduan && value == false)
                 {
                     SetPropertyValue<JiabanLeixing>("JiabanLeixing", null);
-                    SetPropertyValue<decimal>("JiabanGongshibi", new decimal(0));
+                    SetPropertyValue<decimal>("JiabanGongshibi", 0m);
                 }
                 SetPropertyValue<bool>("IsJiabanBanduan", value);
             }
@@ -188,7 +188,7 @@ namespace HR.Module.Kaoqin
                     }
                     else if (value == null)
                     {
-                        SetPropertyValue<decimal>("JiabanGongshibi", new decimal(0));
+                        SetPropertyValue<decimal>("JiabanGongshibi", 0m);
                     }
                 }
                 SetPropertyValue<JiabanLeixing>("JiabanLeixing", value); 
