@@ -119,8 +119,7 @@ namespace HR.Module.Reports
         /// </summary>
         public override DevExpress.Xpo.SortingCollection GetSorting()
         {
-            SortingCollection col = new SortingCollection();
-            return col;
+            return new SortingCollection();
         }
 
     }

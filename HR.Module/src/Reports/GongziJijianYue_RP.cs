@@ -23,8 +23,7 @@ namespace HR.Module.Reports {
             return co;
         }
         public override SortingCollection GetSorting() {
-            SortingCollection sos = new SortingCollection();
-            return sos;
+            return new SortingCollection();
         }
 
         public override void AfterConstruction() {

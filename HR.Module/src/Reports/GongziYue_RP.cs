@@ -58,8 +58,7 @@ namespace HR.Module.Reports {
         }
 
         public override SortingCollection GetSorting() {
-            SortingCollection sort = new SortingCollection();
-            return sort;
+            return new SortingCollection();
         }
 
 

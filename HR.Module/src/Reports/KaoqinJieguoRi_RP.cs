@@ -147,8 +147,7 @@ namespace HR.Module.Reports
         }
         public override SortingCollection GetSorting()
         {
-            SortingCollection sortings = new SortingCollection();
-            return sortings;
+            return new SortingCollection();
         }
     }
 }

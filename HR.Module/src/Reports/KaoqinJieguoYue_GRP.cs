@@ -121,8 +121,7 @@ namespace HR.Module.Reports {
         }
 
         public override SortingCollection GetSorting() {
-            SortingCollection sortingCollection = new DevExpress.Xpo.SortingCollection();
-            return sortingCollection;
+            return new SortingCollection();
         }
     }
 }

@@ -51,8 +51,7 @@ namespace HR.Module.Reports
 
         public override SortingCollection GetSorting()
         {
-            SortingCollection sc = new SortingCollection();
-            return sc;
+            return new SortingCollection();
         }
     }
 

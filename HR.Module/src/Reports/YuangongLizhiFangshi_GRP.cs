@@ -98,9 +98,7 @@ namespace HR.Module.Reports
 
         public override SortingCollection GetSorting()
         {
-            SortingCollection sortingCollection = new SortingCollection();
-
-            return sortingCollection;
+            return new SortingCollection();
         }
 
         #endregion
