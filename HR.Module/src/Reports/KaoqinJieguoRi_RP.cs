@@ -72,14 +72,14 @@ namespace HR.Module.Reports
             dataSource.Columns.Add("IsKuanggong", typeof(string));
             dataSource.Columns.Add("ShifouYichang", typeof(string));
 
-            CriteriaOperator criteria = CriteriaOperator.Parse(null, new object[0]);
+            CriteriaOperator criteria = CriteriaOperator.Parse(null);
             if (EndDate >= BeginDate)
             {
-                criteria = CriteriaOperator.And(criteria, CriteriaOperator.Parse("GongzuoRi >= ? && GongzuoRi < ?", new object[2] { BeginDate.Date, EndDate.Date.AddDays(1) }));
+                criteria = CriteriaOperator.And(criteria, CriteriaOperator.Parse("GongzuoRi >= ? && GongzuoRi < ?", BeginDate.Date, EndDate.Date.AddDays(1)));
             }
             if (Yuangong != null)
             {
-                criteria = CriteriaOperator.And(criteria, CriteriaOperator.Parse("Yuangong = ? ", new object[1] { Yuangong }));
+                criteria = CriteriaOperator.And(criteria, CriteriaOperator.Parse("Yuangong = ? ", Yuangong));
             }
 
             XPCollection<KaoqinJieguo> items = new XPCollection<KaoqinJieguo>(this.Session,
