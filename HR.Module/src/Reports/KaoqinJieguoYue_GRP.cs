@@ -28,9 +28,9 @@ namespace HR.Module.Reports {
 
         public override void AfterConstruction() {
             base.AfterConstruction();
-            System.DateTime _now = DateTime.Now;
-            Year = _now.Year;
-            Month = _now.Month;
+            DateTime now = DateTime.Now;
+            Year = now.Year;
+            Month = now.Month;
         }
 
         [RuleRange("RuleRange_KaoqinJieguoYue_GRP_Year", "PreviewReport", 2000, 2099, "年份必须介于2000至2099之间"), EditMask("g0"), Caption("年份"), Index(0),]
