@@ -89,7 +89,7 @@ namespace HR.Module.Reports
             }
             else
             {  
-                dataRow["Shuliang"] = (dataRow["Shuliang"] == DBNull.Value ? 0 : (int)dataRow["Shuliang"]) + (R["Shuliang"] == DBNull.Value ? 0 : (int)R["Shuliang"]); ;
+                dataRow["Shuliang"] = (dataRow["Shuliang"] == DBNull.Value ? 0 : (int)dataRow["Shuliang"]) + (R["Shuliang"] == DBNull.Value ? 0 : (int)R["Shuliang"]);
 
                 dataRow.EndEdit();
             }
