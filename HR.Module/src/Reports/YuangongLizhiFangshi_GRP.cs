@@ -89,7 +89,7 @@ namespace HR.Module.Reports
             }
             else
             {  
-                dataRow["Shuliang"] = (dataRow["Shuliang"] == DBNull.Value ? 0 : (int)dataRow["Shuliang"]) + (R["Shuliang"] == DBNull.Value ? 0 : (int)R["Shuliang"]); ;
+                dataRow["Shuliang"] = (dataRow["Shuliang"] == DBNull.Value ? 0 : (int)dataRow["Shuliang"]) + (R["Shuliang"] == DBNull.Value ? 0 : (int)R["Shuliang"]);
 
                 dataRow.EndEdit();
             }
@@ -98,9 +98,7 @@ namespace HR.Module.Reports
 
         public override SortingCollection GetSorting()
         {
-            SortingCollection sortingCollection = new SortingCollection();
-
-            return sortingCollection;
+            return new SortingCollection();
         }
 
         #endregion
