@@ -30,8 +30,8 @@ namespace HR.Module.Win.Controller {
 
         private void Yuangong_ListView_Filter_Shengri_Week_ViewController_ViewControlsCreated(object sender, EventArgs e) {
             DateTime now = DateTime.Now.Date;
-            // The "d" format gives the numeric weekday, from 0 for Sunday to 6 for Saturday.
-            int d = Convert.ToInt32(now.DayOfWeek.ToString("d"));
+            // The numeric weekday, from 0 for Sunday to 6 for Saturday.
+            int d = (int)now.DayOfWeek;
             // Sunday counts as 7 so that the week starts on Monday. For example, on a Sunday d is
             // 7 and d1 falls six days earlier.
             DateTime d1 = now.AddDays(1 - (d == 0 ? 7 : d));

@@ -558,9 +558,8 @@ namespace HR.Module.Win.Controller
                     }
                 case "Week":
                     {
-                        // DayOfWeek gives 0 for Sunday through 6 for Saturday, and the string
-                        // round trip returns the same number.
-                        int iWeek = Convert.ToInt32(((int)dt.DayOfWeek).ToString("d"));
+                        // DayOfWeek gives 0 for Sunday through 6 for Saturday.
+                        int iWeek = (int)dt.DayOfWeek;
                         // Steps back to Monday, treating Sunday as day 7. Example: on a Wednesday
                         // iWeek is 3, so 1 - 3 moves back two days; on a Sunday 1 - 7 moves back
                         // six. dt_Last is then the Sunday six days after that Monday.
